@@ -1,0 +1,30 @@
+using UnityEngine;
+
+namespace VRFishingGameKit.Fish
+{
+	public class FishManager : MonoBehaviour {
+		[SerializeField]
+		public GameObject Fish;
+		[SerializeField]
+		public Animator FishAnimator;
+		[HideInInspector]
+		private float FishWeight;
+		[HideInInspector]
+		private float FishLenth;
+		[HideInInspector]
+		private float FishBasicPrice;
+		[HideInInspector]
+		private string FishName;
+		public void FishAnimatorPlsy(int chose)
+		{
+			
+			FishAnimator.StopPlayback();
+			switch(chose)
+			{
+			case 0:
+				FishAnimator.Play("swim");
+				break;
+			}
+		}
+	}
+}

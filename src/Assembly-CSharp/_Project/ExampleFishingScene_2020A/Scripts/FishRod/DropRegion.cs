@@ -1,0 +1,10 @@
+namespace VRFishingGameKit.FishRod {
+internal enum DropRegion : int
+{
+    Close,
+    Middle,
+    Far,
+    CloseMiddle,
+    MiddleFar
+}
+}

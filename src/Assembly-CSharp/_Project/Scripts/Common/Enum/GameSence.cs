@@ -1,0 +1,8 @@
+internal enum GameSence : int
+{
+    Harbor,
+    Lake,
+    River,
+    Ocean,
+    max
+}

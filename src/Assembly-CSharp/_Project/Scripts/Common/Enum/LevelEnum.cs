@@ -1,0 +1,6 @@
+internal enum LevelEnum:int
+{
+    Bass,
+    Middle,
+    Advance
+}

@@ -1,0 +1,25 @@
+internal enum MenuSenceEnum : int
+{
+    Scan,
+    VR,
+    Head,
+    Main_Menu,
+    Fishing,
+    FishingSence,
+    CheckPoint,
+    Setting,
+    ChoseFishrodPage,
+    ChoseSoundPage,
+    Shoping,
+    ShopingRod,
+    ShopingBait,
+    Colletct,
+    CollectPage2,
+    CollectPage3,
+    CollectResult,
+    Equipment,
+    EquipmentRod,
+    EquipmentBait,
+    Tutorial,
+    max
+}

@@ -1,0 +1,6 @@
+internal enum QuitSettingEnum : int
+{
+    yes,
+    no,
+    max
+}

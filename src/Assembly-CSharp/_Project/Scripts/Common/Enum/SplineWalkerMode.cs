@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum SplineWalkerMode
+{
+	Once,
+	Loop,
+	PingPong
+}

@@ -1,0 +1,6 @@
+internal enum TutorialButton:int
+{
+    Video,
+    Training,
+    max
+}

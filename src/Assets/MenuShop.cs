@@ -1,0 +1,175 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using VRFishingGameKit;
+using VRFishingGameKit.Fish;
+using VRFishingGameKit.FishRod;
+using VRFishingGameKit.FishRodActionState;
+using VRFishingGameKit.Tesion;
+using VRFishingGameKit.Lure;
+using VRFishingGameKit.Targets;
+using VRFishingGameKit.Audio;
+using VRFishingGameKit.Utilities;
+using UnityEngine.SceneManagement;
+using UnityEngine.Events;
+
+public class MenuShop : MonoBehaviour {
+
+//------------------------------//
+//       Select Shop Button     //
+//------------------------------//
+//Shop
+private enum Page1ShopEnum{
+	Rod,
+	Bait,
+	Back,
+};
+[SerializeField] private GameObject mPage1Panel;
+[SerializeField] private GameObject mPage2FishRodPanel;
+
+[SerializeField] private GameObject mPage3BaitPanel;
+[SerializeField] private ButtonMove Page1Panel;
+
+[SerializeField] private MenuEquiped Page2FishRodPanel;
+
+[SerializeField] private MenuEquiped Page3FishRodPanel;
+
+private MenuManager mMenuManager;
+private GameSettingManager mGameSettingManager;
+
+public void InitalPage1PanelHighLight(){
+	Page1Panel.OnButton(0);
+}
+
+public void SetMenuManager(MenuManager temp){
+	mMenuManager = temp;
+}
+
+public void SetGameSettingManager(GameSettingManager temp){
+	mGameSettingManager = temp;
+}
+
+public void Page1PanelSence(bool visible){
+	mPage1Panel.SetActive(visible);
+}
+
+public void Page2FishRodPanelSence(bool visible){
+	mPage2FishRodPanel.SetActive(visible);
+}
+
+public void Page3BaitPanelSence(bool visible){
+	mPage3BaitPanel.SetActive(visible);
+}
+
+public void SavaData(bool temp){
+	if(temp){
+		Page2FishRodPanel.SetSavaData(true);
+		Page3FishRodPanel.SetSavaData(true);
+	}
+}
+
+public void Key1Page1Shop(){
+	switch (Page1Panel.GetButtonIndex ()) {
+	case (int)Page1ShopEnum.Rod:
+        Global.MenuSence = 11;
+        mPage1Panel.SetActive(false);
+        mPage2FishRodPanel.SetActive(true);
+		Debug.Log("    mPage2FishRodPanel:"+mPage2FishRodPanel);
+		if (FishRodManger.Instance != null)
+		Page2FishRodPanel.SetIMenuEquiped(0);
+		else
+		Page2FishRodPanel.InitalMenuEquiped(0);
+		break;
+	case (int)Page1ShopEnum.Bait:
+        Global.MenuSence=12;
+		mPage1Panel.SetActive(false);
+		mPage3BaitPanel.SetActive(true);
+		if (FishRodManger.Instance != null)
+		Page3FishRodPanel.SetIMenuEquiped(1);
+		else
+		Page3FishRodPanel.InitalMenuEquiped(1);
+		break;
+	case (int)Page1ShopEnum.Back:
+		Key2Shop();
+		break;
+	}
+}
+
+public void Key1Page2Rod(){
+	Page2FishRodPanel.Key1();
+}
+
+public void Key1Page3Bait(){
+	Page3FishRodPanel.Key1();
+}
+
+public void Key1Page2RodEquip(){
+	Debug.Log("    Key1Page2RodEquip: Key1 ");
+	Page2FishRodPanel.Key1Equipment();
+}
+
+public void Key1Page3BaitEquip(){
+	Page3FishRodPanel.Key1Equipment();
+}
+
+public void Key2Shop(){
+	switch (Global.MenuSence) {
+	case 10:
+        if (mMenuManager != null) {
+            if (Global.checkPoint == 6) {
+                Global.MenuSence = 6;
+                mMenuManager.SetSelectSence(true);
+            } else {
+                mMenuManager.PageVisible(false);
+                Global.MenuSence = 3;
+                mMenuManager.PageVisible(true);
+            }
+        } else if (mGameSettingManager != null) {
+            mGameSettingManager.RebackGameSetting();
+        }
+		break;
+	case 11:
+		if(Page2FishRodPanel.GetSencePage() == 0 ) {
+            mPage2FishRodPanel.SetActive(false);
+            mPage1Panel.SetActive(true);
+            Global.MenuSence = 10;
+			InitalPage1PanelHighLight();
+		}
+		Page2FishRodPanel.Key2();
+		break;
+	case 12:
+		if(Page3FishRodPanel.GetSencePage() == 0 ) {
+			mPage3BaitPanel.SetActive(false);
+			mPage1Panel.SetActive(true);
+			Global.MenuSence = 10;
+			InitalPage1PanelHighLight();
+		}
+        Page3FishRodPanel.Key2();
+		break;
+	}
+}
+
+public void Page1Arrow(int direction){
+	if (direction == 2) {
+		Page1Panel.NextButton ();
+	} else {
+		Page1Panel.PrevButton ();
+	}
+}
+
+public void Page2RodArrow(int direction){
+	if (direction == 2) {
+		Page2FishRodPanel.arrow1 ();
+	} else {
+		Page2FishRodPanel.arrow2 ();
+	}
+}
+public void Page3BaitArrow(int direction){
+	if (direction == 2) {
+		Page3FishRodPanel.arrow1 ();
+	} else {
+		Page3FishRodPanel.arrow2 ();
+	}
+}
+
+}

@@ -1,0 +1,1064 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using RopePhysics;
+using VRFishingGameKit.FishLine;
+using UnityEngine.SceneManagement;
+using VRFishingGameKit.Tesion;
+
+namespace VRFishingGameKit.FishRod
+{
+    public class FishRodManger : MonoBehaviour
+    {
+
+        [SerializeField]
+        public GameObject[] PointSet;
+
+        [SerializeField]
+        public GameObject BleController;
+
+        [SerializeField]
+        public GameObject[] FishBon;
+
+        [SerializeField]
+        public GameObject FishRod;
+
+        [SerializeField]
+        public GameObject Bait;
+
+        [SerializeField]
+        public FishLine.FishLineManger mFishLineManger;
+
+        [SerializeField]
+        public float HookedTime;
+
+        [HideInInspector]
+        public GameObject FishRodLeftHand;
+
+        [HideInInspector]
+        public GameObject FishRodRightHand;
+
+        [HideInInspector]
+        public Animator FishRodAnimator;
+
+        [HideInInspector]
+        public Animator FishReelAnimator;
+
+        [HideInInspector]
+        public Animator FishHandAnimator;
+
+        [SerializeField]
+        public GameObject Fish;
+
+        [SerializeField]
+        public bool Tutorial;
+
+        [HideInInspector]
+        public Tesion.TensionManager mTensionManager;
+
+       [HideInInspector]
+        public GameObject FishPointPosition;
+
+        [HideInInspector]
+        public bool FishingSetting;
+
+        [HideInInspector]
+        public bool isFishing;
+
+        [HideInInspector]
+        public bool isFishingBack;
+
+        public static FishRodManger Instance;
+
+        private GameObject FishRodTemp;
+
+        private GameObject BaitTemp;
+
+        public int GameSenceState;
+
+        private float timeTemp;
+
+        private int bend;
+
+        private bool FishHookTime;
+
+        private int castingValue;
+
+        private bool BubbleHook;
+
+        private float GoFishingTime;
+
+        private int wordState;
+
+        void Awake()
+        {
+            Instance = this;
+        }
+       
+
+
+        // Use this for initialization
+        void Start()
+        {
+			Global.musicName = "music/Bossa Brazilian";
+			SoundPlay.Instance.MainSoundLoopVol (0.35f);
+			if (Global.MusicClick) {
+				Global.MusicClick = true;
+			}
+			Global.FshRodGsensorAction = true;
+            mTensionManager = this.gameObject.GetComponent<Tesion.TensionManager>();
+
+            if (mTensionManager == null)
+            {
+                Debug.Log("tesionManager is not found!!!!!");
+            }
+            mTensionManager.SetFishRodManger(this);
+            CheckFishRod(); //ConnctBLE
+            ChoseFishRod();
+            CheckPlayerPrefab(); //Quest
+        }
+
+        //checkFishRodConnct
+        void CheckFishRod()
+        {
+
+            this.gameObject.AddComponent<BleDeviceControl>();
+          
+        }
+
+
+        void CheckPlayerPrefab()
+        {
+            ReadData.Instance.GetEqu();
+            if (Tutorial == false)
+            {
+                BleShootingPlugin.SetKey1ButtonEvent(false);
+                Debug.Log("checkPoint: " + Global.checkPoint);
+                if (Global.checkPoint == 3 || Global.checkPoint == 5)
+                {
+                    if (!PlayerPrefs.HasKey("UpdatePoint_" + Global.gameSence + Global.checkPoint))
+                    {
+                        QuestManger.Instance.SetUpdateEqu(true);
+                        GameSenceState = 11;
+                        PlayerPrefs.SetInt("UpdatePoint_" + Global.gameSence + Global.checkPoint,1);
+                    }
+                    else
+                    {
+                        if (ReadData.Instance.GetFishGameComplete() == 0)
+                        {
+                            QuestManger.Instance.SetQuestPanel(true);
+                            GameSenceState = 0;
+                        }
+                        else
+                        {
+                            GameSenceState = 2;
+                        }
+                    }
+                }
+                else
+                {
+                    if (ReadData.Instance.GetFishGameComplete() == 0)
+                    {
+                        QuestManger.Instance.SetQuestPanel(true);
+                        GameSenceState = 0;
+                    }
+                    else
+                    {
+                        GameSenceState = 2;
+                    }
+                }
+            }
+            else
+            {
+                GameSenceState = 18;
+                SetWordCase();
+
+            }
+        }
+
+
+        //Set Fish Rod Position
+        void ChoseFishRod()
+        {
+            GameObject[] findTemp = GameObject.FindGameObjectsWithTag("FishRod");
+            GameObject FishRodTempNode;
+            foreach (GameObject temp in findTemp)
+            {
+                switch (temp.name)
+                {
+                    case ("Right Hand_Point"):
+
+                        FishRodRightHand = temp;
+                        if (Global.FishHand == 2)
+                        {
+                            FishRodTempNode = ReadFishRodData.Instance.CreatFishRodGameObject(Global.FishRodNum);
+                            FishRodTempNode.transform.parent = FishRodLeftHand.transform;
+                            FishRodTempNode.transform.localPosition = new Vector3(0, 0, 0);
+                            FishRodTempNode.transform.localRotation = Quaternion.Euler(15, 0, 0);
+                            FishRodTemp = FishRodTempNode;
+                        }
+                        break;
+
+                    case ("Left Hand_Point"):
+                        FishRodLeftHand = temp;
+                        if (Global.FishHand == 1)
+                        {
+                            FishRodTempNode = ReadFishRodData.Instance.CreatFishRodGameObject(Global.FishRodNum);
+                            FishRodTempNode.transform.parent = FishRodLeftHand.transform;
+                            FishRodTempNode.transform.localPosition = new Vector3(0, 0, 0);
+                            FishRodTempNode.transform.localRotation = Quaternion.Euler(15, 0, 0);
+                            FishRodTemp = FishRodTempNode;
+                        }
+                        break;
+                }
+            }
+
+            findTemp = GameObject.FindGameObjectsWithTag("Buy");
+
+            GameObject BaitTempNode = ReadBaitData.Instance.CreatBaitGameObject(Global.BaitSwitchNum);
+            BaitTempNode.transform.localPosition = new Vector3(0, 0, 0);
+            mFishLineManger.FishLineTheEnd(BaitTempNode.transform);
+            mFishLineManger.SetmFishRodManger(this);
+            BaitTemp = BaitTempNode;
+           
+            bend = 0;
+        }
+
+        public GameObject GetBaitTemp()
+        {
+            return BaitTemp;
+        }
+
+        public GameObject GetFishManagerGameObject()
+        { 
+                return this.gameObject;
+          
+        }
+
+        //FishRod Animator
+        public void SetFishRod(Animator FishRod,Animator FishReel,Animator FishHand)
+        {
+            this.FishRodAnimator = FishRod;
+            FishReelAnimator = FishReel;
+            FishHandAnimator = FishHand;
+            Debug.Log("!!!!!!!!!!!   FishRod" + this.FishRodAnimator + "   " + FishReelAnimator);
+            bend = 0;
+        }
+
+        public void FishReelAnimatorStop()
+        {
+            FishReelAnimator.StopPlayback();
+            FishHandAnimator.StopPlayback();
+        }
+
+        public void FishReelAnimatorPlay(int tempDirection)
+        {
+            if (tempDirection == 2)
+            {
+                if (FishHandAnimator.GetCurrentAnimatorStateInfo(0).IsName("reel in") == false)
+                {
+                    SoundPlay.Instance.BKSoundStop();
+                    FishHandAnimator.StopPlayback();
+                    FishHandAnimator.Play("reel in");
+                    FishReelAnimator.StopPlayback();
+                    FishReelAnimator.Play("reel in");
+                }
+            }
+            else
+            {
+                if (FishHandAnimator.GetCurrentAnimatorStateInfo(0).IsName("reel out") == false)
+                {
+                    FishHandAnimator.StopPlayback();
+                    FishHandAnimator.Play("reel out");
+                    FishReelAnimator.StopPlayback();
+                    FishReelAnimator.Play("reel out");
+                }
+            }
+            
+        }
+
+        public void bendPlsy(int type, int bendTarget, int bendTag)
+        {
+            if (bendTarget == 6)
+            {
+                if (bend == 1)
+                {
+                    FishRodAnimator.StopPlayback();
+                    FishRodAnimator.speed = 1.1f;
+                    FishRodAnimator.Play("bend1 back");
+                }
+                else if (bend == 2)
+                {
+                    FishRodAnimator.StopPlayback();
+                    FishRodAnimator.speed = 1.1f;
+                    FishRodAnimator.Play("bendReback");
+                }
+                else if (bend == 3)
+                {
+                    FishRodAnimator.StopPlayback();
+                    FishRodAnimator.speed = 1.1f;
+                    FishRodAnimator.Play("bend3Reback");
+                }
+                else if (bend == 4)
+                {
+                    FishRodAnimator.StopPlayback();
+                    FishRodAnimator.speed = 1.1f;
+                    FishRodAnimator.Play("bend4Reback");
+                }
+                else if (bend == 5)
+                {
+                    FishRodAnimator.StopPlayback();
+                    FishRodAnimator.speed = 1.1f;
+                    FishRodAnimator.Play("bend5Reback");
+                }
+                bend = 0;
+                return;
+            }
+            Debug.Log("bend:" + bend);
+            switch (bendTag)
+            {
+                case 0:
+
+                    FishRodAnimator.StopPlayback();
+                    FishRodAnimator.Play("bend1");
+                    bend = 1;
+                    break;
+
+                case 1:
+
+                    if (type == 0)
+                    {
+                        FishRodAnimator.speed = 1.1f;
+                        FishRodAnimator.Play("bend1 back");
+                        bend = 2;
+                    }
+                    else
+                    {
+                        Debug.Log("Animation bend2 ");
+						FishRodAnimator.speed = 1.1f;
+                        FishRodAnimator.Play("bend2");
+                        bend = 2;
+
+                    }
+                    break;
+
+                case 2:
+
+                    if (type == 0)
+                    {
+                        Debug.Log("Animation bend2 back ");
+                        FishRodAnimator.StopPlayback();
+                        FishRodAnimator.speed = 1.1f;
+                        FishRodAnimator.Play("bend2 back");
+                        bend = 1;
+                    }
+                    else
+                    {
+                        Debug.Log("Animation bend3 ");
+
+                        FishRodAnimator.StopPlayback();
+                        FishRodAnimator.speed = 1.1f;
+                        FishRodAnimator.Play("bend3");
+                        bend = 3;
+                    }
+                    break;
+
+                case 3:
+
+                    if (type == 0)
+                    {
+                        Debug.Log("Animation bend3 back ");
+
+                        FishRodAnimator.StopPlayback();
+                        FishRodAnimator.speed = 1.1f;
+                        FishRodAnimator.Play("bend3 back");
+                        bend = 2;
+                    }
+                    else
+                    {
+                        Debug.Log("Animation bend4");
+
+                        FishRodAnimator.StopPlayback();
+						FishRodAnimator.speed = 1.1f;
+                        FishRodAnimator.Play("bend4");
+                        bend = 4;
+
+                    }
+                
+                    break;
+
+                case 4:
+                    if (type == 0)
+                    {
+                        Debug.Log("Animation bend4 back");
+                       
+                        FishRodAnimator.StopPlayback();
+                        FishRodAnimator.speed = 1.1f;
+                        FishRodAnimator.Play("bend4 back");
+                        bend = 3;
+                    }
+                    else
+                    {
+                        Debug.Log("Animation bend5");
+                         
+                        FishRodAnimator.StopPlayback();
+                        FishRodAnimator.speed = 1.1f;
+                        FishRodAnimator.Play("bend5");
+                        bend = 5;
+
+                    }
+       
+                    break;
+
+                case 5:
+                    Debug.Log("Animation bend5 back");
+
+                   FishRodAnimator.StopPlayback();
+				   FishRodAnimator.speed = 1.1f;
+                   FishRodAnimator.Play("bend5 back");
+                   bend = 4;
+
+                    break;
+
+            }
+            
+
+        }
+
+        //To Fish Rod
+        public void ChangeFishRod()
+        {
+            Destroy(FishRodTemp);
+            GameObject FishRodTempNode;
+            if (Global.FishHand == 2)
+            {
+                FishRodTempNode = ReadFishRodData.Instance.CreatFishRodGameObject(Global.FishRodNum);
+                FishRodTempNode.transform.parent = FishRodLeftHand.transform;
+            }
+            else
+            {
+                FishRodTempNode = ReadFishRodData.Instance.CreatFishRodGameObject(Global.FishRodNum);
+                FishRodTempNode.transform.parent = FishRodLeftHand.transform;
+                
+            }
+
+            FishRodTempNode.transform.localPosition = new Vector3(0, 0, 0);
+            FishRodTempNode.transform.localRotation = Quaternion.Euler(15, 0, 0);
+            FishRodTemp = FishRodTempNode;
+            initalFishRodManager();
+            if (FishPoint.Instance != null)
+            {
+                FishPoint.Instance.DestroyFish();
+            }
+            
+        }
+
+        //To Bait
+        public void ChangeBait()
+        {
+            Destroy(BaitTemp);
+            GameObject BaitTempNode = ReadBaitData.Instance.CreatBaitGameObject(Global.BaitSwitchNum);
+            BaitTempNode.transform.localPosition = new Vector3(0, 0, 0);
+            mFishLineManger.FishLineTheEnd(BaitTempNode.transform);
+            mFishLineManger.SetmFishRodManger(this);
+            BaitTemp = BaitTempNode;
+            initalFishRodManager();
+        }
+
+        //InitalTesionMangaer FishRodManager
+        public void initalFishRodManager()
+        {
+            VibratesClose();
+            CancelInvoke();
+            GameUIWord.Instance.SetTipWordvisible(false,10);
+            mTensionManager.TessionFishBySelf();
+           
+        }
+
+        public void SetCastingValue(int castng)
+        {
+            castingValue = castng;
+          
+        }
+
+        public int GetCastingValue()
+        {
+            return castingValue;
+        }
+
+
+        //SetFishinLineToFishLineManger and LineupTarget
+        public void CastingLine(GameObject LineUpPoint)
+        {
+            if (FishingSetting)
+            {
+                return;
+            }
+            isFishing = true;
+            SplineWalker.Instance.SetEnableScript(false);
+            RopePhysicsBehaviour.Instance.SetDamping(0.5f);
+            Debug.Log(" Finally  CastingValue: " + castingValue);
+			mFishLineManger.FishLineCastingLineUp(LineUpPoint);
+        }
+
+        public void CastingEnd()
+        {
+            if (FishingSetting)
+            {
+                return;
+            }
+            WavePoint.Instance.SetWave1(true);
+            RopePhysicsBehaviour.Instance.SetDamping(0);
+            RopePhysicsBehaviour.Instance.SetIterations(50);
+            RopePhysicsBehaviour.Instance.SetIRotation(false);
+            SoundPlay.Instance.PlayMainSound("FishRod/Bait_Water");
+            bendPlsy(0,0,0);
+            FishHookTime = false;
+            HookTimeFun();
+            mTensionManager.SetLocationFix();
+            FishPoint.Instance.SetFishVisible(false);
+        }
+
+        public void SetBubble(bool Visible)
+        {
+            BubbleHook = Visible;
+        }
+
+        public void SetBaitTempVisible(bool visible)
+        {
+            BaitTemp.SetActive(visible);
+        }
+
+        void HookTimeFun()
+        {
+            GameUIWord.Instance.SetTipWordvisible(false, 10);
+            PluginButton.closeVibrates();
+            if (!FishHookTime)
+            {
+                if (Tutorial)
+                {
+                  
+                    ReadData.Instance.SetFishNumProbability(1);
+                    SetWordCase(25);
+                    HookedTime = 3.0f;
+                }
+                else
+                {
+                    GameSenceState = 13;
+                    ReadData.Instance.SetFishNumProbability(0);
+                    HookedTime = ReadBaitData.Instance.HookTime();
+                   
+                }
+
+            }
+            Debug.Log("  bubbleHook:  " + BubbleHook);
+            if (BubbleHook && (!Tutorial))
+            {
+                HookedTime = 5.0f;
+            }
+            HookedTime = 3.0f;
+           
+            Debug.Log("Hook Time: " + HookedTime);
+            RopePhysicsBehaviour.Instance.SetRopeElasticity(true);
+            Invoke("StartGoFishing", HookedTime);
+            Invoke("StartRipple", 1.0f);
+        }
+
+        public void StartRipple()
+        {
+            if (!Tutorial)
+            {
+                BubbleManager.Instance.SetBubbleVisible(false);
+            }
+            mFishLineManger.SetLineEndToTotalPoint();
+        }
+
+        public void StartGoFishing()
+        {
+            SetBubble(false);
+            if (!isFishing)
+            {
+                return;
+            }
+           
+            FishHookTime = true;
+            GameSenceState = 14;
+            GameUIWord.Instance.SetTipWordvisible(true, 10);
+            VibratesOpen();
+            Invoke("VibratesClose", 0.4f);
+            Invoke("VibratesOpen", 1.0f);
+            Invoke("VibratesClose", 1.4f);
+			Invoke("VibratesOpen", 2.0f);
+            Invoke("VibratesClose", 2.4f);
+			Invoke("HookTimeFun", 3.5f);
+            
+        }
+
+  
+        //Hook  GoFishing
+        public void GoFishingPull()
+        {
+            GameSenceState = 17;
+            GameUIWord.Instance.SetTipWordvisible(false, 10);
+            VibratesClose();
+            CancelInvoke();
+            StartCoroutine(GoFishing());
+        }
+
+        void Key2RebackLine()
+        {
+            GameUIWord.Instance.SetTipWordvisible(false, 10);
+            VibratesClose();
+            CancelInvoke();
+        }
+
+        void VibratesOpen()
+        {
+            PluginButton.Vibrates();
+        }
+
+        void VibratesClose()
+        {
+            PluginButton.closeVibrates();
+        }
+
+        //Catch
+        IEnumerator GoFishing()
+        {
+			if (Global.MusicClick) {
+				SoundPlay.Instance.SoundLoopPause ();
+			}
+           
+
+            GameUIWord.Instance.SetTipWordvisible(false, 10);
+            mTensionManager.TesionGotBait(true);
+            GameSenceState = 17;
+            FishPoint.Instance.SetFishVisible(true);
+            if (Tutorial)
+            {
+                SetWordCase(26);
+                yield return new WaitForSeconds(3.0f);
+                SetWordCase(27);
+            }
+            else
+            {
+                Invoke("InvokeSetTession", 1.5f);
+            }
+
+            Debug.Log("!!!!!!!!!!!!!!!WavePoint");
+           
+            WavePoint.Instance.SetWave2(true);
+            if (Tutorial)
+            {
+                TutorialBubble.Instance.SetBubbleVisible(false);
+            }
+            else
+            {
+                BubbleManager.Instance.SetBubbleVisible(false);
+            }
+        }
+
+        public void InvokeSetTession()
+        {
+            mTensionManager.SetFishing(true);
+        }
+
+        public void FishJumpPlay()
+        {
+            SetisFishing(false);
+            mFishLineManger.SetFishPointToFishJumpPoint();
+            FishPoint.Instance.FishJumpResult();
+        }
+
+        public void WinFishPoint(bool visible)
+        {
+            BaitTemp.SetActive(!visible);
+        }
+
+        public void OverTesionFishing()
+        {
+            BaitTemp.SetActive(true);
+            RopePhysicsBehaviour.Instance.SetRopeElasticity(false);
+            mFishLineManger.TheEndRebackLine();
+            RopePhysicsBehaviour.Instance.SetDamping(0.08f);
+            RopePhysicsBehaviour.Instance.SetIterations(20);
+            RopePhysicsBehaviour.Instance.SetIRotation(true);
+            if (GameUIWord.Instance != null)
+            {
+                GameUIWord.Instance.SetTipWordvisible(false, 10);
+                GameUIWord.Instance.SetTipWordvisible(false, 1);
+            }
+        }
+
+        public void TesionVisible()
+        {
+            mTensionManager.TesionVisible();
+        }
+
+        public void SetisFishingBack(bool visible)
+        {
+            isFishingBack = visible;
+        }
+
+        public void SetisFishing(bool visible)
+        {
+            isFishing = visible;
+            if (visible == false&&Tutorial == false)
+            {
+                SetGameSenceState(2);
+            }
+        }
+
+        public void SetFishingSetting(bool visible)
+        {
+            FishingSetting = visible;
+        }
+
+        public void SetFishingResult(bool visible)  //FishingResult
+        {
+            GameFishResult.Instance.SetFishResultMenu(visible);
+            if (visible)
+            {
+                if (Tutorial)
+                {
+                    GameSenceState = 30;
+                    SetWordCase(30);
+                }
+                else
+                {
+                    GameSenceState = 7;
+                }
+               
+            }
+            
+        
+        }
+
+        public void SetGameSenceState(int State)
+        {
+            Debug.Log("  #### SetGameSenceState:  " + State);
+            GameSenceState = State;
+           
+        }
+
+
+        public void GameUIKey2(bool visible)
+        {
+            if (visible)
+            {
+                if (FishingSetting == false)
+                {
+                    FishingSetting = true;
+                    mTensionManager.GameUIKey2Visible();
+                    GameTensionMeter.Instance.SetSoundVisible(true);
+                }
+                else
+                {
+                    mTensionManager.GameUIKey2Function();
+                }
+            }
+        }
+
+        public void GameUIKey1()
+        {
+            mTensionManager.GameUIKey1Visible();
+        }
+        
+        public void GameDeviceDirection(int direction)
+        {
+            if(FishingSetting){
+                mTensionManager.GameDirection(direction);
+            }else if(GameSenceState == 13)
+            {
+                if (direction == 1)
+                {
+                    Key2RebackLine();
+                    mTensionManager.TessionFishBySelf();
+                }
+            }else if(isFishing)
+            {
+                mTensionManager.FishingLineDirection(direction);
+                FishReelAnimatorPlay(direction);
+            }
+        }
+
+        public Transform FishLineMangerGetCastLinePosition(int temp)
+        {
+            return mFishLineManger.LineCastingPosition[temp];
+        }
+
+
+        //tutoial
+        public bool GetTutorial()
+        {
+            return Tutorial;
+        }
+
+        public void TutorialKey1()
+        {
+             Quittutorial.Instance.Key1();
+        }
+
+        public void TutorialKey2()
+        {
+            if (Time.timeScale == 1)
+            {
+				Quittutorial.Instance.InitalQuitTutorialManager();
+            }
+            else
+            {
+                Quittutorial.Instance.Key2();
+            }
+            
+        }
+       
+        public void TutorialArrow(int direction)
+        {
+            Quittutorial.Instance.PauseArrow(direction);
+        }
+
+
+         //WordCase
+
+        public void SetFiveSecond()
+        {
+            CancelInvoke("SetFiveSecond");
+            switch (GameSenceState)
+            {
+                case 18:
+                    GameSenceState = 19;
+                    SetWordCase();
+                    break;
+
+                case 19:
+                    GameSenceState = 20;
+                    SetWordCase();
+                    break;
+
+                case 20:
+                    GameSenceState = 21;
+                    SetWordCase();
+                    break;
+                case 21:
+                    GameSenceState = 22;
+                    SetWordCase();
+                    break;
+
+                case 22:
+                    GameSenceState = 23;
+                    SetWordCase();
+                    break;
+                case 23:
+                    GameSenceState = 24;
+                    SetWordCase();
+                    break;
+                case 24:
+                    GameSenceState = 25;
+                    break;
+                case 25:
+                    GameSenceState = 26;
+                    break;
+                case 29:
+                    GameSenceState = 20;
+                    SetWordCase();
+                    break;
+                case 30:
+                    GameFishResult.Instance.SetFishResultTutorial(false);
+                    GameFishResult.Instance.SetFishVisible(false);
+                    GameSenceState = 31;
+                    SetWordCase();
+                    break;
+                case 31:
+                    GameSenceState = 32;
+                    SetWordCase();
+                    break;
+                case 32:
+                    GameSenceState = 33;
+                    SetWordCase();
+                    break;
+                case 33:
+                    GameSenceState = 34;
+                    SetWordCase();
+                    break;
+                case 34:
+                    ConnctLoding.Instance.SetLoadingPage(true);
+                    Global.checkPoint = 6;
+                    SceneManager.LoadScene("MainMenu");
+                    break;
+            }
+            
+        }
+
+        
+
+        public void SetWordCase(int state)
+        {
+            switch (state)
+            {
+                case 25:
+                    TutorialManager.Instance.SetTipsText("Wait for the fish to catch the bait.", true);
+                    TutorialManager.Instance.SetPictureAVisible(false);
+                    break;
+
+                case 26:
+                    TutorialManager.Instance.SetTipsText("A fish is hooked!", true);
+                    TutorialHook();
+                    break;
+                case 27:
+                    TutorialManager.Instance.SetTipsText("Reel in by turning the Spinning Reel.", true);
+                    Global.musicName = "music/Rio Games Rythm";
+                    Debug.Log("#################   music/Rio Games Rythm ");
+                    if (Global.MusicClick) {
+						Global.MusicClick = true;
+					}
+                    mTensionManager.TesionReelToUpLine(true);//UPline
+                    mTensionManager.SetTessionActive(true);
+                    mTensionManager.TesionReelToUpLineUPTime();
+                    Invoke("TutorialUpReelLineWords", 5.0f);
+                    break;
+                case 28:
+                    TutorialManager.Instance.SetTipsText("Keeping an eye on the tension bar and stop reeling in if it become red.", true);
+                    break;
+                case 30:
+                    TutorialManager.Instance.SetTipsText(string.Empty , false);
+                    Invoke("SetFiveSecond", 5.0f);
+                    break;
+
+                
+            }
+        }
+
+        public void SetWordCase()
+        {
+            switch (GameSenceState)
+            {
+                case 18:
+                    string TextTemp = "Welcome to VR Real Feel Fishing game tutorial!";
+                    TutorialManager.Instance.SetTipsText(TextTemp, true);
+                    Invoke("SetFiveSecond", 5.0f);
+                    break;
+
+                case 19:
+                    TextTemp = "First of all, grip your fishing rod.";
+                    TutorialManager.Instance.SetTipsText(TextTemp, true);
+                    TutorialManager.Instance.SetPictureAVisible(true);
+                    Invoke("SetFiveSecond", 5.0f);
+                    break;
+
+                case 20:
+                    GameUIWord.Instance.SetTipWordvisible(false, 3);
+                    GameUIWord.Instance.SetTipWordvisible(false, 2);
+                    GameUIWord.Instance.SetTipWordvisible(false, 1);
+                    TextTemp = string.Format("Turn your body to look for ripples which hints for fishes.");
+                    TutorialManager.Instance.SetTipsText(TextTemp, true);
+                    TutorialManager.Instance.SetPictureAVisible(true);
+                    TutorialManager.Instance.SetPictureBVisible(false);
+                    Invoke("SetFiveSecond", 5.0f);
+                    break;
+
+                case 21:
+                    TextTemp = string.Format("You will get a bonus if your fish in a ripple.");
+                    TutorialManager.Instance.SetTipsText(TextTemp, true);
+                    Invoke("SetFiveSecond", 5.0f);
+                    break;
+
+                case 22:
+                    TextTemp = string.Format("Tilt the fishing rod back.");
+                    TutorialManager.Instance.SetTipsText(TextTemp, true);
+                    TutorialManager.Instance.SetPictureAVisible(false);
+                    TutorialManager.Instance.SetPictureBVisible(true);
+                    Invoke("SetFiveSecond", 5.0f);
+                    break;
+
+                case 23:
+                    TextTemp = string.Format("Press and hold the Cast button.");
+                    TutorialManager.Instance.SetTipsText(TextTemp, true);
+                    Invoke("SetFiveSecond", 5.0f);
+                    break;
+                case 24:
+                    TextTemp = string.Format("Sweep the rod forward and release the cast button.");
+                    TutorialManager.Instance.SetTipsText(TextTemp, true);
+                    TutorialManager.Instance.SetPictureAVisible(true);
+                    TutorialManager.Instance.SetPictureBVisible(false);
+                    GameSenceState = 2;
+                    break;
+                case 29:
+                    TextTemp = string.Format("Unlucky you lost that fish. Let's cast again!");
+                    CancelInvoke("TutorialUpReelLineWords");
+                    TutorialManager.Instance.SetTipsText(TextTemp, true);
+                    Invoke("SetFiveSecond", 5.0f);
+                    break;
+                case 31:
+                    TextTemp = string.Format("Wow! You caught a nice fish!");
+                    TutorialManager.Instance.SetTipsText(TextTemp, true);
+                    Invoke("SetFiveSecond", 5.0f);
+                    break;
+                case 32:
+                    TextTemp = string.Format("You will receive coins when you got a fish. ");
+                    TutorialManager.Instance.SetTipsText(TextTemp, true);
+                    Invoke("SetFiveSecond", 5.0f);
+                    break;
+                case 33:
+                    TextTemp = string.Format("Use coins to buy better equipments to catch bigger or rearer fishes!.");
+                    TutorialManager.Instance.SetTipsText("Use coins to buy better equipments to catch bigger or rearer fishes!.", true);
+                    Invoke("SetFiveSecond", 5.0f);
+                    break;
+                case 34:
+                    TutorialManager.Instance.SetTipsText("Go get some big fishes! Press the Back button to exit the tutorial.", true);
+                    break;
+
+            }
+        }
+
+        public void Steop6To7()
+        {
+
+            SetWordCase(26);
+        }
+
+        public void TutorialHook()
+        {   
+        }
+
+        public void TutorialUpReelLineWords()
+        {
+            SetWordCase(28);
+        }
+    }
+
+
+    class FishRod
+    {
+        int FishSize_bonus;
+        int DropRegion;
+        int RareFish_bonus;
+        int Tension_bonus;
+        int Price;
+    }
+
+
+
+    class Bait
+    {
+    }
+
+    public class FishRodValue : MonoBehaviour
+    {
+    }
+
+    [RequireComponent(typeof(FishRodManger))]
+    public class test : BlePCControl
+    {
+        void Start()
+        {
+            Debug.Log("testststtt!!!!!!!!!!!!");
+        }
+
+        void Update()
+        {
+            
+            base.Update();
+            
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class BubbkePointB : MonoBehaviour {
+	[SerializeField]
+	private GameObject RippleObject;
+	public static BubbkePointB Instance;
+	void Awake(){
+		Instance = this;
+	}
+	
+	void OnTriggerEnter( Collider other )
+	{
+		GameUIWord.Instance.SetBonus(2,true);
+		Debug.Log("!!!!!!!!!!!!!!!!   OnTriggerEnterOnTriggerEnterOnTriggerEnter"+this.gameObject.name+"  "+this.name);
+		VRFishingGameKit.FishRod.FishRodManger.Instance.SetBubble(true);
+		SetBubbkePointVisible(false);
+		Debug.Log("!!!!!!!!!!!!!!!!   OnTriggerEnterOnTriggerEnterOnTriggerEnter");
+		if(GameFishResult.Instance!=null)
+		{
+			GameFishResult.Instance.SetBubbleMoney(2);
+		}
+	}
+	public void SetBubbkePointVisible(bool visible)
+	{
+		RippleObject.SetActive(visible);
+	}
+}

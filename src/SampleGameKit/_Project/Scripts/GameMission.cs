@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class GameMission
+{
+    public int Type;
+    public int BubblePint;
+    public int theSameTier;
+    public float rateCount;
+    public int FishNum;
+    public string mission;
+    public int[] FishIndx;
+    public int[] FishNo;
+}
