@@ -104,5 +104,49 @@ public static class Global  {
          BaitSwitchNum = Num;
          PlayerPrefs.SetInt("BaitSwitchNum", Num);  //SAVE BaitSwitchNum
      }
+
+     public enum MenuState
+     {
+         Search = MenuSenceEnum.Scan,
+         HeadSet = MenuSenceEnum.Head,
+         MainMenu = MenuSenceEnum.Main_Menu,
+         Fishing = MenuSenceEnum.Fishing,
+         Select = MenuSenceEnum.FishingSence,
+         CheckPoint = MenuSenceEnum.CheckPoint,
+         Setting = MenuSenceEnum.Setting,
+         Fishrod = MenuSenceEnum.ChoseFishrodPage,
+         Sound = MenuSenceEnum.ChoseSoundPage,
+         Shop = MenuSenceEnum.Shoping,
+         Rod = MenuSenceEnum.ShopingRod,
+         Bait = MenuSenceEnum.ShopingBait,
+         Collect = MenuSenceEnum.Colletct,
+         FishResult = MenuSenceEnum.CollectResult,
+         Tutorial = MenuSenceEnum.Tutorial
+     }
+
+     public enum InspectorSence
+     {
+         TutorialDock = GameSence.Harbor,
+         FreshWaterLake = GameSence.Lake,
+         FreshWaterSea = GameSence.River,
+         AllMarine = GameSence.Ocean
+     }
+
+     public enum ReelMode
+     {
+         LeftHorn = 1,
+         RightHect = 2
+     }
+
+     public enum QuestMode
+     {
+         OARAI = 5,
+         LongShoot = 6
+     }
+
+     public enum GameMode
+     {
+         Clean = GameSence.Ocean
+     }
      
 }

@@ -70,6 +70,14 @@ namespace VRFishingGameKit.FishRod
 
         public static FishRodManger Instance;
 
+        public static class GameSence
+        {
+            public const int ThrowFishingRod = (int)GameFishState.Casting;
+            public const int PullNow = (int)GameFishState.WaitFishPullNow;
+            public const int LandCrapByHand = (int)GameFishState.WaitFishResult;
+            public const int FishFight = (int)GameFishState.Game;
+        }
+
         private GameObject FishRodTemp;
 
         private GameObject BaitTemp;
