@@ -7,9 +7,14 @@ using VRFishingGameKit;
 
 public static partial class Scenes
 {
+    public static void MainMenu() { MainMenuScene.Make(); }
+}
+
+static class MainMenuScene
+{
     const int FishRows = 34, ShoesRows = 2, RodRows = 5, BaitRows = 5;
 
-    public static void MainMenu()
+    public static void Make()
     {
         ReadFishData fish = Build.Obj("ReadFishData").AddComponent<ReadFishData>();
         Set(fish, "fishObject", Prefabs("Fish{0:000}", 1, FishRows), "shoseObject", Prefabs("Shoes{0}", 0, ShoesRows),
@@ -29,7 +34,7 @@ public static partial class Scenes
 
         GameObject scan = Page("Scan", "Switch on the rod. Key1: scan", true);
         ScanAndGo scanGo = scan.AddComponent<ScanAndGo>();
-        Set(scanGo, "mMenuManager", menu, "Simulation", Simulation);
+        Set(scanGo, "mMenuManager", menu, "Simulation", Scenes.Simulation);
         GameObject head = Page("HeadSet", "Put the phone in the headset. Key1: go on");
 
         GameObject menuRoot = Build.Obj("Menu");
