@@ -11,6 +11,7 @@ using UnityEngine.UI;
 public static class Program
 {
     public const float Frame = 0.02f;
+    static Dictionary<System.Reflection.FieldInfo, object> statics;
 
     public static int Main(string[] args)
     {
@@ -30,6 +31,11 @@ public static class Program
     {
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         EngineHost.ResetAll();
+        statics ??= typeof(Global).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+            .SelectMany(t => t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+        foreach (var f in statics)
+            f.Key.SetValue(null, f.Value is System.Collections.IList && !(f.Value is Array) ? Activator.CreateInstance(f.Value.GetType()) : f.Value);
         BleShootingPlugin.Reset();
         PluginButton.Reset();
         EngineHost.ResourcesPath = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
@@ -50,6 +56,7 @@ public static class Program
     {
         string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0) return "";
+        string scene = EngineHost.ActiveScene;
         switch (w[0])
         {
             case "key1": BleShootingPlugin.SetKey1ButtonEvent(true); Run(Frame); BleShootingPlugin.SetKey1ButtonEvent(false); Run(Frame); break;
@@ -70,6 +77,7 @@ public static class Program
             case "look": return Look();
             default: return "unknown command: " + w[0] + "\n";
         }
+        if (scene != EngineHost.ActiveScene) Run(Frame);
         return "";
     }
 

@@ -11,6 +11,7 @@ public static partial class Scenes
         Simulation = simulation;
         EngineHost.SceneBuilders["MainMenu"] = MainMenu;
         EngineHost.SceneBuilders["Tutorial"] = () => Fishing(0, 1, true);
+        EngineHost.SceneBuilders["AppActivateTest"] = AppActivateTest;
         for (int l = 0; l < Locations.Length; l++)
             for (int c = 1; c <= 5; c++)
             {

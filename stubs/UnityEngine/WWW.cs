@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 12): WWW and WWWForm - the form is posted over HTTP on a background task.
+// Stand-in for the Unity engine (part 12): WWW and WWWForm - the form is posted over HTTP; a coroutine that yields it waits for the answer.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -17,15 +17,16 @@ namespace UnityEngine
     {
         static readonly HttpClient http = new HttpClient();
         volatile bool done;
+        Task task;
         string txt = "", err;
         public string url { get; }
-        public bool isDone { get { return done; } }
+        public bool isDone { get { task.Wait(10000); return done; } }
         public string text { get { return txt; } }
         public string error { get { return err; } }
         public WWW(string url, WWWForm form)
         {
             this.url = url;
-            Task.Run(async () =>
+            task = Task.Run(async () =>
             {
                 try
                 {
