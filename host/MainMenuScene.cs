@@ -19,7 +19,7 @@ static class MainMenuScene
         ReadFishData fish = Build.Obj("ReadFishData").AddComponent<ReadFishData>();
         Set(fish, "fishObject", Prefabs("Fish{0:000}", 1, FishRows), "shoseObject", Prefabs("Shoes{0}", 0, ShoesRows),
             "GameFishJump", Prefabs("JumpFish{0:000}", 1, FishRows), "GameShoseJump", Prefabs("JumpShoes{0}", 0, ShoesRows));
-        Set(Build.Obj("ReadFishRodData").AddComponent<ReadFishRodData>(), "fishRodObject", Prefabs("FishRod{0:00}", 1, RodRows), "fishRodObjectTest", Build.Prefab("FishRodTest"));
+        Set(Build.Obj("ReadFishRodData").AddComponent<ReadFishRodData>(), "fishRodObject", FishingScene.Rods(), "fishRodObjectTest", Build.Prefab("FishRodTest"));
         Set(Build.Obj("ReadBaitData").AddComponent<ReadBaitData>(), "BaitObject", Prefabs("Bait{0:00}", 1, BaitRows));
         Build.Obj("ReadData").AddComponent<ReadData>();
         Build.Obj("UILine").AddComponent<DrewUILine>();

@@ -15,8 +15,9 @@ public static class Program
 
     public static int Main(string[] args)
     {
-        string scene = args.FirstOrDefault(a => !a.StartsWith("--")) ?? "MainMenu";
-        Start(scene, Environment.GetEnvironmentVariable("VRFISHING_PREFS") ?? "vrfishing.prefs", args.Contains("--simulation"));
+        int add = Array.IndexOf(args, "--add");
+        string scene = args.Where((a, i) => !a.StartsWith("--") && (add < 0 || i != add + 1)).FirstOrDefault() ?? "MainMenu";
+        Start(scene, Environment.GetEnvironmentVariable("VRFISHING_PREFS") ?? "vrfishing.prefs", args.Contains("--simulation"), add >= 0 ? args[add + 1] : null);
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -27,7 +28,7 @@ public static class Program
         return 0;
     }
 
-    public static void Start(string scene, string prefsPath, bool simulation = false)
+    public static void Start(string scene, string prefsPath, bool simulation = false, string add = null)
     {
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         EngineHost.ResetAll();
@@ -42,6 +43,7 @@ public static class Program
         EngineHost.PlayerPrefsPath = System.IO.Path.GetFullPath(prefsPath);
         Scenes.Register(simulation);
         EngineHost.LoadScene(scene);
+        if (add != null) Scenes.Add(add);
         Run(Frame);
     }
 
@@ -56,7 +58,15 @@ public static class Program
     {
         string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0) return "";
-        string scene = EngineHost.ActiveScene;
+        string scene = EngineHost.ActiveScene, answer = "";
+        try { answer = Do(w, line); }
+        catch (Exception e) { Debug.LogError("Exception: " + e.Message); }
+        if (scene != EngineHost.ActiveScene) Run(Frame);
+        return answer;
+    }
+
+    static string Do(string[] w, string line)
+    {
         switch (w[0])
         {
             case "key1": BleShootingPlugin.SetKey1ButtonEvent(true); Run(Frame); BleShootingPlugin.SetKey1ButtonEvent(false); Run(Frame); break;
@@ -65,7 +75,7 @@ public static class Program
             case "release": if (w[1] == "key1") BleShootingPlugin.SetKey1ButtonEvent(false); else BleShootingPlugin.SetKey2ButtonEvent(false); Run(Frame); break;
             case "up": PluginButton.Reel(1); Run(Frame); break;
             case "down": PluginButton.Reel(2); Run(Frame); break;
-            case "swing": BleShootingPlugin.Swing(int.Parse(w[1])); Run(Frame); break;
+            case "swing": for (int i = 0; i < 3; i++) { BleShootingPlugin.Swing(int.Parse(w[1])); Run(Frame); } break;
             case "tilt":
                 BleShootingPlugin.XDegree = int.Parse(w[1]); BleShootingPlugin.YDegree = int.Parse(w[2]); BleShootingPlugin.ZDegree = int.Parse(w[3]);
                 Run(Frame); break;
@@ -77,7 +87,6 @@ public static class Program
             case "look": return Look();
             default: return "unknown command: " + w[0] + "\n";
         }
-        if (scene != EngineHost.ActiveScene) Run(Frame);
         return "";
     }
 
@@ -100,7 +109,11 @@ public static class Program
                 if (c is Text t && t.enabled && !string.IsNullOrEmpty(t.text)) s.AppendLine("  " + path + ": \"" + t.text.Replace("\n", " / ") + "\"" + (t.color != Color.white && t.color != Color.black ? " " + t.color : ""));
                 else if (c is Image i && i.enabled && (i.fillAmount < 1 || i.color != Color.white)) s.AppendLine("  " + path + ": image fill " + i.fillAmount.ToString("0.00", CultureInfo.InvariantCulture) + " " + i.color);
                 else if (c is Animator a && a.enabled && !string.IsNullOrEmpty(a.CurrentState)) s.AppendLine("  " + path + ": [" + a.CurrentState + "]");
-                else if (c is AudioSource au && au.isPlaying && au.clip != null) s.AppendLine("  sound: " + au.clip.name + (au.loop ? " (loop)" : "") + " vol " + au.volume.ToString("0.00", CultureInfo.InvariantCulture));
+                else if (c is AudioSource au && au.isPlaying)
+                {
+                    if (au.clip != null && au.OneShots.Count() == 0) s.AppendLine("  sound: " + au.clip.name + (au.loop ? " (loop)" : "") + " vol " + au.volume.ToString("0.00", CultureInfo.InvariantCulture));
+                    foreach (string shot in au.OneShots) s.AppendLine("  sound: " + shot);
+                }
             }
         }
         foreach (string b in EngineHost.GuiButtons) s.AppendLine("  gui: [" + b + "]");

@@ -25,19 +25,20 @@ namespace UnityEngine
         public float volume = 1;
         bool playing, paused;
         float start;
-        List<float> shots = new List<float>();
+        List<(float end, string name)> shots = new List<(float, string)>();
         float Now { get { return Time.unscaledTime; } }
         public bool isPlaying
         {
             get
             {
-                shots.RemoveAll(t => t <= Now);
+                shots.RemoveAll(t => t.end <= Now);
                 if (playing && !paused && !loop && (clip == null || Now - start >= clip.length)) playing = false;
                 return playing && !paused || shots.Count > 0;
             }
         }
         public void Play() { if (clip != null) { playing = true; paused = false; start = Now; } }
-        public void PlayOneShot(AudioClip c, float volumeScale = 1) { if (c != null) shots.Add(Now + c.length); }
+        public void PlayOneShot(AudioClip c, float volumeScale = 1) { if (c != null) shots.Add((Now + c.length, c.name)); }
+        public IEnumerable<string> OneShots { get { shots.RemoveAll(t => t.end <= Now); return shots.ConvertAll(t => t.name); } }
         public void Stop() { playing = paused = false; shots.Clear(); }
         public void Pause() { paused = true; }
         internal override void Woken() { if (playOnAwake) Play(); }

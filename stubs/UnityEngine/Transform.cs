@@ -13,7 +13,7 @@ namespace UnityEngine
         Quaternion lr = Quaternion.identity;
 
         public Vector3 localPosition { get { return lp; } set { lp = value; } }
-        public Quaternion localRotation { get { return lr; } set { lr = value; } }
+        public Quaternion localRotation { get { return lr; } set { lr = Quaternion.Dot(value, value) == 0 ? Quaternion.identity : value; } }
         public Vector3 localScale { get { return ls; } set { ls = value; } }
         public Vector3 position
         {
@@ -57,6 +57,7 @@ namespace UnityEngine
         }
         public void SetParent(Transform parent, bool worldPositionStays = true)
         {
+            for (var t = parent; !(t is null); t = t.p) if (ReferenceEquals(t, this)) return;
             Vector3 wp = position, wsc = lossyScale;
             Quaternion wr = rotation;
             bool was = go.activeInHierarchy;

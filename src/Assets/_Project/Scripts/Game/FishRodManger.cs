@@ -121,6 +121,7 @@ namespace VRFishingGameKit.FishRod
                 Debug.Log("tesionManager is not found!!!!!");
             }
             mTensionManager.SetFishRodManger(this);
+            FishRodBlend.SetFishBon(FishBon);
             CheckFishRod(); //ConnctBLE
             ChoseFishRod();
             CheckPlayerPrefab(); //Quest
@@ -436,6 +437,8 @@ namespace VRFishingGameKit.FishRod
         //To Fish Rod
         public void ChangeFishRod()
         {
+            initalFishRodManager();
+            mFishLineManger.LineTheFirst.transform.parent = mFishLineManger.transform;
             Destroy(FishRodTemp);
             GameObject FishRodTempNode;
             if (Global.FishHand == 2)
@@ -453,7 +456,6 @@ namespace VRFishingGameKit.FishRod
             FishRodTempNode.transform.localPosition = new Vector3(0, 0, 0);
             FishRodTempNode.transform.localRotation = Quaternion.Euler(15, 0, 0);
             FishRodTemp = FishRodTempNode;
-            initalFishRodManager();
             if (FishPoint.Instance != null)
             {
                 FishPoint.Instance.DestroyFish();
