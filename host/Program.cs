@@ -84,6 +84,7 @@ public static class Program
             case "press": EngineHost.PressKey(Key(w[1])); Run(Frame * 2); break;
             case "click": EngineHost.Click(line.Trim().Substring(6)); Run(Frame); break;
             case "wait": Run(F(w[1])); break;
+            case "add": Scenes.Add(w[1]); Run(Frame); break;
             case "look": return Look();
             default: return "unknown command: " + w[0] + "\n";
         }
@@ -116,6 +117,8 @@ public static class Program
                 }
             }
         }
+        GameObject rod = VRFishingGameKit.BleControllerBase.instance != null ? VRFishingGameKit.BleControllerBase.instance.BleObject : null;
+        if (rod != null) s.AppendLine("  rod angles: " + rod.transform.localEulerAngles);
         foreach (string b in EngineHost.GuiButtons) s.AppendLine("  gui: [" + b + "]");
         return s.ToString();
     }

@@ -91,7 +91,7 @@ public class GameFishResult : MonoBehaviour
     {
         if (temp == 0)
         {
-            temp = 32;
+            temp = 33;
         }
         else
         {

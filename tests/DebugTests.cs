@@ -1,0 +1,23 @@
+using UnityEngine;
+using Xunit;
+
+public class DebugTests
+{
+    [Fact]
+    public void AddedScriptsBendTheRodDriveTheOlderMenusAndLoadTheirScenes()
+    {
+        Play.Start("Scene_Horbor_C01", add: "Test");
+        Assert.Contains("FishRod01(Clone): [bend]", Play.Do("click Key1", "look"));
+        Assert.Contains("FishRod01(Clone): [bend back]", Play.Do("click Key2", "look"));
+        Play.Start("Scene_Horbor_C01", add: "GameUI");
+        Assert.Contains("GameUI/Shop: [Highlighted]", Play.Do("click Next", "click Next", "look"));
+        Assert.Contains("GameUI/Quit: [Pressed]", Play.Do("click Next", "click Next", "click Enter", "look"));
+        Assert.Equal("Scene_Horbor_C01", EngineHost.ActiveScene);
+        Play.Start("MainMenu", add: "VRMainMenu");
+        Play.Do("click Menu", "click Free Fishing", "click Ocean", "click C3");
+        Assert.Equal(("Scene_Ocean_C03", 3), (EngineHost.ActiveScene, Global.checkPoint));
+        Play.Start("MainMenu", add: "MenuCheckPoint");
+        Play.Do("click Next", "click Enter");
+        Assert.Equal("Scene_Horbor_C02", EngineHost.ActiveScene);
+    }
+}

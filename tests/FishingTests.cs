@@ -1,0 +1,59 @@
+using UnityEngine;
+using Xunit;
+
+public class FishingTests
+{
+    [Fact]
+    public void CastHookReelAndCatchPaysAndKeepsTheRecord()
+    {
+        Play.Start("Scene_Lake_C01");
+        Assert.Contains("Mission: \"Catch 3 fish\"", Play.Do("look"));
+        Assert.Contains("Hold the cast button", Play.Do("key1", "key1", "look"));
+        Assert.Contains("Pull now!", Fishing.Cast() + Play.Do("look"));
+        string result = Fishing.Land();
+        int coins = int.Parse(result.Split("Coins: \"")[1].Split('"')[0]);
+        Assert.Equal(59999 + coins, Global.TotalMoney);
+        Assert.Contains("New record!", result);
+        Assert.DoesNotContain("You caught:", Play.Do("key1", "look"));
+        Assert.Contains(PlayerPrefs.GetString("SaveGameFishWeight").Split(','), w => w != "0");
+    }
+
+    [Fact]
+    public void ASwingWithNoCastAskedDoesNothing()
+    {
+        Play.Start("Scene_Lake_C01");
+        Play.Do("key1", "swing 150");
+        Assert.Equal(2, VRFishingGameKit.FishRod.FishRodManger.Instance.GameSenceState);
+    }
+
+    [Fact]
+    public void LeftAloneTheFishGetsAwayAndANewCastWorks()
+    {
+        Play.Start("Scene_Lake_C01");
+        Play.Do("key1", "key1");
+        Fishing.Cast();
+        Assert.Contains("The fish got away!", Play.Do("swing 100", "wait 8", "look"));
+        Assert.Contains("Hold the cast button", Play.Do("wait 3", "key1", "look"));
+    }
+
+    [Fact]
+    public void ReelingHardBreaksTheLine()
+    {
+        Play.Start("Scene_Lake_C01");
+        Play.Do("key1", "key1");
+        Fishing.Cast();
+        string shown = Play.Do("swing 100", "wait 2");
+        for (int i = 0; i < 300 && !shown.Contains("The line broke!"); i++) shown = Play.Do("down", "down", "look");
+        Assert.Contains("The line broke!", shown);
+    }
+
+    [Fact]
+    public void AFishStrongerThanTheRodShowsTheRodPanel()
+    {
+        Play.Start("Scene_Ocean_C01");
+        Play.Do("key1", "key1");
+        Fishing.Cast();
+        Assert.Contains("Your rod is too weak", Fishing.Land());
+        Assert.Contains("Hold the cast button", Play.Do("key1", "key1", "look"));
+    }
+}
