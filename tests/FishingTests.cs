@@ -57,3 +57,33 @@ public class FishingTests
         Assert.Contains("Hold the cast button", Play.Do("key1", "key1", "look"));
     }
 }
+
+public class QuestTests
+{
+    [Fact]
+    public void CatchesCountTowardTheMissionThenTheNextCheckpointLoads()
+    {
+        Play.Start("Scene_Lake_C01");
+        Play.Do("key1", "key1");
+        for (int catches = 1; catches <= 3; catches++)
+        {
+            Fishing.Cast();
+            Assert.Contains("You caught:", Fishing.Land());
+            if (catches == 1) Assert.Contains("(1/3)", Play.Do("key1", "key2", "look", "key1"));
+            else Play.Do("key1");
+            if (catches < 3) Play.Do("wait 3", "key1");
+        }
+        Assert.Equal("Scene_Lake_C01", EngineHost.ActiveScene);
+        Play.Do("key1");
+        Assert.Equal(("Scene_Lake_C02", 2), (EngineHost.ActiveScene, Global.checkPoint));
+    }
+
+    [Fact]
+    public void TheUpdateEquipmentTipShowsOnTheFirstVisitToCheckpointThree()
+    {
+        Play.Start("Scene_Lake_C03");
+        Assert.Contains("UpdateEqu", Play.Do("look"));
+        Play.Start("Scene_Lake_C03", keepPrefs: true);
+        Assert.DoesNotContain("UpdateEqu", Play.Do("look"));
+    }
+}
