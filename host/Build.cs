@@ -1,7 +1,10 @@
 // Part of the host (the stand-in for the Unity player): what a Unity scene file would hold, made in code.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Build
 {
@@ -27,5 +30,22 @@ public static class Build
             if (f != null) { f.SetValue(f.IsStatic ? null : target, value); return; }
         }
         throw new MissingFieldException(target.GetType().Name, field);
+    }
+
+    public static void Set(object o, params object[] fieldsAndValues)
+    {
+        for (int i = 0; i < fieldsAndValues.Length; i += 2) Set(o, (string)fieldsAndValues[i], fieldsAndValues[i + 1]);
+    }
+
+    public static List<GameObject> Prefabs(string format, int first, int count)
+    {
+        return Enumerable.Range(first, count).Select(i => Prefab(string.Format(format, i))).ToList();
+    }
+
+    public static Text Label(GameObject parent, string name, string text)
+    {
+        Text t = Obj(name, parent).AddComponent<Text>();
+        t.text = text;
+        return t;
     }
 }

@@ -7,6 +7,7 @@ using UnityEngine.UI;
 using VRFishingGameKit.FishLine;
 using VRFishingGameKit.FishRod;
 using VRFishingGameKit.Tesion;
+using static Build;
 
 public static partial class Scenes
 {
@@ -150,22 +151,6 @@ static class FishingScene
         }).ToList();
     }
 
-    static void Set(object o, params object[] fieldsAndValues)
-    {
-        for (int i = 0; i < fieldsAndValues.Length; i += 2) Build.Set(o, (string)fieldsAndValues[i], fieldsAndValues[i + 1]);
-    }
-
-    static List<GameObject> Prefabs(string format, int first, int count)
-    {
-        return Enumerable.Range(first, count).Select(i => Build.Prefab(string.Format(format, i))).ToList();
-    }
-
-    static Text Label(GameObject parent, string name, string text)
-    {
-        Text t = Build.Obj(name, parent).AddComponent<Text>();
-        t.text = text;
-        return t;
-    }
 
     static GameObject Page(string name, string title, bool active, GameObject parent)
     {

@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using VRFishingGameKit;
+using static Build;
 
 public static partial class Scenes
 {
@@ -101,22 +102,6 @@ static class MainMenuScene
             "DisConnectPageWord", Label(lost, "Word", "Rod disconnected").gameObject, "DisConnectPageBluetooth", Label(lost, "Bluetooth", "Searching for the rod...").gameObject);
     }
 
-    static void Set(object o, params object[] fieldsAndValues)
-    {
-        for (int i = 0; i < fieldsAndValues.Length; i += 2) Build.Set(o, (string)fieldsAndValues[i], fieldsAndValues[i + 1]);
-    }
-
-    static List<GameObject> Prefabs(string format, int first, int count)
-    {
-        return Enumerable.Range(first, count).Select(i => Build.Prefab(string.Format(format, i))).ToList();
-    }
-
-    static Text Label(GameObject parent, string name, string text)
-    {
-        Text t = Build.Obj(name, parent).AddComponent<Text>();
-        t.text = text;
-        return t;
-    }
 
     static GameObject Page(string name, string title, bool active = false, GameObject parent = null)
     {
