@@ -23,13 +23,17 @@ public class TutorialTests
 public class PauseAndSoundTests
 {
     [Fact]
-    public void ACastIntoTheRippleShowsTheBonusForTwoSeconds()
+    public void ACastIntoTheRippleShowsTheBonusAndPaysDouble()
     {
-        Play.Start("Tutorial");
-        Play.Do("key1", "key1", "key1", "key1", "key1", "key1");
-        string cast = Play.Do("hold key1", "swing 150", "release key1", "wait 1.5", "look");
-        Assert.Contains("Ripple bonus!", cast);
-        Assert.DoesNotContain("Ripple bonus!", Play.Do("wait 2", "look"));
+        Play.Start("Scene_Lake_C01");
+        Play.Do("key1", "key1");
+        BubbleManager.Instance.transform.localRotation = Quaternion.identity;
+        Assert.Contains("Coins x2", Play.Do("hold key1", "swing 50", "release key1", "wait 1.5", "look"));
+        Assert.DoesNotContain("Coins x2", Play.Do("wait 2", "look"));
+        string result = Play.Do("wait 2") + Fishing.Land();
+        string name = result.Split("Name: \"")[1].Split('"')[0];
+        int price = System.Array.Find(ReadFishData.fishDic, f => f.Name == name).BasicPrice;
+        Assert.Contains("Coins: \"" + 2 * price + "\"", result);
     }
 
     [Fact]
