@@ -20,4 +20,17 @@ public class DebugTests
         Play.Do("click Next", "click Enter");
         Assert.Equal("Scene_Horbor_C02", EngineHost.ActiveScene);
     }
+
+    [Fact]
+    public void FishResultTestStepsThroughEveryFishBothWays()
+    {
+        Play.Start("Scene_Lake_C01");
+        Play.Do("key1", "key1");
+        Fishing.Cast();
+        Fishing.Land();
+        Play.Do("key1", "add FishResultTest");
+        Assert.Contains("Name: \"Atlantic Herring\"", Play.Do("click Up", "look"));
+        Assert.Contains("Name: \"Bluefin Tuna\"", Play.Do("click Down", "click Down", "look"));
+        Assert.Contains("Name: \"Atlantic Mackerel\"", Play.Do("click Up", "look"));
+    }
 }
