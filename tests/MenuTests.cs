@@ -21,7 +21,8 @@ public class MenuTests
     [Fact]
     public void ArrowsMoveTheHighlightAndKeysOpenAndClose()
     {
-        Assert.Contains("Center/Fishing: [Highlighted]", ToMainMenu());
+        ToMainMenu();
+        Assert.Contains("Center/Fishing: [Highlighted]", Play.Do("key2", "look"));
         Assert.Contains("Center/Setting: [Highlighted]", Play.Do("up", "look"));
         Assert.Contains("Settings/Title", Play.Do("key1", "look"));
         Assert.Contains("Center/Setting: [Highlighted]", Play.Do("key2", "look"));
@@ -60,6 +61,7 @@ public class MenuTests
         ToMainMenu();
         Assert.Contains("\"1/3\"", Play.Do("down", "down", "key1", "look"));
         Assert.Contains("\"3/3\"", Play.Do("up", "look"));
+        Assert.DoesNotContain("FishRecord", Play.Do("key1", "look"));
         Assert.Contains("\"1/3\"", Play.Do("down", "look"));
         Assert.Contains("FishRecord/Name: \"Atlantic Mackerel\"", Play.Do("down", "key1", "look"));
     }

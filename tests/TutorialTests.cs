@@ -52,6 +52,18 @@ public class PauseAndSoundTests
     }
 
     [Fact]
+    public void EquipmentInThePauseMenuPutsAnOwnedRodInTheHand()
+    {
+        Play.Start("MainMenu");
+        Play.Do("key1", "key1", "down", "key1", "key1", "down", "key1", "key1", "key1");
+        Play.Start("Scene_Lake_C01", keepPrefs: true);
+        Assert.Contains("Fiberglass Rod", Play.Do("key1", "key2", "down", "key1", "key1", "down", "look"));
+        Play.Do("key1", "key1");
+        Assert.NotNull(GameObject.Find("FishRod02(Clone)"));
+        Assert.Null(GameObject.Find("FishRod01(Clone)"));
+    }
+
+    [Fact]
     public void QuitFromThePauseMenuLoadsTheMainMenu()
     {
         Play.Start("Scene_Lake_C01");
