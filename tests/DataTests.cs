@@ -1,11 +1,17 @@
+using System.Globalization;
+using UnityEngine;
 using Xunit;
 
 public class DataTests
 {
     [Fact]
-    public void ReadersGiveTheSheetsValues()
+    public void ReadersGiveTheSheetsValuesOnEveryLoadAndInAnyLocale()
     {
         Play.Start("MainMenu");
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        Play.Do("key1", "key1", "key1", "key1");
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        Assert.Equal(("Tutorial", 2, 0.1f), (EngineHost.ActiveScene, ReadFishData.shoseDic.Count, ReadBaitData.Instance.GetBaitData(1).FishSizebonus));
         ReadFishRodData.FishRodDic rod = ReadFishRodData.Instance.GetFishRodData(2);
         Assert.Equal(("Graphite Rod", 8000, 0.7f), (rod.Name, rod.price, rod.tesionbonus));
         Assert.Equal(5, ReadFishRodData.Instance.GetFishRodLength());

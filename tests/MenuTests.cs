@@ -42,6 +42,14 @@ public class MenuTests
     }
 
     [Fact]
+    public void TheRightReelHandHoldsTheRod()
+    {
+        ToMainMenu();
+        Play.Do("up", "key1", "key1", "down", "key1", "key2", "key2", "down", "key1", "key1");
+        Assert.Equal(("Tutorial", "Right Hand_Point"), (EngineHost.ActiveScene, GameObject.Find("FishRod01(Clone)").transform.parent.name));
+    }
+
+    [Fact]
     public void ShopBuysWhatCoinsAllowAndKeepsIt()
     {
         ToMainMenu();
@@ -59,11 +67,13 @@ public class MenuTests
     public void CollectionPagesWrapAndShowAFishRecord()
     {
         ToMainMenu();
+        ReadData.Instance.SetFishWeightRecord("Fish001", 1.5f);
         Assert.Contains("\"1/3\"", Play.Do("down", "down", "key1", "look"));
         Assert.Contains("\"3/3\"", Play.Do("up", "look"));
         Assert.DoesNotContain("FishRecord", Play.Do("key1", "look"));
         Assert.Contains("\"1/3\"", Play.Do("down", "look"));
         Assert.Contains("FishRecord/Name: \"Atlantic Mackerel\"", Play.Do("down", "key1", "look"));
+        Assert.DoesNotContain("FishRecord", Play.Do("key1", "down", "key1", "look"));
     }
 
     [Fact]

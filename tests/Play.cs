@@ -25,7 +25,7 @@ static class Fishing
 {
     public static string Cast(int strength = 150)
     {
-        return Play.Do("hold key1", "swing " + strength, "release key1", "wait 5");
+        return Play.Do("hold key1", "swing " + strength, "release key1", "wait 16");
     }
 
     public static string Land()

@@ -79,6 +79,7 @@ public static Quittutorial Instance;
 
 		gameObject.SetActive( false);
 		mTensionManager.GameUIChose (1);
+        if(GameTensionMeter.Instance!= null)
         GameTensionMeter.Instance.SetSoundVisible(true);
 
 		if(TutorialManager.Instance!= null)
@@ -87,7 +88,7 @@ public static Quittutorial Instance;
         QuestManger.Instance.SetPauseOrReconnect(true);
 		if(GameUIWord.Instance!= null){
 		GameUIWord.Instance.SetPauseOrReconnect (true);
-            if (FishRodManger.Instance.GameSenceState == 17) {
+            if (FishRodManger.Instance != null && FishRodManger.Instance.GameSenceState == 17) {
                 GameUIWord.Instance.GoScond();
             } else {
 			Global.Pause = false;

@@ -121,7 +121,7 @@ public class GameFishResult : MonoBehaviour
 
             Fish.transform.SetParent(FishPoint.transform);
             Fish.transform.localPosition = new Vector3(0, 0, 0);
-            Fish.transform.localRotation = new Quaternion(0, 0, 0, 0);
+            Fish.transform.localRotation = Quaternion.identity;
             Fish.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 
             FishName.text = ReadFishData.Instance.GetFishData(num).Name;
@@ -171,7 +171,7 @@ public class GameFishResult : MonoBehaviour
 
 
             /************ set new Record ********/
-            if (Now - Record > 0)
+            if (Now - Record > 0 && !FishRodManger.Instance.Tutorial)
             {
                 ReadData.Instance.SetFishWeightRecord(name, Now);
                 int LenghtValue = ReadData.Instance.GetFishingLengthValue();
@@ -187,7 +187,7 @@ public class GameFishResult : MonoBehaviour
 
             Fish.transform.SetParent(FishPoint.transform);
             Fish.transform.localPosition = new Vector3(0, 0, 0);
-            Fish.transform.localRotation = new Quaternion(0, 0, 0, 0);
+            Fish.transform.localRotation = Quaternion.identity;
             Fish.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 
             FishName.text = ReadFishData.Instance.GetShoseData(num).Name;

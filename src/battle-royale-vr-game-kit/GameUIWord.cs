@@ -240,6 +240,7 @@ public class GameUIWord : MonoBehaviour
                 bonus[3].SetActive(visible);
                 break;
         }
+        CancelInvoke("SetBonusClose");
         Invoke("SetBonusClose",2);       
     }
 

@@ -434,8 +434,8 @@ public class ReadData : MonoBehaviour {
 		FishLength=System.Convert.ToInt32(FishLength+baitBonus+FishRodbonus);
 		Debug.Log("FishLength:"+FishLength+"  FishRodBons:"+baitBonus+"  BaitBonus:"+FishRodbonus);
 		FishLevel=mCurrency.Tier;
-		FishStar=ReadFishData.Instance.GetFishData(DataFish).stars;
-		FishRairty=ReadFishData.Instance.GetFishData(DataFish).stars;
+		FishStar=mCurrency.Types==1?ReadFishData.Instance.GetFishData(DataFish).stars:ReadFishData.Instance.GetShoseData(DataFish).stars;
+		FishRairty=mCurrency.Types==1?ReadFishData.Instance.GetFishData(DataFish).stars:ReadFishData.Instance.GetShoseData(DataFish).stars;
 		Debug.Log("FishLevel: "+FishLevel+" FishRairty: "+FishRairty);
 	}
 	public int CheckRegin(int center)
@@ -584,7 +584,7 @@ public class ReadGameData
                 m.checkPoint = int.Parse(data[i]["checkPoint"]);
                 m.Tier = int.Parse(data[i]["Tier"]);
                 m.rairty = data[i]["rairty"];
-                m.encouterRate = float.Parse(data[i]["encouter rate"]);
+                m.encouterRate = float.Parse(data[i]["encouter rate"], System.Globalization.CultureInfo.InvariantCulture);
                 m.star = returnStar(m.rairty);
                 switch (misType)
                 {
@@ -1001,11 +1001,12 @@ public class SavaData
                 }
                 break;
             default:
+                finish = true;
                 for (int j = 0; j < FishNO.Length; j++)
                 {
-                    if (FishIndex[j] == currentFish[j])
+                    if (FishIndex[j] != currentFish[j])
                     {
-                        finish = true;
+                        finish = false;
                     }
                 }
              

@@ -45,7 +45,7 @@ public class FishPoint : MonoBehaviour {
 		}
 		Fish.transform.SetParent(FishPointPosition.transform);
 		Fish.transform.localPosition=new Vector3(0,0,0);
-		Fish.transform.localRotation=new Quaternion(0,0,0,0);
+		Fish.transform.localRotation=Quaternion.identity;
 		Fish.transform.localScale=new Vector3(1,1,1);
 	}
 	/// <summary>
@@ -104,7 +104,6 @@ public class FishPoint : MonoBehaviour {
 			FishJumpIndex=0;
 		}
 		Invoke("FishJumpDirection",FishJump[FishJumpIndex]);
-		Invoke("FishJumpDirection",2);
 		FishJumpIndex++;
 	}
 	public void CancelFishJumpInvoke()

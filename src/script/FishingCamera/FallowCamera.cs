@@ -22,20 +22,24 @@ public class FallowCamera : MonoBehaviour {
 	void FallowXYZ()
 	{
 		float tempX;
+		Vector3 angles = Vector3.zero;
 		if (FallowXAngle) 
 		{
 			tempX = Fallow.transform.localRotation.eulerAngles.x;
-			gameObject.transform.localRotation = Quaternion.Euler (tempX, 0, 0);
+			angles.x = tempX;
+			gameObject.transform.localRotation = Quaternion.Euler (angles);
 		}
 		if (FallowYAngle) 
 		{
 			tempX = Fallow.transform.localRotation.eulerAngles.y;
-			gameObject.transform.localRotation = Quaternion.Euler (0,tempX, 0);
+			angles.y = tempX;
+			gameObject.transform.localRotation = Quaternion.Euler (angles);
 		}
 		if (FallowZAngle)
 		{
 			tempX = Fallow.transform.localRotation.eulerAngles.z;
-			gameObject.transform.localRotation = Quaternion.Euler (0,0,tempX);
+			angles.z = tempX;
+			gameObject.transform.localRotation = Quaternion.Euler (angles);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using LitJson;
 public class ReadFishData : MonoBehaviour {
 	public static ReadFishData Instance;
@@ -79,28 +80,30 @@ public class ReadFishData : MonoBehaviour {
 		List<Dictionary<string, string>> data = CSVReader.Read("data/fishing.xlsx - Fish");
 		fishDic = new FishDic[data.Count];
 		shoseDicIndex = 0;
+		fishDicIndex = 0;
+		shoseDic.Clear();
 		for (var i=0; i < data.Count; i++) 
 		{
 			if (CheckFishNO (data [i] ["FishNo"]) == 1) {
 				fishDic [fishDicIndex] = new FishDic ();
 				fishDic [fishDicIndex].RodNo = data [i] ["FishNo"];
 				fishDic [fishDicIndex].Name = data [i] ["Fish name"];
-				fishDic [fishDicIndex].BasicWeight = float.Parse (data [i] ["Basic weight"]);
+				fishDic [fishDicIndex].BasicWeight = float.Parse (data [i] ["Basic weight"], CultureInfo.InvariantCulture);
 				fishDic [fishDicIndex].BasicPrice = int.Parse (data [i] ["Basic Price"]);
 				fishDic [fishDicIndex].BasicLength = int.Parse (data [i] ["Basic Length"]);
 				fishDic [fishDicIndex].stars = int.Parse (data [i] ["Stars"]);
-				fishDic [fishDicIndex].Force = float.Parse (data [i] ["Force"]);
+				fishDic [fishDicIndex].Force = float.Parse (data [i] ["Force"], CultureInfo.InvariantCulture);
 				fishDicIndex++;
 			} else {
 			
 				FishDic tempFishDic=new FishDic();
 				tempFishDic.RodNo = data [i] ["FishNo"];
 				tempFishDic.Name = data [i] ["Fish name"];
-				tempFishDic.BasicWeight = float.Parse (data [i] ["Basic weight"]);
+				tempFishDic.BasicWeight = float.Parse (data [i] ["Basic weight"], CultureInfo.InvariantCulture);
 				tempFishDic.BasicPrice = int.Parse (data [i] ["Basic Price"]);
 				tempFishDic.BasicLength = int.Parse (data [i] ["Basic Length"]);
 				tempFishDic.stars = int.Parse (data [i] ["Stars"]);
-				tempFishDic.Force = float.Parse (data [i] ["Force"]);
+				tempFishDic.Force = float.Parse (data [i] ["Force"], CultureInfo.InvariantCulture);
 				shoseDic.Add (tempFishDic);
 				shoseDicIndex++;
 			}

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using LitJson;
 public class ReadFishRodData : MonoBehaviour {
 	public static ReadFishRodData Instance;
@@ -48,11 +49,11 @@ public class ReadFishRodData : MonoBehaviour {
 		for (var i=0; i < data.Count; i++) {
 			fishRodDic[i]=new FishRodDic();
 			fishRodDic [i].RodNo = data [i] ["Rod No"];
-			fishRodDic [i].FishSizebonus = float.Parse( data [i] ["FishSize bonus"]);
+			fishRodDic [i].FishSizebonus = float.Parse( data [i] ["FishSize bonus"], CultureInfo.InvariantCulture);
 			fishRodDic [i].DropRegin = CheckDropRegin(data [i] ["Drop Regin"]);
-			fishRodDic [i].DistanceBoost = float.Parse(data [i] ["Distance Boost"]);
-			fishRodDic [i].RareFishbonus = float.Parse( data [i] ["Rare Fish Bonus"]);
-			fishRodDic [i].tesionbonus =   float.Parse( data [i] ["Tension"]);
+			fishRodDic [i].DistanceBoost = float.Parse(data [i] ["Distance Boost"], CultureInfo.InvariantCulture);
+			fishRodDic [i].RareFishbonus = float.Parse( data [i] ["Rare Fish Bonus"], CultureInfo.InvariantCulture);
+			fishRodDic [i].tesionbonus =   float.Parse( data [i] ["Tension"], CultureInfo.InvariantCulture);
 			fishRodDic [i].price = int.Parse( data [i] ["Price"]);
 			fishRodDic [i].Name= data [i] ["Name"];
 		}

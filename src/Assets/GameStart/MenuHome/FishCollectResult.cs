@@ -52,7 +52,7 @@ public class FishCollectResult : MonoBehaviour {
 		}
 		Fish.transform.SetParent (FishPointObject.transform);
 		Fish.transform.localPosition = new Vector3 (0, 0, 0);
-		Fish.transform.localRotation = new Quaternion (0, 0, 0, 0);
+		Fish.transform.localRotation = Quaternion.identity;
 		Fish.transform.localScale = new Vector3 (1, 1, 1);
 		this.gameObject.SetActive (true);
 		ButtonAnimator.StopPlayback ();

@@ -68,9 +68,6 @@ public class MenuFishCollect1 : MonoBehaviour {
         int index = 0;
         SencePage = 0;
         FishWeight = ReadData.Instance.GetFishWeightRecord ();
-        for (int j = 0; j < FishWeight.Length - 1; j++) {
-            FishWeight[j] = 1.0f;
-        }
         for (int i = 0; i < FishWeight.Length - 1; i++) {
             if (i < 12) {
                 index = CollectPanelpage1.GetGameObjectName (i);

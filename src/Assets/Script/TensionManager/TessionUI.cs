@@ -227,7 +227,7 @@ public class TessionUI : MonoBehaviour {
 			{
 				PullNowValue = 0.0f;
 				OverTime = 0;
-				if (BendAnimatorTag == 2) {
+				if (BendAnimatorTag == 0) {
 					Debug.Log ("BendAnimatorTag==0>1");
 					FishRodManger.Instance.bendPlsy (1, 1, 1);
 				}

@@ -29,10 +29,10 @@ public class TenssionMove : MonoBehaviour {
 			t -= i;
 			i *= 3;
 		}
-		return transform.TransformPoint(Bezier.GetPoint(
+		return Bezier.GetPoint(
 			points[i].transform.position, points[i + 1].transform.position, 
 			points[i + 2].transform.position, points[i + 3].transform.position, t
-		));
+		);
 	}
 
 	public Vector3 GetVelocity (float t) {
@@ -47,10 +47,10 @@ public class TenssionMove : MonoBehaviour {
 			t -= i;
 			i *= 3;
 		}
-		return transform.TransformPoint(Bezier.GetFirstDerivative(
+		return Bezier.GetFirstDerivative(
 			points[i].transform.position, points[i + 1].transform.position, 
 			points[i + 2].transform.position, points[i + 3].transform.position, t
-		)) - transform.position;
+		);
 	}
 
 	public Vector3 GetDirection (float t) {

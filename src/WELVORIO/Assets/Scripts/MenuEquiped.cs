@@ -315,6 +315,7 @@ public class MenuEquiped : MonoBehaviour
         if (moneyEnough != null)
         { moneyEnough.SetActive(false); }
         SetEquipedImage(currentEquip);
+        buyEqu = 1;
     }
 
     public int GetSencePage()

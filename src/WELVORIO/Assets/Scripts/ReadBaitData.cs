@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class ReadBaitData : MonoBehaviour
@@ -70,10 +71,10 @@ public class ReadBaitData : MonoBehaviour
         {
             baitDic[i] = new BaitDic();
             baitDic[i].BaitNo = data[i]["Bait No"];
-            baitDic[i].FishSizebonus = float.Parse(data[i]["FishSize bonus"]);
+            baitDic[i].FishSizebonus = float.Parse(data[i]["FishSize bonus"], CultureInfo.InvariantCulture);
             baitDic[i].Sence  = data[i]["Scene"];
             baitDic[i].Attraction = int.Parse(data[i]["Attraction"]);
-            baitDic[i].Moneybonus =float.Parse(data[i]["Money bonus"]);
+            baitDic[i].Moneybonus =float.Parse(data[i]["Money bonus"], CultureInfo.InvariantCulture);
             baitDic[i].price = int.Parse(data[i]["price"]);
             baitDic[i].Name = data[i]["Name"];        
         }

@@ -90,7 +90,7 @@ namespace VRFishingGameKit.FishLine
         {
             pather.parent = LineTheEnd.transform;
             pather.transform.localPosition = new Vector3(0, 0, 0);
-            pather.transform.localRotation = new Quaternion(0, 0, 0, 0);
+            pather.transform.localRotation = Quaternion.identity;
             mPointMass.Kinematic = false;
         }
         public void FishLineCastingLineUp(GameObject LineUpPosition)
@@ -156,7 +156,7 @@ namespace VRFishingGameKit.FishLine
                     tempTire = 3;
                 }
             }
-            else if (CastingValue < 70)
+            else if (CastingValue <= 70)
             {
                 UnityEngine.Debug.Log("Shooting big small" + CastingValue);
                 tempTire = ReadData.Instance.CheckRegin(1);

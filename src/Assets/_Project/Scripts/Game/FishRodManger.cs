@@ -201,7 +201,7 @@ namespace VRFishingGameKit.FishRod
                         if (Global.FishHand == 2)
                         {
                             FishRodTempNode = ReadFishRodData.Instance.CreatFishRodGameObject(Global.FishRodNum);
-                            FishRodTempNode.transform.parent = FishRodLeftHand.transform;
+                            FishRodTempNode.transform.parent = FishRodRightHand.transform;
                             FishRodTempNode.transform.localPosition = new Vector3(0, 0, 0);
                             FishRodTempNode.transform.localRotation = Quaternion.Euler(15, 0, 0);
                             FishRodTemp = FishRodTempNode;
@@ -444,7 +444,7 @@ namespace VRFishingGameKit.FishRod
             if (Global.FishHand == 2)
             {
                 FishRodTempNode = ReadFishRodData.Instance.CreatFishRodGameObject(Global.FishRodNum);
-                FishRodTempNode.transform.parent = FishRodLeftHand.transform;
+                FishRodTempNode.transform.parent = FishRodRightHand.transform;
             }
             else
             {
@@ -566,7 +566,6 @@ namespace VRFishingGameKit.FishRod
             {
                 HookedTime = 5.0f;
             }
-            HookedTime = 3.0f;
            
             Debug.Log("Hook Time: " + HookedTime);
             RopePhysicsBehaviour.Instance.SetRopeElasticity(true);
