@@ -17,6 +17,7 @@ public class WavePoint : MonoBehaviour {
 		RipplePosition.Instance.SetRippleVisible(Visible);
 		if(Visible)
 		{
+			CancelInvoke("CastWaterWave");
 			Invoke("CastWaterWave",0.5f);
 		}
 	}

@@ -247,8 +247,8 @@ public class ButtonEasyMove : MonoBehaviour {
 	/// <param name="name">Name.</param>
 	public void ButtonAnimatorPlay (string name)
 	{
-		ButtonAnimator[moveButtonIndex].StopPlayback();
-		ButtonAnimator[moveButtonIndex].Play (name);
+		ButtonAnimator[GetButtonIndex()].StopPlayback();
+		ButtonAnimator[GetButtonIndex()].Play (name);
 		Debug.Log ("ButtonAnimatorPlay: " + name);
 	}
 }

@@ -32,6 +32,11 @@ namespace VRFishingGameKit
 			isKey2 = false;
 
 		}
+		void OnDestroy ()
+		{
+			BleShootingPlugin.onXDegreeEvent -= new BleShootingPlugin.EventType_void (FishingSwing);
+			PluginButton.onDeviceRceiveDirecitonEvent -= new  PluginButton.EventType_int (GetDirection);
+		}
 		static float fGravity = 256;
 		public override void Update ()
 		{

@@ -339,7 +339,7 @@ namespace VRFishingGameKit.FishRod
                     {
                         FishRodAnimator.speed = 1.1f;
                         FishRodAnimator.Play("bend1 back");
-                        bend = 2;
+                        bend = 0;
                     }
                     else
                     {
