@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 11): Animator (state name, time in state, animation events), Animation (legacy).
+// Stand-in for the Unity engine: Animator (state name, time in state, animation events), Animation (legacy).
 using System.Collections.Generic;
 
 namespace UnityEngine

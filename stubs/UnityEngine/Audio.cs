@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 10): AudioSource and AudioClip - no sound, only the state the host prints.
+// Stand-in for the Unity engine: AudioSource and AudioClip - no sound, only the state the host prints.
 using System.Collections.Generic;
 using System.IO;
 

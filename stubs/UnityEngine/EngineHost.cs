@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 5): the player loop - scene loading, frame tick, messages, destruction; hooks for the host.
+// Stand-in for the Unity engine: the player loop - scene loading, frame tick, messages, destruction; hooks for the host.
 using System;
 using System.Collections;
 using System.Collections.Generic;

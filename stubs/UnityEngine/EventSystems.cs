@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 15): UnityEngine.EventSystems and UnityEngine.Events (types the scripts name).
+// Stand-in for the Unity engine: UnityEngine.EventSystems and UnityEngine.Events (types the scripts name).
 namespace UnityEngine.EventSystems
 {
     public interface IEventSystemHandler { }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 2): GameObject, Component, Behaviour, MonoBehaviour (messages, Invoke, coroutines).
+// Stand-in for the Unity engine: GameObject, Component, Behaviour, MonoBehaviour (messages, Invoke, coroutines).
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 7): Input (keys typed at the host), KeyCode, and the immediate-mode GUI.
+// Stand-in for the Unity engine: Input (keys typed at the host), KeyCode, and the immediate-mode GUI.
 using System;
 using System.Collections.Generic;
 

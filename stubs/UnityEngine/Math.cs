@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 4): Vector2, Vector3, Quaternion, Mathf, Random, Color, Rect.
+// Stand-in for the Unity engine: Vector2, Vector3, Quaternion, Mathf, Random, Color, Rect.
 using System;
 
 namespace UnityEngine

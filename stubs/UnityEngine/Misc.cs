@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 16): Debug, Application, SystemInfo, Physics, Camera, colliders, Mesh.
+// Stand-in for the Unity engine: Debug, Application, SystemInfo, Physics, Camera, colliders, Mesh.
 using System;
 using System.Linq;
 

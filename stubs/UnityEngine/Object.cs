@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 1): UnityEngine.Object - null semantics of destroyed objects, Destroy, Instantiate, Find.
+// Stand-in for the Unity engine: UnityEngine.Object - null semantics of destroyed objects, Destroy, Instantiate, Find.
 using System;
 using System.Collections;
 using System.Collections.Generic;

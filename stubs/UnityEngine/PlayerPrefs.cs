@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 9): PlayerPrefs kept in memory and in the text file EngineHost.PlayerPrefsPath (key<TAB>type<TAB>value).
+// Stand-in for the Unity engine: PlayerPrefs kept in memory and in the text file EngineHost.PlayerPrefsPath (key<TAB>type<TAB>value).
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;

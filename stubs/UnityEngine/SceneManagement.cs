@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 14): UnityEngine.SceneManagement - LoadScene at the end of the frame via EngineHost.
+// Stand-in for the Unity engine: UnityEngine.SceneManagement - LoadScene at the end of the frame via EngineHost.
 using System.Linq;
 
 namespace UnityEngine.SceneManagement

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 6): Time, advanced by EngineHost.Tick.
+// Stand-in for the Unity engine: Time, advanced by EngineHost.Tick.
 namespace UnityEngine
 {
     public static class Time

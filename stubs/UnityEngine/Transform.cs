@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 3): Transform and RectTransform - hierarchy, local/world position, rotation, scale.
+// Stand-in for the Unity engine: Transform and RectTransform - hierarchy, local/world position, rotation, scale.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

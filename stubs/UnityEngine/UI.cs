@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 13): UnityEngine.UI - Graphic, Text, Image.
+// Stand-in for the Unity engine: UnityEngine.UI - Graphic, Text, Image.
 namespace UnityEngine.UI
 {
     public class Graphic : Behaviour

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (part 12): WWW and WWWForm - the form is posted over HTTP; a coroutine that yields it waits for the answer.
+// Stand-in for the Unity engine: WWW and WWWForm - the form is posted over HTTP; a coroutine that yields it waits for the answer.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
