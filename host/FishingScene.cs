@@ -196,7 +196,7 @@ static class FishingScene
     {
         g.AddComponent<Text>().text = "(ripples)";
         g.AddComponent<SphereCollider>().radius = 1.5f;
-        if (first) Set(g.AddComponent<BubbkePoint>(), "RippleObject", g); else Set(g.AddComponent<BubbkePointB>(), "RippleObject", g);
+        if (first) Set(g.AddComponent<BubblePoint>(), "RippleObject", g); else Set(g.AddComponent<BubblePointB>(), "RippleObject", g);
         return g;
     }
 

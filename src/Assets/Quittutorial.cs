@@ -89,7 +89,7 @@ public static Quittutorial Instance;
 		if(GameUIWord.Instance!= null){
 		GameUIWord.Instance.SetPauseOrReconnect (true);
             if (FishRodManger.Instance != null && FishRodManger.Instance.GameSenceState == 17) {
-                GameUIWord.Instance.GoScond();
+                GameUIWord.Instance.GoSecond();
             } else {
 			Global.Pause = false;
             }

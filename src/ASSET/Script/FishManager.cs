@@ -15,7 +15,7 @@ namespace VRFishingGameKit.Fish
 		private float FishBasicPrice;
 		[HideInInspector]
 		private string FishName;
-		public void FishAnimatorPlsy(int chose)
+		public void FishAnimatorPlay(int chose)
 		{
 			
 			FishAnimator.StopPlayback();

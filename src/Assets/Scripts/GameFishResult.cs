@@ -87,7 +87,7 @@ public class GameFishResult : MonoBehaviour
 
     }
 
-    public void ChangeD()
+    public void ChangeDown()
     {
         if (temp == 0)
         {

@@ -223,7 +223,7 @@ public class GameSettingManager : MonoBehaviour
 
                     if (FishRodManger.Instance.GameSenceState == FishRodManger.GameSence.FishFight)
                     {
-                        GameUIWord.Instance.GoScond();
+                        GameUIWord.Instance.GoSecond();
                     }
                     else
                     {

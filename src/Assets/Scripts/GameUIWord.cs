@@ -146,7 +146,7 @@ public class GameUIWord : MonoBehaviour
     }
 
 
-    public void GoScond()
+    public void GoSecond()
     {
         CancelInvoke("TipWordClose");
         TipsWord[1].SetActive(false);

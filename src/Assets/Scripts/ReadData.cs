@@ -748,7 +748,7 @@ public class DropChance
 		currency.star=rairty;
 		LootTable.Add(currency);
 	 }
-	public void SetBuublePoint(int encouterRate, string Name, int typeIndex, int name, int tier, int rairty)
+	public void SetBubblePoint(int encouterRate, string Name, int typeIndex, int name, int tier, int rairty)
 	{
 		
 		DropCurrency currency=new DropCurrency();

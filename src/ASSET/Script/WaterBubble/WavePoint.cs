@@ -26,7 +26,7 @@ public class WavePoint : MonoBehaviour {
 		Wave2.SetActive(Visible);
 		RipplePosition.Instance.SetRippleVisible(Visible);
 	}
-	public void SetWave2Visibel(bool Visible)
+	public void SetWave2Visible(bool Visible)
 	{
 		Wave2.SetActive(Visible);
 		if(Visible)
@@ -41,7 +41,7 @@ public class WavePoint : MonoBehaviour {
 	//關閉WAVE
 	private void CheckWaterReel()
 	{
-		SetWave2Visibel(false);
+		SetWave2Visible(false);
 	}
 	//關閉WAVE
 	private void CastWaterWave()

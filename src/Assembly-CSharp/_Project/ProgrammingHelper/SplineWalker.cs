@@ -109,7 +109,7 @@ public class SplineWalker : MonoBehaviour {
 		progress = Mathf.MoveTowards(progress, 0.5f, Time.deltaTime / duration);
 	}
 
-	public Transform GetSplineOrignPoiint()
+	public Transform GetSplineOrignPoint()
 	{
 		return SplineOrign;
 	}

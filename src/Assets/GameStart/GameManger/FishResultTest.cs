@@ -18,7 +18,7 @@ public class FishResultTest : MonoBehaviour {
 			GameFishResult.Instance.CheckAdd();
 		}
 		if (GUI.Button (new Rect (10, 410, 80, 100), "Down")) {
-			GameFishResult.Instance.ChangeD();
+			GameFishResult.Instance.ChangeDown();
 		}
 	}
 }

@@ -166,7 +166,7 @@ public class QuestManger : MonoBehaviour {
 	/// Sets the fish rod level l.
 	/// </summary>
 	/// <param name="visible">If set to <c>true</c> visible.</param>
-	public void SetFishRodLevell(bool visible)
+	public void SetFishRodLevel(bool visible)
 	{
 		FishRodLowLevel.SetActive (visible);
 		if (visible == true) {

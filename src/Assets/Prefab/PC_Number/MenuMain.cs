@@ -50,7 +50,7 @@ public class MenuMain : MonoBehaviour {
         mMainMenu.SetActive (visible);
     }
 
-    public void FishinguSence (bool visible) {
+    public void FishingSence (bool visible) {
         Debug.Log ("mFishing  " + visible);
         mFishing.SetActive (visible);
     }
@@ -126,13 +126,13 @@ public class MenuMain : MonoBehaviour {
                 Global.MenuSence = (int) Global.MenuState.MainMenu;
                 InitalMenuButtonHighLight ();
                 MainMenuSence (true);
-                FishinguSence (false);
+                FishingSence (false);
                 break;
 
             case (int) Global.MenuState.Select:
                 Global.MenuSence = (int) Global.MenuState.Fishing;
                 InitalFishingButtonHighLight ();
-                FishinguSence (true);
+                FishingSence (true);
                 FreeSceneSence (false);
                 break;
 

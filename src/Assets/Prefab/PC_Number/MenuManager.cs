@@ -69,7 +69,7 @@ public class MenuManager : MonoBehaviour {
             BleShootingPlugin.SetKey1ButtonEvent (false);
             if (Global.checkPoint == (int) Global.QuestMode.LongShoot) //魚竿
             {
-                MaiinFishinguSence (true);
+                MainFishingSence (true);
                 Global.MenuSence = (int) Global.MenuState.Fishing;
             } else if (Global.checkPoint != (int) Global.QuestMode.OARAI) {
                 mSelect.SetActive (true);
@@ -151,7 +151,7 @@ public class MenuManager : MonoBehaviour {
                 break;
             case (int) Global.MenuState.HeadSet:
                 HeadSetPageVisible (false);
-                MaiinMenuPage (true);
+                MainMenuPage (true);
                 Global.MenuSence = (int) Global.MenuState.MainMenu;
                 break;
             case (int) Global.MenuState.MainMenu:
@@ -337,16 +337,16 @@ public class MenuManager : MonoBehaviour {
         DrewUILine.Instance.LockLine = false;
     }
 
-    public void MaiinMenuPage (bool visible) {
+    public void MainMenuPage (bool visible) {
         mMenuMain.SetActive (visible);
         mscriptMenuMain.MainMenuSence (visible);
         mscriptMenuMain.InitalMenuButtonHighLight ();
     }
 
-    public void MaiinFishinguSence (bool visible) {
+    public void MainFishingSence (bool visible) {
         mMenuMain.SetActive (visible);
         mscriptMenuMain.MainMenuSence (!visible);
-        mscriptMenuMain.FishinguSence (visible);
+        mscriptMenuMain.FishingSence (visible);
         mscriptMenuMain.InitalFishingButtonHighLight ();
     }
 
@@ -388,7 +388,7 @@ public class MenuManager : MonoBehaviour {
                 break;
             case (int) Global.MenuState.Select:
                 mMenuMain.SetActive (!visible);
-                mscriptMenuMain.FishinguSence (!visible);
+                mscriptMenuMain.FishingSence (!visible);
                 mSelect.SetActive (visible);
                 if (visible) {
                     Global.gameSence = 0;
@@ -407,7 +407,7 @@ public class MenuManager : MonoBehaviour {
                 break;
             case (int) Global.MenuState.Tutorial:
                 mMenuMain.SetActive (!visible);
-                mscriptMenuMain.FishinguSence (!visible);
+                mscriptMenuMain.FishingSence (!visible);
                 mTutorial.SetActive (visible);
                 if (visible) {
                     mscriptTutorial.InitalTutorialHighLight ();

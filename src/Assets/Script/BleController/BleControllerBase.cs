@@ -153,7 +153,7 @@ namespace VRFishingGameKit
 						}
 						break;
 					case 9:
-						QuestManger.Instance.SetFishRodLevell (false);
+						QuestManger.Instance.SetFishRodLevel (false);
 						mFishRodManger.SetGameSenceState (2);
 						break;
 					case 11:

@@ -199,7 +199,7 @@ public class TessionUI : MonoBehaviour {
 			PullNowTips (true);
 			if (BendAnimatorTag == 2) {
 				Debug.Log ("BendAnimatorTag==2->3");
-				FishRodManger.Instance.bendPlsy (1, 3, 3); 
+				FishRodManger.Instance.bendPlay (1, 3, 3); 
 			}
 			BendAnimatorTag = 3;
 
@@ -218,7 +218,7 @@ public class TessionUI : MonoBehaviour {
 				currentTime = Time.time;
 				if (BendAnimatorTag == 1) {
 					Debug.Log ("BendAnimatorTag==2>1");
-					FishRodManger.Instance.bendPlsy (0, 2, 2); 
+					FishRodManger.Instance.bendPlay (0, 2, 2); 
 				}
 				BendAnimatorTag = 0;
 
@@ -229,11 +229,11 @@ public class TessionUI : MonoBehaviour {
 				OverTime = 0;
 				if (BendAnimatorTag == 0) {
 					Debug.Log ("BendAnimatorTag==0>1");
-					FishRodManger.Instance.bendPlsy (1, 1, 1);
+					FishRodManger.Instance.bendPlay (1, 1, 1);
 				}
 				if (BendAnimatorTag == 2) {
 					Debug.Log ("BendAnimatorTag==2>1");
-					FishRodManger.Instance.bendPlsy (0, 2, 3); 
+					FishRodManger.Instance.bendPlay (0, 2, 3); 
 				} 
 				BendAnimatorTag = 1;
 
@@ -243,10 +243,10 @@ public class TessionUI : MonoBehaviour {
 			{
 				if(BendAnimatorTag == 1) {
 					Debug.Log ("BendAnimatorTag==1>2");
-					FishRodManger.Instance.bendPlsy (1, 2, 2);
+					FishRodManger.Instance.bendPlay (1, 2, 2);
 				}else if (BendAnimatorTag == 3){
 					Debug.Log ("BendAnimatorTag==3>2");
-					FishRodManger.Instance.bendPlsy (0, 3, 4); 
+					FishRodManger.Instance.bendPlay (0, 3, 4); 
 				}
 				BendAnimatorTag = 2;
 				if (FishTessionRefaction != 4) {

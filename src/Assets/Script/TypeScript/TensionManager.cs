@@ -99,7 +99,7 @@ namespace VRFishingGameKit.Tesion
 				{
 					Global.MusicClick = true;
 				}
-				mFishRodManger.bendPlsy (0, 1, 1);
+				mFishRodManger.bendPlay (0, 1, 1);
 			} 
 			else 
 			{
@@ -110,7 +110,7 @@ namespace VRFishingGameKit.Tesion
 				mFishRodManger.WinFishPoint(true);
 				mFishRodManger.SetisFishing(false);
 				mFishRodManger.FishJumpPlay ();
-				mFishRodManger.bendPlsy (0, 6, -1);
+				mFishRodManger.bendPlay (0, 6, -1);
 				SetTessionActive(false);
 				Invoke("TessionOverinSetFishing",1.0f);
 				if (BubbleManager.Instance != null) 
@@ -222,7 +222,7 @@ namespace VRFishingGameKit.Tesion
 
 		public void TesionFishRodLevel()
 		{
-			QuestManger.Instance.SetFishRodLevell (true);
+			QuestManger.Instance.SetFishRodLevel (true);
 			FishAwayFun ();
 			mFishRodManger.GameSenceState = 9;
 		}
@@ -249,7 +249,7 @@ namespace VRFishingGameKit.Tesion
 			mFishRodManger.SetisFishingBack (false);
 			mFishRodManger.SetisFishing(false);
 			FishPoint.Instance.DestroyFish ();
-			mFishRodManger.bendPlsy (0, 6, -1);
+			mFishRodManger.bendPlay (0, 6, -1);
 			FishEngine.Instance.SetFishRodBoneZero ();
 			if (mFishRodManger.Tutorial == true) 
 			{
@@ -310,7 +310,7 @@ namespace VRFishingGameKit.Tesion
 			if (isFishing == true) 
 			{
 				mTessionUI.GetUpDownLine(direction,0.072f);
-				WavePoint.Instance.SetWave2Visibel (true);
+				WavePoint.Instance.SetWave2Visible (true);
 			}
 		}
 

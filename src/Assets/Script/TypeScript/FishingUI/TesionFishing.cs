@@ -48,7 +48,7 @@ namespace VRFishingGameKit.Tesion
 			mFishLineManger.LineTheEnd.transform.position =Vector3.Slerp(
 				mFishLineManger.LineTheEnd.transform.position, SplinePosition.transform.position,
 				Time.deltaTime * SmoothSpeed);
-			mFishLineManger.SetSplineWalkePosition (SplinePosition);
+			mFishLineManger.SetSplineWalkerPosition (SplinePosition);
 			splineWalker.spline = mBezierSpline [SplineIndex];
 			splineWalker.duration = duration;
 			splineWalker.mode = SplineWalkerMode.PingPong;

@@ -53,7 +53,7 @@ namespace VRFishingGameKit.FishLine
             if (mFishRodManger.GameSenceState == (int)GameState.FIGHT  || mFishRodManger.GameSenceState == (int)GameState.REAL_FIGHT ||
                 mFishRodManger.GameSenceState == (int)GameState.TUTORIALFIGHT || mFishRodManger.GameSenceState == (int)GameState.TUTORIALREALFIGHT )
             {
-                Length = Vector3.Distance(LineTheEnd.transform.position, SplineWalker.Instance.GetSplineOrignPoiint().position);
+                Length = Vector3.Distance(LineTheEnd.transform.position, SplineWalker.Instance.GetSplineOrignPoint().position);
 
                 if (SplineWalker.Instance.SetDisNotRecback(LineTheEnd.transform))
                 {
@@ -80,7 +80,7 @@ namespace VRFishingGameKit.FishLine
         }
         public void CheckDirection()
         {
-            UnityEngine.Debug.Log(" !!!!!!!!!!!!!!  LineTheEnd: " + LineTheEnd.transform.position + "    " + SplineWalker.Instance.GetSplineOrignPoiint().position);
+            UnityEngine.Debug.Log(" !!!!!!!!!!!!!!  LineTheEnd: " + LineTheEnd.transform.position + "    " + SplineWalker.Instance.GetSplineOrignPoint().position);
         }
 
         public void SetEndCubPosition(Transform Parent)
@@ -177,7 +177,7 @@ namespace VRFishingGameKit.FishLine
             }
             UnityEngine.Debug.Log("Shooting:  " + mFishRodManger.GetCastingValue() + "    temp:" + tempTire + "  ");
             LineTheEnd.transform.parent = LineCastingPosition[tempTire];
-            SplineWalker.Instance.GetSplineOrignPoiint().parent = LineCastingPosition[tempTire];
+            SplineWalker.Instance.GetSplineOrignPoint().parent = LineCastingPosition[tempTire];
 
             
             _curve = new GravitationalCurve(LineTheEnd.transform.position, LineCastingPosition[tempTire].position, duration, Physics.gravity);
@@ -203,7 +203,7 @@ namespace VRFishingGameKit.FishLine
                 CastingDistanceIndex++;
                 UnityEngine.Debug.Log("CastingDistanceIndex:" + CastingDistanceIndex);
             }
-            GameLength = Vector3.Distance(LineTheEnd.transform.position, SplineWalker.Instance.GetSplineOrignPoiint().position);
+            GameLength = Vector3.Distance(LineTheEnd.transform.position, SplineWalker.Instance.GetSplineOrignPoint().position);
             GameTensionMeter.Instance.InitalDistance(true,GameLength);
             FallowSmoothFish.Instance.enabled = true;
         }
@@ -215,7 +215,7 @@ namespace VRFishingGameKit.FishLine
             LineTheEnd.transform.SetParent(FishPointAnimator.Instance.GetLinePointTransform());
             LineTheEnd.transform.localPosition = new Vector3(0, 0, 0);
         }
-        public void SetSplineWalkePosition(GameObject temp)
+        public void SetSplineWalkerPosition(GameObject temp)
         {
             temp.transform.SetParent(LineCastingPosition[tempTire]);
             temp.transform.localPosition = TotalPoint.transform.localPosition;
@@ -236,7 +236,7 @@ namespace VRFishingGameKit.FishLine
             TotalPoint.transform.localPosition = new Vector3(0, 0, 0);
             TotalPoint.transform.localRotation = Quaternion.Euler(0, 0, 0);
             mPointMass.Kinematic = false;
-            SplineWalker.Instance.GetSplineOrignPoiint().parent = LineArea.transform;
+            SplineWalker.Instance.GetSplineOrignPoint().parent = LineArea.transform;
         }
         /// <summary>
         /// good fish 

@@ -286,7 +286,7 @@ namespace VRFishingGameKit.FishRod
             
         }
 
-        public void bendPlsy(int type, int bendTarget, int bendTag)
+        public void bendPlay(int type, int bendTarget, int bendTag)
         {
             if (bendTarget == 6)
             {
@@ -522,7 +522,7 @@ namespace VRFishingGameKit.FishRod
             RopePhysicsBehaviour.Instance.SetIterations(50);
             RopePhysicsBehaviour.Instance.SetIRotation(false);
             SoundPlay.Instance.PlayMainSound("FishRod/Bait_Water");
-            bendPlsy(0,0,0);
+            bendPlay(0,0,0);
             FishHookTime = false;
             HookTimeFun();
             mTensionManager.SetLocationFix();
@@ -1019,7 +1019,7 @@ namespace VRFishingGameKit.FishRod
             }
         }
 
-        public void Steop6To7()
+        public void Step6To7()
         {
 
             SetWordCase(26);

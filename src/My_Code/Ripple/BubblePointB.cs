@@ -1,9 +1,9 @@
 using UnityEngine;
 
-public class BubbkePointB : MonoBehaviour {
+public class BubblePointB : MonoBehaviour {
 	[SerializeField]
 	private GameObject RippleObject;
-	public static BubbkePointB Instance;
+	public static BubblePointB Instance;
 	void Awake(){
 		Instance = this;
 	}
@@ -13,14 +13,14 @@ public class BubbkePointB : MonoBehaviour {
 		GameUIWord.Instance.SetBonus(2,true);
 		Debug.Log("!!!!!!!!!!!!!!!!   OnTriggerEnterOnTriggerEnterOnTriggerEnter"+this.gameObject.name+"  "+this.name);
 		VRFishingGameKit.FishRod.FishRodManger.Instance.SetBubble(true);
-		SetBubbkePointVisible(false);
+		SetBubblePointVisible(false);
 		Debug.Log("!!!!!!!!!!!!!!!!   OnTriggerEnterOnTriggerEnterOnTriggerEnter");
 		if(GameFishResult.Instance!=null)
 		{
 			GameFishResult.Instance.SetBubbleMoney(2);
 		}
 	}
-	public void SetBubbkePointVisible(bool visible)
+	public void SetBubblePointVisible(bool visible)
 	{
 		RippleObject.SetActive(visible);
 	}

@@ -1,8 +1,8 @@
 using UnityEngine;
-public class BubbkePoint : MonoBehaviour {
+public class BubblePoint : MonoBehaviour {
 	[SerializeField]
 	private GameObject RippleObject;
-	public static BubbkePoint Instance;
+	public static BubblePoint Instance;
 
 	void Awake(){
 		Instance = this;
@@ -15,7 +15,7 @@ public class BubbkePoint : MonoBehaviour {
 			GameUIWord.Instance.SetBonus(1,true);
 			Debug.Log("!!!!!!!!!!!!!!!!   OnTriggerEnterOnTriggerEnterOnTriggerEnter"+this.gameObject.name+"  "+other.name);
 		VRFishingGameKit.FishRod.FishRodManger.Instance.SetBubble(true);
-			SetBubbkePointVisible(false);
+			SetBubblePointVisible(false);
 
 		if(GameFishResult.Instance!=null)
 		{
@@ -23,7 +23,7 @@ public class BubbkePoint : MonoBehaviour {
 			GameFishResult.Instance.SetBubbleMoney(1);
 		}
 	}
-	public void SetBubbkePointVisible(bool visible)
+	public void SetBubblePointVisible(bool visible)
 	{
 		RippleObject.SetActive(visible);
 	}
