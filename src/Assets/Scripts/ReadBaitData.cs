@@ -122,16 +122,16 @@ public class ReadBaitData : MonoBehaviour
                 return true;
             case "Fresh":
                 {
-                    if (Global.gameSence == (int)Global.InspectorSence.TutorialDock || Global.gameSence == ((int)Global.InspectorSence.AllMarine))
+                    if (Global.gameSence == (int)GameSence.Harbor || Global.gameSence == ((int)GameSence.Ocean))
                     { return false; }
-                    else if (Global.gameSence == (int)Global.InspectorSence.FreshWaterSea || Global.gameSence == (int)Global.InspectorSence.FreshWaterLake)
+                    else if (Global.gameSence == (int)GameSence.River || Global.gameSence == (int)GameSence.Lake)
                     { return true; }
                 }break;
             case "Sea":
                 {
-                    if (Global.gameSence == (int)Global.InspectorSence.TutorialDock || Global.gameSence == ((int)Global.InspectorSence.AllMarine))
+                    if (Global.gameSence == (int)GameSence.Harbor || Global.gameSence == ((int)GameSence.Ocean))
                         return true;
-                    else if (Global.gameSence == (int)Global.InspectorSence.FreshWaterSea || Global.gameSence == (int)Global.InspectorSence.FreshWaterLake)
+                    else if (Global.gameSence == (int)GameSence.River || Global.gameSence == (int)GameSence.Lake)
                     { return false; }
                 }break;
         }

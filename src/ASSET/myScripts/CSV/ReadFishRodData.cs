@@ -80,13 +80,13 @@ public class ReadFishRodData : MonoBehaviour {
 		switch(temp)
 		{
 		case "Bass":
-			num=(int)LevelValue.bass;
+			num=(int)LevelEnum.Bass;
 			break;
 		case "Middle":
-			num=(int)LevelValue.middle;
+			num=(int)LevelEnum.Middle;
 			break;
 		case "Advance":
-			num=(int)LevelValue.advance;
+			num=(int)LevelEnum.Advance;
 			break;
 		}
 		return num;

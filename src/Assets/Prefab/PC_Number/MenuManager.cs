@@ -67,17 +67,17 @@ public class MenuManager : MonoBehaviour {
         if (Global.checkPoint != 0) {
             DrewUILine.Instance.LockLine = false;
             BleShootingPlugin.SetKey1ButtonEvent (false);
-            if (Global.checkPoint == (int) Global.QuestMode.LongShoot) //魚竿
+            if (Global.checkPoint == (int) Global.QuestMode.FishRodShop) //魚竿
             {
                 MainFishingSence (true);
                 Global.MenuSence = (int) Global.MenuState.Fishing;
-            } else if (Global.checkPoint != (int) Global.QuestMode.OARAI) {
+            } else if (Global.checkPoint != (int) Global.QuestMode.LastCheckPoint) {
                 mSelect.SetActive (true);
                 mscriptSelecttSence.SelectCheckPointSence (true);
                 Global.MenuSence = (int) Global.MenuState.CheckPoint;
 
             } else {
-                if (Global.gameSence == (int) Global.GameMode.Clean) {
+                if (Global.gameSence == (int) GameSence.Ocean) {
                     mSelect.SetActive (true);
                     mscriptSelecttSence.SelectCheckPointSence (true);
                     Global.MenuSence = (int) Global.MenuState.CheckPoint;

@@ -92,7 +92,7 @@ public class MenuSetting : MonoBehaviour {
                 Global.MenuSence = (int) Global.MenuState.Fishrod;
                 mFishrod.SetActive (true);
                 InitalFishrodMenu ();
-                if (Global.FishHand == (int) Global.ReelMode.RightHect) {
+                if (Global.FishHand == (int) Global.ReelMode.RightHand) {
                     RightHand.color = new Color (0.95f, 0.625f, 0.133f);
                     LeftHand.color = Color.white;
                 } else {
@@ -129,13 +129,13 @@ public class MenuSetting : MonoBehaviour {
 
         switch (Fishrod.GetButtonIndex ()) {
             case (int) ChoseFishrodPage.RightHandReel:
-                Global.FishHand = (int) Global.ReelMode.RightHect;
+                Global.FishHand = (int) Global.ReelMode.RightHand;
                 RightHand.color = new Color (0.95f, 0.625f, 0.133f);
                 LeftHand.color = Color.white;
                 break;
 
             case (int) ChoseFishrodPage.LeftHandReel:
-                Global.FishHand = (int) Global.ReelMode.LeftHorn;
+                Global.FishHand = (int) Global.ReelMode.LeftHand;
                 RightHand.color = Color.white;
                 LeftHand.color = new Color (0.95f, 0.625f, 0.133f);
                 break;

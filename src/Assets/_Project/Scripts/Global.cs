@@ -124,29 +124,16 @@ public static class Global  {
          Tutorial = MenuSenceEnum.Tutorial
      }
 
-     public enum InspectorSence
-     {
-         TutorialDock = GameSence.Harbor,
-         FreshWaterLake = GameSence.Lake,
-         FreshWaterSea = GameSence.River,
-         AllMarine = GameSence.Ocean
-     }
-
      public enum ReelMode
      {
-         LeftHorn = 1,
-         RightHect = 2
+         LeftHand = 1,
+         RightHand = 2
      }
 
      public enum QuestMode
      {
-         OARAI = 5,
-         LongShoot = 6
-     }
-
-     public enum GameMode
-     {
-         Clean = GameSence.Ocean
+         LastCheckPoint = 5,
+         FishRodShop = 6
      }
      
 }

@@ -4,10 +4,3 @@ internal enum LevelEnum:int
     Middle,
     Advance
 }
-
-internal enum LevelValue : int
-{
-    bass = LevelEnum.Bass,
-    middle = LevelEnum.Middle,
-    advance = LevelEnum.Advance
-}
