@@ -71,7 +71,7 @@ public void SavaData(bool temp){
 public void Key1Page1Shop(){
 	switch (Page1Panel.GetButtonIndex ()) {
 	case (int)Page1ShopEnum.Rod:
-        Global.MenuSence = 11;
+        Global.MenuSence = (int)Global.MenuState.Rod;
         mPage1Panel.SetActive(false);
         mPage2FishRodPanel.SetActive(true);
 		Debug.Log("    mPage2FishRodPanel:"+mPage2FishRodPanel);
@@ -81,7 +81,7 @@ public void Key1Page1Shop(){
 		Page2FishRodPanel.InitalMenuEquiped(0);
 		break;
 	case (int)Page1ShopEnum.Bait:
-        Global.MenuSence=12;
+        Global.MenuSence=(int)Global.MenuState.Bait;
 		mPage1Panel.SetActive(false);
 		mPage3BaitPanel.SetActive(true);
 		if (FishRodManger.Instance != null)
@@ -114,34 +114,34 @@ public void Key1Page3BaitEquip(){
 
 public void Key2Shop(){
 	switch (Global.MenuSence) {
-	case 10:
+	case (int)Global.MenuState.Shop:
         if (mMenuManager != null) {
-            if (Global.checkPoint == 6) {
-                Global.MenuSence = 6;
+            if (Global.checkPoint == (int)Global.QuestMode.FishRodShop) {
+                Global.MenuSence = (int)Global.MenuState.CheckPoint;
                 mMenuManager.SetSelectSence(true);
             } else {
                 mMenuManager.PageVisible(false);
-                Global.MenuSence = 3;
+                Global.MenuSence = (int)Global.MenuState.MainMenu;
                 mMenuManager.PageVisible(true);
             }
         } else if (mGameSettingManager != null) {
             mGameSettingManager.RebackGameSetting();
         }
 		break;
-	case 11:
+	case (int)Global.MenuState.Rod:
 		if(Page2FishRodPanel.GetSencePage() == 0 ) {
             mPage2FishRodPanel.SetActive(false);
             mPage1Panel.SetActive(true);
-            Global.MenuSence = 10;
+            Global.MenuSence = (int)Global.MenuState.Shop;
 			InitalPage1PanelHighLight();
 		}
 		Page2FishRodPanel.Key2();
 		break;
-	case 12:
+	case (int)Global.MenuState.Bait:
 		if(Page3FishRodPanel.GetSencePage() == 0 ) {
 			mPage3BaitPanel.SetActive(false);
 			mPage1Panel.SetActive(true);
-			Global.MenuSence = 10;
+			Global.MenuSence = (int)Global.MenuState.Shop;
 			InitalPage1PanelHighLight();
 		}
         Page3FishRodPanel.Key2();

@@ -191,7 +191,7 @@ public class SelecttSence : MonoBehaviour {
                 CheckScenceGame(mscriptOceantPage);
                 break;
         }
-        Global.MenuSence = 6;
+        Global.MenuSence = (int)Global.MenuState.CheckPoint;
     }
 
     //-----------------
@@ -210,7 +210,7 @@ public class SelecttSence : MonoBehaviour {
         switch (mscriptSelectPage.GetButtonIndex())
         {
             case ((int)FreeScenePage.Harbor):
-                Global.MenuSence = 6;
+                Global.MenuSence = (int)Global.MenuState.CheckPoint;
                 Global.gameSence = 0;
                 Debug.Log("Sence Select Harbor: ");
                 SelectPage.SetActive(false);
@@ -221,7 +221,7 @@ public class SelecttSence : MonoBehaviour {
                 if (CheckSenceLock(1) == 0)
                     break;
                 Debug.Log("Sence Select Lake: ");
-                Global.MenuSence = 6;
+                Global.MenuSence = (int)Global.MenuState.CheckPoint;
                 Global.gameSence = 1;
                 SelectPage.SetActive(false);
                 Lake.SetActive(true);
@@ -231,7 +231,7 @@ public class SelecttSence : MonoBehaviour {
                 if (CheckSenceLock(2) == 0)
                     break;
                 Debug.Log("Sence Select Rivier: ");
-                Global.MenuSence = 6;
+                Global.MenuSence = (int)Global.MenuState.CheckPoint;
                 Global.gameSence = 2;
                 SelectPage.SetActive(false);
                 Rivier.SetActive(true);
@@ -241,7 +241,7 @@ public class SelecttSence : MonoBehaviour {
                 if (CheckSenceLock(3) == 0)
                     break;
                 Debug.Log(" Sence Select Ocean: ");
-                Global.MenuSence = 6;
+                Global.MenuSence = (int)Global.MenuState.CheckPoint;
                 Global.gameSence = 3;
                 SelectPage.SetActive(false);
                 Ocean.SetActive(true);
@@ -256,13 +256,13 @@ public class SelecttSence : MonoBehaviour {
             case 0:
                 if (mscriptHarborPage.GetButtonCheckIndex() == -1)
                     return;
-                if(mscriptHarborPage.GetButtonIndex() + 1 == 6)
+                if(mscriptHarborPage.GetButtonIndex() + 1 == (int)Global.QuestMode.FishRodShop)
                 {
                     mMenuManager.PageVisible(false);
-                    Global.MenuSence=10;
+                    Global.MenuSence=(int)Global.MenuState.Shop;
                     mMenuManager.SetSelectSence(false);
                     mMenuManager.PageVisible(true);
-                    Global.checkPoint = 6;
+                    Global.checkPoint = (int)Global.QuestMode.FishRodShop;
                 }
                 else
                 {
@@ -273,13 +273,13 @@ public class SelecttSence : MonoBehaviour {
             case 1:
                 if (mscriptLakePage.GetButtonCheckIndex() == -1)
                     return;
-                if (mscriptLakePage.GetButtonIndex() + 1 == 6)
+                if (mscriptLakePage.GetButtonIndex() + 1 == (int)Global.QuestMode.FishRodShop)
                 {
                     mMenuManager.PageVisible(false);
-                    Global.MenuSence = 10;
+                    Global.MenuSence = (int)Global.MenuState.Shop;
                     mMenuManager.SetSelectSence(false);
                     mMenuManager.PageVisible(true);
-                    Global.checkPoint = 6;
+                    Global.checkPoint = (int)Global.QuestMode.FishRodShop;
                 }
                 else
                 {
@@ -290,13 +290,13 @@ public class SelecttSence : MonoBehaviour {
             case 2:
                 if (mscriptRiverPage.GetButtonCheckIndex() == -1)
                     return;
-                if (mscriptRiverPage.GetButtonIndex() + 1 == 6)
+                if (mscriptRiverPage.GetButtonIndex() + 1 == (int)Global.QuestMode.FishRodShop)
                 {
                     mMenuManager.PageVisible(false);
-                    Global.MenuSence = 10;
+                    Global.MenuSence = (int)Global.MenuState.Shop;
                     mMenuManager.SetSelectSence(false);
                     mMenuManager.PageVisible(true);
-                    Global.checkPoint = 6;
+                    Global.checkPoint = (int)Global.QuestMode.FishRodShop;
                 }
                 else
                 {
@@ -307,13 +307,13 @@ public class SelecttSence : MonoBehaviour {
             case 3:
                 if (mscriptOceantPage.GetButtonCheckIndex() == -1)
                     return;
-                if (mscriptOceantPage.GetButtonIndex() + 1 == 6)
+                if (mscriptOceantPage.GetButtonIndex() + 1 == (int)Global.QuestMode.FishRodShop)
                 {
                     mMenuManager.PageVisible(false);
-                    Global.MenuSence = 10;
+                    Global.MenuSence = (int)Global.MenuState.Shop;
                     mMenuManager.SetSelectSence(false);
                     mMenuManager.PageVisible(true);
-                    Global.checkPoint = 6;
+                    Global.checkPoint = (int)Global.QuestMode.FishRodShop;
                 }
                 else
                 {
@@ -331,11 +331,11 @@ public class SelecttSence : MonoBehaviour {
     {
         switch (Global.MenuSence)
         {
-            case 5:
+            case (int)Global.MenuState.Select:
                 mscriptSelectPage.SetCenter();
                 break;
-            case 6:
-                Global.MenuSence = 5;
+            case (int)Global.MenuState.CheckPoint:
+                Global.MenuSence = (int)Global.MenuState.Select;
                 switch (Global.gameSence)
                 {
                     case 0:
@@ -527,7 +527,7 @@ public static void CheckPointSence(int checkpoint){
 		Main.setButtonCheckIndex (5, 0);
 	}
 	public static void CheckLocation(){
-		if (Global.checkPoint == 5) {
+		if (Global.checkPoint == (int)Global.QuestMode.LastCheckPoint) {
 			switch (Global.gameSence) {
 			case 0:
 				Global.gameSence = 1;

@@ -148,7 +148,7 @@ public class GameSettingManager : MonoBehaviour
                 this.Key2();
                 break;
             case (int)GameSettingEnum.EQUIPMENT:
-                Global.MenuSence = 10;
+                Global.MenuSence = (int)Global.MenuState.Shop;
 
                 Sence = 1;
                 mEquipmentPanel.SetActive(true);
@@ -178,15 +178,15 @@ public class GameSettingManager : MonoBehaviour
         Debug.Log(" Key1EQUIPMENT");
         switch (Global.MenuSence)
         {
-            case 10:
+            case (int)Global.MenuState.Shop:
                 Debug.Log(" Key1EQUIPMENT Shoping");
                 this.EquipmentPanel.Key1Page1Shop();
                 break;
-            case 11:
+            case (int)Global.MenuState.Rod:
                 Debug.Log(" Key1EQUIPMENT ShopingRod");
                 this.EquipmentPanel.Key1Page2RodEquip();
                 break;
-            case 12:
+            case (int)Global.MenuState.Bait:
                 this.EquipmentPanel.Key1Page3BaitEquip();
                 break;
         }
@@ -291,13 +291,13 @@ public class GameSettingManager : MonoBehaviour
     {
         switch (Global.MenuSence)
         {
-            case 10:
+            case (int)Global.MenuState.Shop:
                 this.EquipmentPanel.Page1Arrow(direction);
                 break;
-            case 11:
+            case (int)Global.MenuState.Rod:
                 this.EquipmentPanel.Page2RodArrow(direction);
                 break;
-            case 12:
+            case (int)Global.MenuState.Bait:
                 this.EquipmentPanel.Page3BaitArrow(direction);
                 break;
         }

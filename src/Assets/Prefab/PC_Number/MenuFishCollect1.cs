@@ -118,7 +118,7 @@ public class MenuFishCollect1 : MonoBehaviour {
                 Page3HighLight ();
                 break;
         }
-        Global.MenuSence = 13;
+        Global.MenuSence = (int) Global.MenuState.Collect;
     }
 
     public void Key1 () {
@@ -128,7 +128,7 @@ public class MenuFishCollect1 : MonoBehaviour {
                 if (FishWeight[picIndex] != 0) {
                     CollectPanelpage1.ButtonPress ();
                     FishResult.SetFishResult (picIndex);
-                    Global.MenuSence = 16;
+                    Global.MenuSence = (int) Global.MenuState.FishResult;
                     this.gameObject.SetActive (false);
                 }
                 break;
@@ -139,7 +139,7 @@ public class MenuFishCollect1 : MonoBehaviour {
                     CollectPanelpage2.ButtonPress ();
                     FishResult.SetFishResult (picIndex);
                     this.gameObject.SetActive (false);
-                    Global.MenuSence = 16;
+                    Global.MenuSence = (int) Global.MenuState.FishResult;
                 }
                 break;
 
@@ -149,7 +149,7 @@ public class MenuFishCollect1 : MonoBehaviour {
                     CollectPanelpage3.ButtonPress ();
                     FishResult.SetFishResult (picIndex);
                     this.gameObject.SetActive (false);
-                    Global.MenuSence = 16;
+                    Global.MenuSence = (int) Global.MenuState.FishResult;
                 }
 
                 break;
@@ -158,7 +158,7 @@ public class MenuFishCollect1 : MonoBehaviour {
 
     public void Key2 () {
         mMenuManager.PageVisible (false);
-        Global.MenuSence = 3;
+        Global.MenuSence = (int) Global.MenuState.MainMenu;
         mMenuManager.PageVisible (true);
 
     }

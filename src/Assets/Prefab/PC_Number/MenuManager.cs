@@ -141,7 +141,7 @@ public class MenuManager : MonoBehaviour {
     //脫離、確定按鈕
 
     void Key1Button () {
-        if (Simulation && Global.MenuSence == 0) {
+        if (Simulation && Global.MenuSence == (int) Global.MenuState.Search) {
             mscriptScanAndGo.SimulationScan ();
             return;
         }
