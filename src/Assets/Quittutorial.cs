@@ -88,7 +88,7 @@ public static Quittutorial Instance;
         QuestManger.Instance.SetPauseOrReconnect(true);
 		if(GameUIWord.Instance!= null){
 		GameUIWord.Instance.SetPauseOrReconnect (true);
-            if (FishRodManger.Instance != null && FishRodManger.Instance.GameSenceState == 17) {
+            if (FishRodManger.Instance != null && FishRodManger.Instance.GameSenceState == (int)GameFishState.Game) {
                 GameUIWord.Instance.GoSecond();
             } else {
 			Global.Pause = false;

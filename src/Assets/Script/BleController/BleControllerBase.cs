@@ -71,9 +71,9 @@ namespace VRFishingGameKit
 				{
 					switch (mFishRodManger.GameSenceState) 
 					{
-					case 4:
+					case (int)GameFishState.FishRecordFinish:
 						QuestManger.Instance.SetQuestFinshPane (false);
-						mFishRodManger.SetGameSenceState (2);
+						mFishRodManger.SetGameSenceState ((int)GameFishState.Fishing);
 						break;
 					default:
 						mFishRodManger.GameUIKey2(true);
@@ -105,12 +105,12 @@ namespace VRFishingGameKit
 					Debug.Log (" 1 GameSenceState" + mFishRodManger.GameSenceState + "  ");
 
 					switch (mFishRodManger.GameSenceState) {
-					case 0:
+					case (int)GameFishState.Quest:
 						Debug.Log (" 1 GameFishState.Quest:!!!   ");
 						QuestManger.Instance.SetQuestPanel (false);
-						mFishRodManger.SetGameSenceState (2);
+						mFishRodManger.SetGameSenceState ((int)GameFishState.Fishing);
 						break;
-					case 2:
+					case (int)GameFishState.Fishing:
 						if (GameUIWord.Instance != null) {
 							GameUIWord.Instance.SetTipWordvisible (false, 3);
 							GameUIWord.Instance.SetTipWordvisible (false, 2);
@@ -118,27 +118,27 @@ namespace VRFishingGameKit
 							GameUIWord.Instance.SetTipWord (true, 5);
 						}
 						CastingValue = 0;
-						mFishRodManger.SetGameSenceState (12);
+						mFishRodManger.SetGameSenceState ((int)GameFishState.Wait);
 
 						break;
-					case 7:
+					case (int)GameFishState.fishingResult:
 						mFishRodManger.WinFishPoint (false);
 						GameFishResult.Instance.SetFishResultMenu (false);
-						mFishRodManger.SetGameSenceState (2);
+						mFishRodManger.SetGameSenceState ((int)GameFishState.Fishing);
 
 						if (QuestManger.Instance != null && ReadData.Instance.CheckFishGameRecord ()) {
 							BleShootingPlugin.SetKey1ButtonEvent (false);
-							mFishRodManger.SetGameSenceState (4);
-							mFishRodManger.GameSenceState = 4;
+							mFishRodManger.SetGameSenceState ((int)GameFishState.FishRecordFinish);
+							mFishRodManger.GameSenceState = (int)GameFishState.FishRecordFinish;
 							QuestManger.Instance.SetQuestFinshPane (true);
 						}
 						if (FishPoint.Instance != null) {
 							FishPoint.Instance.DestroyFish ();
 						}
 						break;
-					case 4:
+					case (int)GameFishState.FishRecordFinish:
 						QuestManger.Instance.SetQuestFinshPane (false);
-						mFishRodManger.SetGameSenceState (2);
+						mFishRodManger.SetGameSenceState ((int)GameFishState.Fishing);
 						if (Global.checkPoint != 5) 
 						{
 							QuestManger.Instance.NextUnlockedKey1 ();
@@ -152,56 +152,56 @@ namespace VRFishingGameKit
 							UnityEngine.SceneManagement.SceneManager.LoadScene ("MainMenu");
 						}
 						break;
-					case 9:
+					case (int)GameFishState.FishRodLevel:
 						QuestManger.Instance.SetFishRodLevel (false);
-						mFishRodManger.SetGameSenceState (2);
+						mFishRodManger.SetGameSenceState ((int)GameFishState.Fishing);
 						break;
-					case 11:
+					case (int)GameFishState.UpdateEqu:
 						QuestManger.Instance.SetUpdateEqu (false);
 						if (ReadData.Instance.GetFishGameComplete () == 0) {
 							QuestManger.Instance.SetQuestPanel (true);
-							mFishRodManger.SetGameSenceState (0);
+							mFishRodManger.SetGameSenceState ((int)GameFishState.Quest);
 						} else {
-							mFishRodManger.SetGameSenceState (2);
+							mFishRodManger.SetGameSenceState ((int)GameFishState.Fishing);
 						}
 						break;
-					case 18:
+					case (int)GameFishState.TutorialAWelcome:
 						mFishRodManger.SetFiveSecond ();
 						break;
-					case 19:
+					case (int)GameFishState.TutorialStep1:
 						mFishRodManger.SetFiveSecond ();
 						break;
-					case 20:
+					case (int)GameFishState.TutorialStep2Ripples:
 						mFishRodManger.SetFiveSecond ();
 						break;
-					case 21:
+					case (int)GameFishState.TutorialStep2Ripples_2:
 						mFishRodManger.SetFiveSecond ();
 						break;
-					case 22:
+					case (int)GameFishState.TutorialStep3:
 						mFishRodManger.SetFiveSecond ();
 						break;
-					case 23:
+					case (int)GameFishState.TutorialStep4:
 						mFishRodManger.SetFiveSecond ();
 						break;
-					case 29:
+					case (int)GameFishState.TutorialStep10:
 						mFishRodManger.SetFiveSecond ();
 						break;
-					case 30:
+					case (int)GameFishState.TutorialStep11:
 						GameFishResult.Instance.SetFishResultTutorial (false);
 						GameFishResult.Instance.SetFishVisible (false);
-						mFishRodManger.GameSenceState = 31;
+						mFishRodManger.GameSenceState = (int)GameFishState.TutorialStep11b;
 						mFishRodManger.SetWordCase ();
 						break;
-					case 31:
+					case (int)GameFishState.TutorialStep11b:
 						mFishRodManger.SetFiveSecond ();
 						break;
-					case 32:
+					case (int)GameFishState.TutorialStep11c:
 						mFishRodManger.SetFiveSecond ();
 						break;
-					case 33:
+					case (int)GameFishState.TutorialStep11d:
 						mFishRodManger.SetFiveSecond ();
 						break;
-					case 34:
+					case (int)GameFishState.TutorialStep12:
 						mFishRodManger.SetFiveSecond ();
 						break;
 					}
@@ -217,7 +217,7 @@ namespace VRFishingGameKit
 			if (mFishRodManger == null) {
 				return;
 			}
-			if (mFishRodManger.GameSenceState == 12) {
+			if (mFishRodManger.GameSenceState == (int)GameFishState.Wait) {
 				if (BleShootingPlugin.GetKey1ButtonEvent ()) {
 					if (CastingValue == 0) {
 						CastingValue = BleShootingPlugin.SwingValue;
@@ -225,13 +225,13 @@ namespace VRFishingGameKit
 						CastingValue = (CastingValue + BleShootingPlugin.SwingValue) / 2;
 
 					}
-					mFishRodManger.GameSenceState = 13;
+					mFishRodManger.GameSenceState = (int)GameFishState.WaitFishing;
 					Swing ();
 					if (GameUIWord.Instance != null) {
 						GameUIWord.Instance.SetTipWord (false, 5);
 					}
 				}
-			} else if (mFishRodManger.GameSenceState == 13) {
+			} else if (mFishRodManger.GameSenceState == (int)GameFishState.WaitFishing) {
 				if (CastingValue == 0) {
 					CastingValue = BleShootingPlugin.SwingValue;
 				} else {
@@ -239,9 +239,9 @@ namespace VRFishingGameKit
 				}
 
 				mFishRodManger.SetCastingValue (CastingValue);
-			} else if (mFishRodManger.GameSenceState == 14) {
+			} else if (mFishRodManger.GameSenceState == (int)GameFishState.WaitFishingHook) {
 				mFishRodManger.GoFishingPull ();
-			} else if (mFishRodManger.GameSenceState == 15) 
+			} else if (mFishRodManger.GameSenceState == (int)GameFishState.WaitFishPullNow) 
 			{
 				TessionUI.Instance.PullNowAction ();
 			}

@@ -19,7 +19,7 @@ namespace VRFishingGameKit
 
 				if (mFishRodManger != null) 
 				{
-					if (mFishRodManger.GameSenceState == 12) {
+					if (mFishRodManger.GameSenceState == (int)GameFishState.Wait) {
 						Swing ();
 						if (GameUIWord.Instance != null) 
 						{

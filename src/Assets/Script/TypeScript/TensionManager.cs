@@ -224,7 +224,7 @@ namespace VRFishingGameKit.Tesion
 		{
 			QuestManger.Instance.SetFishRodLevel (true);
 			FishAwayFun ();
-			mFishRodManger.GameSenceState = 9;
+			mFishRodManger.GameSenceState = (int)GameFishState.FishRodLevel;
 		}
 
 		public void TessionFishBySelf()
@@ -253,7 +253,7 @@ namespace VRFishingGameKit.Tesion
 			FishEngine.Instance.SetFishRodBoneZero ();
 			if (mFishRodManger.Tutorial == true) 
 			{
-				mFishRodManger.GameSenceState = 29;
+				mFishRodManger.GameSenceState = (int)GameFishState.TutorialStep10;
 				mFishRodManger.SetWordCase ();
 			}
 			if (BubbleManager.Instance != null) 

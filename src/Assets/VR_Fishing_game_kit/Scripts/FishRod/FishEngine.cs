@@ -75,7 +75,7 @@ namespace VRFishingGameKit.FishRod
 		public void ReceiveSwing()
 		{
 		
-			mFishRodManger.GameSenceState=10;
+			mFishRodManger.GameSenceState=(int)GameFishState.Casting;
 			mFishRodManger.CastingLine(LineUpPoint);
 		}
 		//釣竿左右手

@@ -148,7 +148,7 @@ namespace VRFishingGameKit.FishRod
                     if (!PlayerPrefs.HasKey("UpdatePoint_" + Global.gameSence + Global.checkPoint))
                     {
                         QuestManger.Instance.SetUpdateEqu(true);
-                        GameSenceState = 11;
+                        GameSenceState = (int)GameFishState.UpdateEqu;
                         PlayerPrefs.SetInt("UpdatePoint_" + Global.gameSence + Global.checkPoint,1);
                     }
                     else
@@ -156,11 +156,11 @@ namespace VRFishingGameKit.FishRod
                         if (ReadData.Instance.GetFishGameComplete() == 0)
                         {
                             QuestManger.Instance.SetQuestPanel(true);
-                            GameSenceState = 0;
+                            GameSenceState = (int)GameFishState.Quest;
                         }
                         else
                         {
-                            GameSenceState = 2;
+                            GameSenceState = (int)GameFishState.Fishing;
                         }
                     }
                 }
@@ -169,17 +169,17 @@ namespace VRFishingGameKit.FishRod
                     if (ReadData.Instance.GetFishGameComplete() == 0)
                     {
                         QuestManger.Instance.SetQuestPanel(true);
-                        GameSenceState = 0;
+                        GameSenceState = (int)GameFishState.Quest;
                     }
                     else
                     {
-                        GameSenceState = 2;
+                        GameSenceState = (int)GameFishState.Fishing;
                     }
                 }
             }
             else
             {
-                GameSenceState = 18;
+                GameSenceState = (int)GameFishState.TutorialAWelcome;
                 SetWordCase();
 
             }
@@ -549,12 +549,12 @@ namespace VRFishingGameKit.FishRod
                 {
                   
                     ReadData.Instance.SetFishNumProbability(1);
-                    SetWordCase(25);
+                    SetWordCase((int)GameFishState.TutorialStep6);
                     HookedTime = 3.0f;
                 }
                 else
                 {
-                    GameSenceState = 13;
+                    GameSenceState = (int)GameFishState.WaitFishing;
                     ReadData.Instance.SetFishNumProbability(0);
                     HookedTime = ReadBaitData.Instance.HookTime();
                    
@@ -591,7 +591,7 @@ namespace VRFishingGameKit.FishRod
             }
            
             FishHookTime = true;
-            GameSenceState = 14;
+            GameSenceState = (int)GameFishState.WaitFishingHook;
             GameUIWord.Instance.SetTipWordvisible(true, 10);
             VibratesOpen();
             Invoke("VibratesClose", 0.4f);
@@ -607,7 +607,7 @@ namespace VRFishingGameKit.FishRod
         //Hook  GoFishing
         public void GoFishingPull()
         {
-            GameSenceState = 17;
+            GameSenceState = (int)GameFishState.Game;
             GameUIWord.Instance.SetTipWordvisible(false, 10);
             VibratesClose();
             CancelInvoke();
@@ -641,13 +641,13 @@ namespace VRFishingGameKit.FishRod
 
             GameUIWord.Instance.SetTipWordvisible(false, 10);
             mTensionManager.TesionGotBait(true);
-            GameSenceState = 17;
+            GameSenceState = (int)GameFishState.Game;
             FishPoint.Instance.SetFishVisible(true);
             if (Tutorial)
             {
-                SetWordCase(26);
+                SetWordCase((int)GameFishState.TutorialStep7);
                 yield return new WaitForSeconds(3.0f);
-                SetWordCase(27);
+                SetWordCase((int)GameFishState.TutorialStep8);
             }
             else
             {
@@ -714,7 +714,7 @@ namespace VRFishingGameKit.FishRod
             isFishing = visible;
             if (visible == false&&Tutorial == false)
             {
-                SetGameSenceState(2);
+                SetGameSenceState((int)GameFishState.Fishing);
             }
         }
 
@@ -730,12 +730,12 @@ namespace VRFishingGameKit.FishRod
             {
                 if (Tutorial)
                 {
-                    GameSenceState = 30;
-                    SetWordCase(30);
+                    GameSenceState = (int)GameFishState.TutorialStep11;
+                    SetWordCase((int)GameFishState.TutorialStep11);
                 }
                 else
                 {
-                    GameSenceState = 7;
+                    GameSenceState = (int)GameFishState.fishingResult;
                 }
                
             }
@@ -777,7 +777,7 @@ namespace VRFishingGameKit.FishRod
         {
             if(FishingSetting){
                 mTensionManager.GameDirection(direction);
-            }else if(GameSenceState == 13)
+            }else if(GameSenceState == (int)GameFishState.WaitFishing)
             {
                 if (direction == 1)
                 {
@@ -834,62 +834,62 @@ namespace VRFishingGameKit.FishRod
             CancelInvoke("SetFiveSecond");
             switch (GameSenceState)
             {
-                case 18:
-                    GameSenceState = 19;
+                case (int)GameFishState.TutorialAWelcome:
+                    GameSenceState = (int)GameFishState.TutorialStep1;
                     SetWordCase();
                     break;
 
-                case 19:
-                    GameSenceState = 20;
+                case (int)GameFishState.TutorialStep1:
+                    GameSenceState = (int)GameFishState.TutorialStep2Ripples;
                     SetWordCase();
                     break;
 
-                case 20:
-                    GameSenceState = 21;
+                case (int)GameFishState.TutorialStep2Ripples:
+                    GameSenceState = (int)GameFishState.TutorialStep2Ripples_2;
                     SetWordCase();
                     break;
-                case 21:
-                    GameSenceState = 22;
+                case (int)GameFishState.TutorialStep2Ripples_2:
+                    GameSenceState = (int)GameFishState.TutorialStep3;
                     SetWordCase();
                     break;
 
-                case 22:
-                    GameSenceState = 23;
+                case (int)GameFishState.TutorialStep3:
+                    GameSenceState = (int)GameFishState.TutorialStep4;
                     SetWordCase();
                     break;
-                case 23:
-                    GameSenceState = 24;
+                case (int)GameFishState.TutorialStep4:
+                    GameSenceState = (int)GameFishState.TutorialStep5;
                     SetWordCase();
                     break;
-                case 24:
-                    GameSenceState = 25;
+                case (int)GameFishState.TutorialStep5:
+                    GameSenceState = (int)GameFishState.TutorialStep6;
                     break;
-                case 25:
-                    GameSenceState = 26;
+                case (int)GameFishState.TutorialStep6:
+                    GameSenceState = (int)GameFishState.TutorialStep7;
                     break;
-                case 29:
-                    GameSenceState = 20;
+                case (int)GameFishState.TutorialStep10:
+                    GameSenceState = (int)GameFishState.TutorialStep2Ripples;
                     SetWordCase();
                     break;
-                case 30:
+                case (int)GameFishState.TutorialStep11:
                     GameFishResult.Instance.SetFishResultTutorial(false);
                     GameFishResult.Instance.SetFishVisible(false);
-                    GameSenceState = 31;
+                    GameSenceState = (int)GameFishState.TutorialStep11b;
                     SetWordCase();
                     break;
-                case 31:
-                    GameSenceState = 32;
+                case (int)GameFishState.TutorialStep11b:
+                    GameSenceState = (int)GameFishState.TutorialStep11c;
                     SetWordCase();
                     break;
-                case 32:
-                    GameSenceState = 33;
+                case (int)GameFishState.TutorialStep11c:
+                    GameSenceState = (int)GameFishState.TutorialStep11d;
                     SetWordCase();
                     break;
-                case 33:
-                    GameSenceState = 34;
+                case (int)GameFishState.TutorialStep11d:
+                    GameSenceState = (int)GameFishState.TutorialStep12;
                     SetWordCase();
                     break;
-                case 34:
+                case (int)GameFishState.TutorialStep12:
                     ConnctLoding.Instance.SetLoadingPage(true);
                     Global.checkPoint = 6;
                     SceneManager.LoadScene("MainMenu");
@@ -904,16 +904,16 @@ namespace VRFishingGameKit.FishRod
         {
             switch (state)
             {
-                case 25:
+                case (int)GameFishState.TutorialStep6:
                     TutorialManager.Instance.SetTipsText("Wait for the fish to catch the bait.", true);
                     TutorialManager.Instance.SetPictureAVisible(false);
                     break;
 
-                case 26:
+                case (int)GameFishState.TutorialStep7:
                     TutorialManager.Instance.SetTipsText("A fish is hooked!", true);
                     TutorialHook();
                     break;
-                case 27:
+                case (int)GameFishState.TutorialStep8:
                     TutorialManager.Instance.SetTipsText("Reel in by turning the Spinning Reel.", true);
                     Global.musicName = "music/Rio Games Rythm";
                     Debug.Log("#################   music/Rio Games Rythm ");
@@ -925,10 +925,10 @@ namespace VRFishingGameKit.FishRod
                     mTensionManager.TesionReelToUpLineUPTime();
                     Invoke("TutorialUpReelLineWords", 5.0f);
                     break;
-                case 28:
+                case (int)GameFishState.TutorialStep9:
                     TutorialManager.Instance.SetTipsText("Keeping an eye on the tension bar and stop reeling in if it become red.", true);
                     break;
-                case 30:
+                case (int)GameFishState.TutorialStep11:
                     TutorialManager.Instance.SetTipsText(string.Empty , false);
                     Invoke("SetFiveSecond", 5.0f);
                     break;
@@ -941,20 +941,20 @@ namespace VRFishingGameKit.FishRod
         {
             switch (GameSenceState)
             {
-                case 18:
+                case (int)GameFishState.TutorialAWelcome:
                     string TextTemp = "Welcome to VR Real Feel Fishing game tutorial!";
                     TutorialManager.Instance.SetTipsText(TextTemp, true);
                     Invoke("SetFiveSecond", 5.0f);
                     break;
 
-                case 19:
+                case (int)GameFishState.TutorialStep1:
                     TextTemp = "First of all, grip your fishing rod.";
                     TutorialManager.Instance.SetTipsText(TextTemp, true);
                     TutorialManager.Instance.SetPictureAVisible(true);
                     Invoke("SetFiveSecond", 5.0f);
                     break;
 
-                case 20:
+                case (int)GameFishState.TutorialStep2Ripples:
                     GameUIWord.Instance.SetTipWordvisible(false, 3);
                     GameUIWord.Instance.SetTipWordvisible(false, 2);
                     GameUIWord.Instance.SetTipWordvisible(false, 1);
@@ -965,13 +965,13 @@ namespace VRFishingGameKit.FishRod
                     Invoke("SetFiveSecond", 5.0f);
                     break;
 
-                case 21:
+                case (int)GameFishState.TutorialStep2Ripples_2:
                     TextTemp = string.Format("You will get a bonus if your fish in a ripple.");
                     TutorialManager.Instance.SetTipsText(TextTemp, true);
                     Invoke("SetFiveSecond", 5.0f);
                     break;
 
-                case 22:
+                case (int)GameFishState.TutorialStep3:
                     TextTemp = string.Format("Tilt the fishing rod back.");
                     TutorialManager.Instance.SetTipsText(TextTemp, true);
                     TutorialManager.Instance.SetPictureAVisible(false);
@@ -979,40 +979,40 @@ namespace VRFishingGameKit.FishRod
                     Invoke("SetFiveSecond", 5.0f);
                     break;
 
-                case 23:
+                case (int)GameFishState.TutorialStep4:
                     TextTemp = string.Format("Press and hold the Cast button.");
                     TutorialManager.Instance.SetTipsText(TextTemp, true);
                     Invoke("SetFiveSecond", 5.0f);
                     break;
-                case 24:
+                case (int)GameFishState.TutorialStep5:
                     TextTemp = string.Format("Sweep the rod forward and release the cast button.");
                     TutorialManager.Instance.SetTipsText(TextTemp, true);
                     TutorialManager.Instance.SetPictureAVisible(true);
                     TutorialManager.Instance.SetPictureBVisible(false);
-                    GameSenceState = 2;
+                    GameSenceState = (int)GameFishState.Fishing;
                     break;
-                case 29:
+                case (int)GameFishState.TutorialStep10:
                     TextTemp = string.Format("Unlucky you lost that fish. Let's cast again!");
                     CancelInvoke("TutorialUpReelLineWords");
                     TutorialManager.Instance.SetTipsText(TextTemp, true);
                     Invoke("SetFiveSecond", 5.0f);
                     break;
-                case 31:
+                case (int)GameFishState.TutorialStep11b:
                     TextTemp = string.Format("Wow! You caught a nice fish!");
                     TutorialManager.Instance.SetTipsText(TextTemp, true);
                     Invoke("SetFiveSecond", 5.0f);
                     break;
-                case 32:
+                case (int)GameFishState.TutorialStep11c:
                     TextTemp = string.Format("You will receive coins when you got a fish. ");
                     TutorialManager.Instance.SetTipsText(TextTemp, true);
                     Invoke("SetFiveSecond", 5.0f);
                     break;
-                case 33:
+                case (int)GameFishState.TutorialStep11d:
                     TextTemp = string.Format("Use coins to buy better equipments to catch bigger or rearer fishes!.");
                     TutorialManager.Instance.SetTipsText("Use coins to buy better equipments to catch bigger or rearer fishes!.", true);
                     Invoke("SetFiveSecond", 5.0f);
                     break;
-                case 34:
+                case (int)GameFishState.TutorialStep12:
                     TutorialManager.Instance.SetTipsText("Go get some big fishes! Press the Back button to exit the tutorial.", true);
                     break;
 
@@ -1022,7 +1022,7 @@ namespace VRFishingGameKit.FishRod
         public void Step6To7()
         {
 
-            SetWordCase(26);
+            SetWordCase((int)GameFishState.TutorialStep7);
         }
 
         public void TutorialHook()
@@ -1031,7 +1031,7 @@ namespace VRFishingGameKit.FishRod
 
         public void TutorialUpReelLineWords()
         {
-            SetWordCase(28);
+            SetWordCase((int)GameFishState.TutorialStep9);
         }
     }
 
