@@ -57,7 +57,7 @@ public class PauseAndSoundTests
         Play.Start("MainMenu");
         Play.Do("key1", "key1", "down", "key1", "key1", "down", "key1", "key1", "key1");
         Play.Start("Scene_Lake_C01", keepPrefs: true);
-        Global.FishHand = 2;
+        Global.FishHand = (int)Global.ReelMode.RightHand;
         Assert.Contains("Fiberglass Rod", Play.Do("key1", "key2", "down", "key1", "key1", "down", "look"));
         Play.Do("key1", "key1");
         Assert.Equal("Right Hand_Point", GameObject.Find("FishRod02(Clone)").transform.parent.name);

@@ -78,14 +78,14 @@ public class SelecttSence : MonoBehaviour {
 	}
 	public void GameNextToSence(){
 		switch (Global.gameSence) {
-		case 0:
-			Global.gameSence = 1;
+		case (int)GameSence.Harbor:
+			Global.gameSence = (int)GameSence.Lake;
 			break;
-		case 1:
-			Global.gameSence = 2;
+		case (int)GameSence.Lake:
+			Global.gameSence = (int)GameSence.River;
 			break;
-		case 2:
-			Global.gameSence = 3;
+		case (int)GameSence.River:
+			Global.gameSence = (int)GameSence.Ocean;
 			break;
 		}
 		SelectSence (true);
@@ -94,16 +94,16 @@ public class SelecttSence : MonoBehaviour {
 
 	public void SelectOnButton(){
 		switch (Global.gameSence) {
-		case 0:
+		case (int)GameSence.Harbor:
 			mscriptSelectPage.OnButton(0);
 			break;
-		case 1:
+		case (int)GameSence.Lake:
 			mscriptSelectPage.OnButton(1);
 			break;
-		case 2:
+		case (int)GameSence.River:
 			mscriptSelectPage.OnButton(2);
 			break;
-		case 3:
+		case (int)GameSence.Ocean:
 			mscriptSelectPage.OnButton(3);
 			break;
 		}
@@ -111,16 +111,16 @@ public class SelecttSence : MonoBehaviour {
 
 	public void InitalGamePage(){
 		switch(Global.gameSence){
-		case 0:
+		case (int)GameSence.Harbor:
 			mscriptHarborPage.OnButton(0);
 			break;
-		case 1:
+		case (int)GameSence.Lake:
 			mscriptLakePage.OnButton(0);
 			break;
-		case 2:
+		case (int)GameSence.River:
 			mscriptRiverPage.OnButton(0);
 			break;
-		case 3:
+		case (int)GameSence.Ocean:
 			mscriptOceantPage.OnButton(0);
 			break;
 		}
@@ -170,22 +170,22 @@ public class SelecttSence : MonoBehaviour {
     {
         switch (Global.gameSence)
         {
-            case 0:
+            case (int)GameSence.Harbor:
                 SelectPage.SetActive(false);
                 Harbor.SetActive(true);
                 CheckScenceGame(mscriptHarborPage);
                 break;
-            case 1:
+            case (int)GameSence.Lake:
                 SelectPage.SetActive(false);
                 Lake.SetActive(true);
                 CheckScenceGame(mscriptLakePage);
                 break;
-            case 2:
+            case (int)GameSence.River:
                 SelectPage.SetActive(false);
                 Rivier.SetActive(true);
                 CheckScenceGame(mscriptRiverPage);
                 break;
-            case 3:
+            case (int)GameSence.Ocean:
                 SelectPage.SetActive(false);
                 Ocean.SetActive(true);
                 CheckScenceGame(mscriptOceantPage);
@@ -211,7 +211,7 @@ public class SelecttSence : MonoBehaviour {
         {
             case ((int)FreeScenePage.Harbor):
                 Global.MenuSence = (int)Global.MenuState.CheckPoint;
-                Global.gameSence = 0;
+                Global.gameSence = (int)GameSence.Harbor;
                 Debug.Log("Sence Select Harbor: ");
                 SelectPage.SetActive(false);
                 Harbor.SetActive(true);
@@ -222,7 +222,7 @@ public class SelecttSence : MonoBehaviour {
                     break;
                 Debug.Log("Sence Select Lake: ");
                 Global.MenuSence = (int)Global.MenuState.CheckPoint;
-                Global.gameSence = 1;
+                Global.gameSence = (int)GameSence.Lake;
                 SelectPage.SetActive(false);
                 Lake.SetActive(true);
                 CheckScenceGame(mscriptLakePage);
@@ -232,7 +232,7 @@ public class SelecttSence : MonoBehaviour {
                     break;
                 Debug.Log("Sence Select Rivier: ");
                 Global.MenuSence = (int)Global.MenuState.CheckPoint;
-                Global.gameSence = 2;
+                Global.gameSence = (int)GameSence.River;
                 SelectPage.SetActive(false);
                 Rivier.SetActive(true);
                 CheckScenceGame(mscriptRiverPage);
@@ -242,7 +242,7 @@ public class SelecttSence : MonoBehaviour {
                     break;
                 Debug.Log(" Sence Select Ocean: ");
                 Global.MenuSence = (int)Global.MenuState.CheckPoint;
-                Global.gameSence = 3;
+                Global.gameSence = (int)GameSence.Ocean;
                 SelectPage.SetActive(false);
                 Ocean.SetActive(true);
                 CheckScenceGame(mscriptOceantPage);
@@ -253,7 +253,7 @@ public class SelecttSence : MonoBehaviour {
     {
         switch (Global.gameSence)
         {
-            case 0:
+            case (int)GameSence.Harbor:
                 if (mscriptHarborPage.GetButtonCheckIndex() == -1)
                     return;
                 if(mscriptHarborPage.GetButtonIndex() + 1 == (int)Global.QuestMode.FishRodShop)
@@ -270,7 +270,7 @@ public class SelecttSence : MonoBehaviour {
                     CheckPointSence(mscriptHarborPage.GetButtonIndex() + 1);
                 }
                 break;
-            case 1:
+            case (int)GameSence.Lake:
                 if (mscriptLakePage.GetButtonCheckIndex() == -1)
                     return;
                 if (mscriptLakePage.GetButtonIndex() + 1 == (int)Global.QuestMode.FishRodShop)
@@ -287,7 +287,7 @@ public class SelecttSence : MonoBehaviour {
                     CheckPointSence(mscriptLakePage.GetButtonIndex() + 1);
                 }
                 break;
-            case 2:
+            case (int)GameSence.River:
                 if (mscriptRiverPage.GetButtonCheckIndex() == -1)
                     return;
                 if (mscriptRiverPage.GetButtonIndex() + 1 == (int)Global.QuestMode.FishRodShop)
@@ -304,7 +304,7 @@ public class SelecttSence : MonoBehaviour {
                     CheckPointSence(mscriptRiverPage.GetButtonIndex() + 1);
                 }
                 break;
-            case 3:
+            case (int)GameSence.Ocean:
                 if (mscriptOceantPage.GetButtonCheckIndex() == -1)
                     return;
                 if (mscriptOceantPage.GetButtonIndex() + 1 == (int)Global.QuestMode.FishRodShop)
@@ -338,16 +338,16 @@ public class SelecttSence : MonoBehaviour {
                 Global.MenuSence = (int)Global.MenuState.Select;
                 switch (Global.gameSence)
                 {
-                    case 0:
+                    case (int)GameSence.Harbor:
                         Harbor.SetActive(false);
                         break;
-                    case 1:
+                    case (int)GameSence.Lake:
                         Lake.SetActive(false);
                         break;
-                    case 2:
+                    case (int)GameSence.River:
                         Rivier.SetActive(false);
                         break;
-                    case 3:
+                    case (int)GameSence.Ocean:
                         Ocean.SetActive(false);
                         break;
                 }
@@ -374,28 +374,28 @@ public class SelecttSence : MonoBehaviour {
 	}
 	public void GamePageArrow(int direction){
 		switch (Global.gameSence) {
-		case 0:
+		case (int)GameSence.Harbor:
 			if (direction == 2) {
 				mscriptHarborPage.NextButtonSetIndex ();
 			} else {
 				mscriptHarborPage.PrevButtonSetIndex ();
 			}
 			break;
-		case 1:
+		case (int)GameSence.Lake:
 			if (direction == 2) {
 				mscriptLakePage.NextButtonSetIndex ();
 			} else {
 				mscriptLakePage.PrevButtonSetIndex ();
 			}
 			break;
-		case 2:
+		case (int)GameSence.River:
 			if (direction == 2) {
 				mscriptRiverPage.NextButtonSetIndex ();
 			} else {
 				mscriptRiverPage.PrevButtonSetIndex ();
 			}
 			break;
-		case 3:
+		case (int)GameSence.Ocean:
 			if (direction == 2) {
 				mscriptOceantPage.NextButtonSetIndex ();
 			} else {
@@ -415,7 +415,7 @@ public static void CheckPointSence(int checkpoint){
         Global.Rot = GvrViewer.Instance.HeadPose.Orientation;
         Debug.Log("Sence Selcet  CheckPoint: " + checkpoint);
         switch (Global.gameSence){
-		case 0:
+		case (int)GameSence.Harbor:
 			switch (checkpoint){
 			case 1:
 				SceneManager.LoadScene("Scene_Horbor_C01");
@@ -434,7 +434,7 @@ public static void CheckPointSence(int checkpoint){
 				break;
 			}
 			break;
-		case 1:
+		case (int)GameSence.Lake:
 			switch (checkpoint){
 			case 1:
 				SceneManager.LoadScene("Scene_Lake_C01");
@@ -453,7 +453,7 @@ public static void CheckPointSence(int checkpoint){
 				break;
 			}
 			break;
-		case 2:
+		case (int)GameSence.River:
 			switch (checkpoint){
 			case 1:
 				SceneManager.LoadScene("Scene_River_C01");
@@ -472,7 +472,7 @@ public static void CheckPointSence(int checkpoint){
 				break;
 			}
 			break;
-		case 3:
+		case (int)GameSence.Ocean:
 			switch (checkpoint){
 			case 1:
 				SceneManager.LoadScene("Scene_Ocean_C01");
@@ -502,22 +502,22 @@ public static void CheckPointSence(int checkpoint){
 
     public void CheckScenceGame(ButtonMove Main){
 		switch (Global.gameSence) {
-		case 0:
+		case (int)GameSence.Harbor:
 			mscriptHarborPage.setButtonCheckIndex (1, 0);
 			mscriptHarborPage.OnButton(0);
 			mscriptHarborPage.SetButtonNotClock (6);
 			break;
-		case 1:
+		case (int)GameSence.Lake:
 			Main.setButtonCheckIndex (1, 0);
 			Main.OnButton(0);
 			Main.SetButtonNotClock (6);
 			break;
-		case 2:
+		case (int)GameSence.River:
 			Main.setButtonCheckIndex (1, 0);
 			Main.OnButton(0);
 			Main.SetButtonNotClock (6);
 			break;
-		case 3:
+		case (int)GameSence.Ocean:
 			Main.setButtonCheckIndex (1, 0);
 			Main.OnButton(0);
 			Main.SetButtonNotClock (6);
@@ -529,16 +529,16 @@ public static void CheckPointSence(int checkpoint){
 	public static void CheckLocation(){
 		if (Global.checkPoint == (int)Global.QuestMode.LastCheckPoint) {
 			switch (Global.gameSence) {
-			case 0:
-				Global.gameSence = 1;
+			case (int)GameSence.Harbor:
+				Global.gameSence = (int)GameSence.Lake;
 				break;
-			case 1:
-				Global.gameSence = 2;
+			case (int)GameSence.Lake:
+				Global.gameSence = (int)GameSence.River;
 				break;
-			case 2:
-				Global.gameSence = 3;
+			case (int)GameSence.River:
+				Global.gameSence = (int)GameSence.Ocean;
 				break;
-			case 3:
+			case (int)GameSence.Ocean:
 				return;
 			}
 			Global.checkPoint = 1;

@@ -39,7 +39,7 @@ public class Tutorial : MonoBehaviour {
             case 1:
                 ReadData.Instance.SetFishTutorial(1);
                 ConnctLoding.Instance.SetLoadingPage(true);
-                Global.gameSence = 0;
+                Global.gameSence = (int)GameSence.Harbor;
                 Global.checkPoint = 1;
                 SceneManager.LoadScene("Tutorial");
                 break;

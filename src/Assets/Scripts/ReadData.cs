@@ -481,7 +481,7 @@ public class ReadData : MonoBehaviour {
 				else if(DropRegin==4)
 				{
 					tierReginAsign=3;
-                    if (Global.gameSence == 0)
+                    if (Global.gameSence == (int)GameSence.Harbor)
                     {
                         if (Global.checkPoint == 1 || Global.checkPoint == 2 || Global.checkPoint == 3)
                         {
@@ -499,7 +499,7 @@ public class ReadData : MonoBehaviour {
                 else if (DropRegin == 4)
                 {
                     tierReginAsign = 3;
-                    if (Global.gameSence == 0)
+                    if (Global.gameSence == (int)GameSence.Harbor)
                     {
                         if (Global.checkPoint == 1 || Global.checkPoint == 2 || Global.checkPoint == 3)
                         {

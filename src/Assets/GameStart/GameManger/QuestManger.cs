@@ -111,10 +111,10 @@ public class QuestManger : MonoBehaviour {
 	public void SetQuestFinshPane(bool visible)
 	{
 		if (visible == true) {
-			if(Global.checkPoint == 5)
+			if(Global.checkPoint == (int)Global.QuestMode.LastCheckPoint)
 			{
 				AllLevel.SetActive(true);
-				if(Global.gameSence == 3)
+				if(Global.gameSence == (int)GameSence.Ocean)
 				{
 					AllLevelOK.SetActive(true);
 					AllLevelButton.StopPlayback();

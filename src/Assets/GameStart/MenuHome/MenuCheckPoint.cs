@@ -63,7 +63,7 @@ public class MenuCheckPoint : MonoBehaviour {
 	{
 		switch(Global.gameSence)
 		{
-		case 1:
+		case (int)GameSence.Lake:
 			switch(checkpoint)
 			{
 			case 1:
@@ -83,7 +83,7 @@ public class MenuCheckPoint : MonoBehaviour {
 				break;
 			}
 			break;
-		case 3:
+		case (int)GameSence.Ocean:
 			switch(checkpoint)
 			{
 			case 1:
@@ -103,7 +103,7 @@ public class MenuCheckPoint : MonoBehaviour {
 				break;
 			}
 			break;
-		case 2:
+		case (int)GameSence.River:
 			switch(checkpoint)
 			{
 			case 1:
@@ -123,7 +123,7 @@ public class MenuCheckPoint : MonoBehaviour {
 				break;
 			}
 			break;
-		case 0:
+		case (int)GameSence.Harbor:
 			switch(checkpoint)
 			{
 			case 1:

@@ -106,7 +106,7 @@ public class MenuMain : MonoBehaviour {
                 mFishing.SetActive (false);
                 mMenuManager.PageVisible (true);
                 ConnctLoding.Instance.SetLoadingPage (true);
-                Global.gameSence = 0;
+                Global.gameSence = (int)GameSence.Harbor;
                 Global.checkPoint = 1;
                 ReadData.Instance.CheckQuestFishGame ();
                 SceneManager.LoadScene ("Tutorial");

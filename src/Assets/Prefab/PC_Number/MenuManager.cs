@@ -391,7 +391,7 @@ public class MenuManager : MonoBehaviour {
                 mscriptMenuMain.FishingSence (!visible);
                 mSelect.SetActive (visible);
                 if (visible) {
-                    Global.gameSence = 0;
+                    Global.gameSence = (int)GameSence.Harbor;
                     Global.checkPoint = 1;
 
                     if (!ReadData.Instance.GetFishTutorial ()) //初次游玩要先進入教學場景

@@ -139,13 +139,13 @@ namespace VRFishingGameKit
 					case (int)GameFishState.FishRecordFinish:
 						QuestManger.Instance.SetQuestFinshPane (false);
 						mFishRodManger.SetGameSenceState ((int)GameFishState.Fishing);
-						if (Global.checkPoint != 5) 
+						if (Global.checkPoint != (int)Global.QuestMode.LastCheckPoint) 
 						{
 							QuestManger.Instance.NextUnlockedKey1 ();
 						} 
 						else 
 						{
-							if (Global.gameSence == 3) 
+							if (Global.gameSence == (int)GameSence.Ocean) 
 							{
 								return;
 							}

@@ -43,22 +43,22 @@ public class BKSoundManager : MonoBehaviour
     {
         switch (Global.gameSence)
         {
-            case 0:
+            case (int)GameSence.Harbor:
                 bkSound = new SetAudio[1];
                 bkSound[0] = SoundPlay.Instance.CreateLoopAudio("SceneBS/Harbor_ship",Global.BKVoiceVol);
                 break;
 
-            case 1:
+            case (int)GameSence.Lake:
                 bkSound = new SetAudio[1];
                 bkSound[0] = SoundPlay.Instance.CreateLoopAudio("SceneBS/Lake_Birds", Global.BKVoiceVol);
                 break;
 
-            case 2:
+            case (int)GameSence.River:
                 bkSound = new SetAudio[1];
                 bkSound[0] = SoundPlay.Instance.CreateLoopAudio("SceneBS/River_ Birds", Global.BKVoiceVol);
                 break;
 
-            case 3:
+            case (int)GameSence.Ocean:
                 bkSound = new SetAudio[1];
                 bkSound[0] = SoundPlay.Instance.CreateLoopAudio("SceneBS/Ocean_Gulls", Global.BKVoiceVol);
                 break;

@@ -81,7 +81,7 @@ namespace VRFishingGameKit.FishRod
 		//釣竿左右手
 		private void FishReelHand()
 		{	
-			if(Global.FishHand==1)
+			if(Global.FishHand==(int)Global.ReelMode.LeftHand)
 			{
 				FishRodRight.SetActive(false);
 				FishRodLeft.SetActive(true);

@@ -198,7 +198,7 @@ namespace VRFishingGameKit.FishRod
                     case ("Right Hand_Point"):
 
                         FishRodRightHand = temp;
-                        if (Global.FishHand == 2)
+                        if (Global.FishHand == (int)Global.ReelMode.RightHand)
                         {
                             FishRodTempNode = ReadFishRodData.Instance.CreatFishRodGameObject(Global.FishRodNum);
                             FishRodTempNode.transform.parent = FishRodRightHand.transform;
@@ -210,7 +210,7 @@ namespace VRFishingGameKit.FishRod
 
                     case ("Left Hand_Point"):
                         FishRodLeftHand = temp;
-                        if (Global.FishHand == 1)
+                        if (Global.FishHand == (int)Global.ReelMode.LeftHand)
                         {
                             FishRodTempNode = ReadFishRodData.Instance.CreatFishRodGameObject(Global.FishRodNum);
                             FishRodTempNode.transform.parent = FishRodLeftHand.transform;
@@ -441,7 +441,7 @@ namespace VRFishingGameKit.FishRod
             mFishLineManger.LineTheFirst.transform.parent = mFishLineManger.transform;
             Destroy(FishRodTemp);
             GameObject FishRodTempNode;
-            if (Global.FishHand == 2)
+            if (Global.FishHand == (int)Global.ReelMode.RightHand)
             {
                 FishRodTempNode = ReadFishRodData.Instance.CreatFishRodGameObject(Global.FishRodNum);
                 FishRodTempNode.transform.parent = FishRodRightHand.transform;
