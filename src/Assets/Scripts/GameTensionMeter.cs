@@ -128,7 +128,7 @@ public class GameTensionMeter : MonoBehaviour
         if (visible)
         {
             FishRodManger.Instance.GameSenceState = FishRodManger.GameSence.PullNow;
-            GameUIWord.Instance.setTipWordPull(true, pullPicture,10);
+            GameUIWord.Instance.setTipWordPull(true, pullPicture,(int)tipWord.PullNow);
         }
         else
         {
@@ -141,7 +141,7 @@ public class GameTensionMeter : MonoBehaviour
                 FishRodManger.Instance.GameSenceState = FishRodManger.GameSence.FishFight;
             }
 
-            GameUIWord.Instance.SetTipWord(false, 10);
+            GameUIWord.Instance.SetTipWord(false, (int)tipWord.PullNow);
         }
     }
 

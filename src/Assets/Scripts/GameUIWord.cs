@@ -54,7 +54,7 @@ public class GameUIWord : MonoBehaviour
 
     public void SetTipWord(bool Visible, int Num)
     {
-        if (Num != 10 && Visible && IsInvoking("TipWordClose"))
+        if (Num != (int)tipWord.PullNow && Visible && IsInvoking("TipWordClose"))
         {
             CancelInvoke("TipWordClose");
             TipWordClose();
@@ -66,7 +66,7 @@ public class GameUIWord : MonoBehaviour
 
         switch (NowNum)
         {
-            case 0:
+            case (int)tipWord.GotBait:
                 SoundPlay.Instance.PlayMainSound("UI/Tip_01");
                 TipsWordAnimation[Num].speed = 0.9f;
                 PointRing.SetActive(true);
@@ -76,23 +76,23 @@ public class GameUIWord : MonoBehaviour
 
                 break;
 
-            case 2:
+            case (int)tipWord.LineBroken:
                 SoundPlay.Instance.PlayMainSound("UI/Fail_01");
                 TipsWordAnimation[Num].speed = 0.9f;
                 Invoke("TipWordClose", 3f);
                 break;
 
-            case 3:
+            case (int)tipWord.FishWay:
                 SoundPlay.Instance.PlayMainSound("UI/Fail_02");
                 TipsWordAnimation[Num].speed = 0.9f;
                 Invoke("TipWordClose", 3f);
                 break;
-            case 5:
+            case (int)tipWord.CastWay:
                 break;
-            case 10:
+            case (int)tipWord.PullNow:
                 PicturePull.SetActive(Visible);
                 break;
-            case 1:
+            case (int)tipWord.ReelToUpLine:
                 TipsWordAnimation[Num].speed = 0.9f;
                 Invoke("TipWordClose", 3f);
                 break;
@@ -111,9 +111,9 @@ public class GameUIWord : MonoBehaviour
     {
         Debug.Log("@@@@TipWordClose:"+NowNum);
        
-        if (NowNum == 10)
+        if (NowNum == (int)tipWord.PullNow)
         {
-            TipsWord[1].SetActive(false);   
+            TipsWord[(int)tipWord.ReelToUpLine].SetActive(false);   
         }
 
         TipsWord[NowNum].SetActive(false);
@@ -130,7 +130,7 @@ public class GameUIWord : MonoBehaviour
     public void SetTipWordvisible(bool Visible, int Num)
     {
         TipsWord[Num].SetActive(Visible);
-        if (Num == 10)
+        if (Num == (int)tipWord.PullNow)
         {
             PicturePull.SetActive(Visible);
         }
@@ -149,7 +149,7 @@ public class GameUIWord : MonoBehaviour
     public void GoSecond()
     {
         CancelInvoke("TipWordClose");
-        TipsWord[1].SetActive(false);
+        TipsWord[(int)tipWord.ReelToUpLine].SetActive(false);
         if (IsInvoking("TimeAnimator"))
         {
             CancelInvoke("TimeAnimator");
@@ -167,7 +167,7 @@ public class GameUIWord : MonoBehaviour
 
     public void TimeAnimator()
     {
-        TipsWord[1].SetActive(false);
+        TipsWord[(int)tipWord.ReelToUpLine].SetActive(false);
         if (TimeWord== 1)
         {
             GoSwitch(TimeWord - 1, false);
@@ -203,26 +203,26 @@ public class GameUIWord : MonoBehaviour
         switch (num)
         {
             case 0:
-                TipsWord[6].SetActive(visible);
+                TipsWord[(int)tipWord.Three].SetActive(visible);
                 break;
             case 1:
-                TipsWord[7].SetActive(visible);
+                TipsWord[(int)tipWord.two].SetActive(visible);
                 if (visible)
                 {
-                    TipsWordAnimation[7].StopPlayback();
-                    TipsWordAnimation[7].Play(AnimatorName[6]);
+                    TipsWordAnimation[(int)tipWord.two].StopPlayback();
+                    TipsWordAnimation[(int)tipWord.two].Play(AnimatorName[(int)tipWord.Three]);
                 }
                 break;
             case 2:
-                TipsWord[8].SetActive(visible);
+                TipsWord[(int)tipWord.one].SetActive(visible);
                 if (visible)
                 {
-                    TipsWordAnimation[8].StopPlayback();
-                    TipsWordAnimation[8].Play(AnimatorName[6]);
+                    TipsWordAnimation[(int)tipWord.one].StopPlayback();
+                    TipsWordAnimation[(int)tipWord.one].Play(AnimatorName[(int)tipWord.Three]);
                 }
                 break;
             case 3:
-                TipsWord[9].SetActive(visible);
+                TipsWord[(int)tipWord.go].SetActive(visible);
                 break;
         }
     }

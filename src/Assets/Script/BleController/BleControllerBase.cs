@@ -112,10 +112,10 @@ namespace VRFishingGameKit
 						break;
 					case (int)GameFishState.Fishing:
 						if (GameUIWord.Instance != null) {
-							GameUIWord.Instance.SetTipWordvisible (false, 3);
-							GameUIWord.Instance.SetTipWordvisible (false, 2);
-							GameUIWord.Instance.SetTipWordvisible (false, 1);
-							GameUIWord.Instance.SetTipWord (true, 5);
+							GameUIWord.Instance.SetTipWordvisible (false, (int)tipWord.FishWay);
+							GameUIWord.Instance.SetTipWordvisible (false, (int)tipWord.LineBroken);
+							GameUIWord.Instance.SetTipWordvisible (false, (int)tipWord.ReelToUpLine);
+							GameUIWord.Instance.SetTipWord (true, (int)tipWord.CastWay);
 						}
 						CastingValue = 0;
 						mFishRodManger.SetGameSenceState ((int)GameFishState.Wait);
@@ -228,7 +228,7 @@ namespace VRFishingGameKit
 					mFishRodManger.GameSenceState = (int)GameFishState.WaitFishing;
 					Swing ();
 					if (GameUIWord.Instance != null) {
-						GameUIWord.Instance.SetTipWord (false, 5);
+						GameUIWord.Instance.SetTipWord (false, (int)tipWord.CastWay);
 					}
 				}
 			} else if (mFishRodManger.GameSenceState == (int)GameFishState.WaitFishing) {

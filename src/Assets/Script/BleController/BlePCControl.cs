@@ -23,7 +23,7 @@ namespace VRFishingGameKit
 						Swing ();
 						if (GameUIWord.Instance != null) 
 						{
-							GameUIWord.Instance.SetTipWord (false, 5);
+							GameUIWord.Instance.SetTipWord (false, (int)tipWord.CastWay);
 						}
 					}
 				}

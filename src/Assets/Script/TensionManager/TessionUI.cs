@@ -304,11 +304,11 @@ public class TessionUI : MonoBehaviour {
 		bool playsound = false;
 		if (visible == true) 
 		{
-			if (GameUIWord.Instance.GetTipsWordState(10)==true) 
+			if (GameUIWord.Instance.GetTipsWordState((int)tipWord.PullNow)==true) 
 			{
 				return;
 			}
-			GameUIWord.Instance.SetTipWordvisible (false, 1);
+			GameUIWord.Instance.SetTipWordvisible (false, (int)tipWord.ReelToUpLine);
 			if (Pulltips == 0)
 			{
 				playsound = true;

@@ -180,7 +180,7 @@ namespace VRFishingGameKit.Tesion
 
 		public void TesionGotBait(bool visible)
 		{
-			GameUIWord.Instance.SetTipWord (visible, 0);
+			GameUIWord.Instance.SetTipWord (visible, (int)tipWord.GotBait);
 			if (visible == true) 
 			{
 				SoundPlay.Instance.PlayMainSound ("UI/hooked");
@@ -193,10 +193,10 @@ namespace VRFishingGameKit.Tesion
 			{
 				Debug.Log ("   visible TesionReelToUpLine:   "+visible);
 				GameUIWord.Instance.TipWordClose ();
-				GameUIWord.Instance.SetTipWordvisibleCancel (false, 0);
+				GameUIWord.Instance.SetTipWordvisibleCancel (false, (int)tipWord.GotBait);
 			}
 			Debug.Log ("TesionReelToUpLine:   "+visible);
-			GameUIWord.Instance.SetTipWord (visible, 1);
+			GameUIWord.Instance.SetTipWord (visible, (int)tipWord.ReelToUpLine);
 		}
 
 		public void TesionLineBroken()
@@ -205,7 +205,7 @@ namespace VRFishingGameKit.Tesion
 			mTesionFishing.SetLineLocationOrign ();
 			SoundPlay.Instance.PlayMainSound ("UI/Fail_01");
 			FishAwayFun ();
-			GameUIWord.Instance.SetTipWord (true, 2);
+			GameUIWord.Instance.SetTipWord (true, (int)tipWord.LineBroken);
 			Invoke("SetWaitWord",0.8f);
 		}
 
@@ -216,7 +216,7 @@ namespace VRFishingGameKit.Tesion
 			SoundPlay.Instance.PlayMainSound ("UI/Fail_02");
 			FishAwayFun ();
 
-			GameUIWord.Instance.SetTipWord (true, 3);
+			GameUIWord.Instance.SetTipWord (true, (int)tipWord.FishWay);
 			Invoke("SetWaitWord",0.8f);
 		}
 

@@ -480,7 +480,7 @@ namespace VRFishingGameKit.FishRod
         {
             VibratesClose();
             CancelInvoke();
-            GameUIWord.Instance.SetTipWordvisible(false,10);
+            GameUIWord.Instance.SetTipWordvisible(false,(int)tipWord.PullNow);
             mTensionManager.TessionFishBySelf();
            
         }
@@ -541,7 +541,7 @@ namespace VRFishingGameKit.FishRod
 
         void HookTimeFun()
         {
-            GameUIWord.Instance.SetTipWordvisible(false, 10);
+            GameUIWord.Instance.SetTipWordvisible(false, (int)tipWord.PullNow);
             PluginButton.closeVibrates();
             if (!FishHookTime)
             {
@@ -592,7 +592,7 @@ namespace VRFishingGameKit.FishRod
            
             FishHookTime = true;
             GameSenceState = (int)GameFishState.WaitFishingHook;
-            GameUIWord.Instance.SetTipWordvisible(true, 10);
+            GameUIWord.Instance.SetTipWordvisible(true, (int)tipWord.PullNow);
             VibratesOpen();
             Invoke("VibratesClose", 0.4f);
             Invoke("VibratesOpen", 1.0f);
@@ -608,7 +608,7 @@ namespace VRFishingGameKit.FishRod
         public void GoFishingPull()
         {
             GameSenceState = (int)GameFishState.Game;
-            GameUIWord.Instance.SetTipWordvisible(false, 10);
+            GameUIWord.Instance.SetTipWordvisible(false, (int)tipWord.PullNow);
             VibratesClose();
             CancelInvoke();
             StartCoroutine(GoFishing());
@@ -616,7 +616,7 @@ namespace VRFishingGameKit.FishRod
 
         void Key2RebackLine()
         {
-            GameUIWord.Instance.SetTipWordvisible(false, 10);
+            GameUIWord.Instance.SetTipWordvisible(false, (int)tipWord.PullNow);
             VibratesClose();
             CancelInvoke();
         }
@@ -639,7 +639,7 @@ namespace VRFishingGameKit.FishRod
 			}
            
 
-            GameUIWord.Instance.SetTipWordvisible(false, 10);
+            GameUIWord.Instance.SetTipWordvisible(false, (int)tipWord.PullNow);
             mTensionManager.TesionGotBait(true);
             GameSenceState = (int)GameFishState.Game;
             FishPoint.Instance.SetFishVisible(true);
@@ -694,8 +694,8 @@ namespace VRFishingGameKit.FishRod
             RopePhysicsBehaviour.Instance.SetIRotation(true);
             if (GameUIWord.Instance != null)
             {
-                GameUIWord.Instance.SetTipWordvisible(false, 10);
-                GameUIWord.Instance.SetTipWordvisible(false, 1);
+                GameUIWord.Instance.SetTipWordvisible(false, (int)tipWord.PullNow);
+                GameUIWord.Instance.SetTipWordvisible(false, (int)tipWord.ReelToUpLine);
             }
         }
 
@@ -955,9 +955,9 @@ namespace VRFishingGameKit.FishRod
                     break;
 
                 case (int)GameFishState.TutorialStep2Ripples:
-                    GameUIWord.Instance.SetTipWordvisible(false, 3);
-                    GameUIWord.Instance.SetTipWordvisible(false, 2);
-                    GameUIWord.Instance.SetTipWordvisible(false, 1);
+                    GameUIWord.Instance.SetTipWordvisible(false, (int)tipWord.FishWay);
+                    GameUIWord.Instance.SetTipWordvisible(false, (int)tipWord.LineBroken);
+                    GameUIWord.Instance.SetTipWordvisible(false, (int)tipWord.ReelToUpLine);
                     TextTemp = string.Format("Turn your body to look for ripples which hints for fishes.");
                     TutorialManager.Instance.SetTipsText(TextTemp, true);
                     TutorialManager.Instance.SetPictureAVisible(true);
