@@ -49,6 +49,6 @@ public class DataTests
         GameMission either = ReadData.Instance.GetGameMission(4);
         Assert.Equal(4, either.Type);
         Assert.Equal(new[] { 5, 6 }, either.FishNo);
-        Assert.Equal(7, ReadData.Instance.GetCheckPonin(2).Count);
+        Assert.Equal(7, ReadData.Instance.GetCheckPoint(2).Count);
     }
 }

@@ -255,7 +255,7 @@ public class GameSettingManager : MonoBehaviour
     }
 
 
-    public void PaseSettingArrow(int direction)
+    public void PauseSettingArrow(int direction)
     {
         switch (Sence)
         {

@@ -74,7 +74,7 @@ public class ReadData : MonoBehaviour {
             break;
         }
 	} 
-	public List<GameReadData> GetCheckPonin(int num)
+	public List<GameReadData> GetCheckPoint(int num)
 	{
         if (GameData[Global.gameSence] == null)
         {
@@ -83,15 +83,15 @@ public class ReadData : MonoBehaviour {
 		switch(num)
 		{
             case 1:
-                return GameData[Global.gameSence].CheckPonint1;
+                return GameData[Global.gameSence].CheckPoint1;
             case 2:
-                return GameData[Global.gameSence].CheckPonint2;
+                return GameData[Global.gameSence].CheckPoint2;
             case 3:
-                return GameData[Global.gameSence].CheckPonint3;
+                return GameData[Global.gameSence].CheckPoint3;
             case 4:
-                return GameData[Global.gameSence].CheckPonint4;
+                return GameData[Global.gameSence].CheckPoint4;
             case 5:
-                return GameData[Global.gameSence].CheckPonint5;
+                return GameData[Global.gameSence].CheckPoint5;
 			default:
 				return null;
 		}
@@ -265,7 +265,7 @@ public class ReadData : MonoBehaviour {
             Global.checkPoint = 1;
         }
          
-		mReadGame = GetCheckPonin(Global.checkPoint);
+		mReadGame = GetCheckPoint(Global.checkPoint);
         Debug.Log("CheckPonin:" + mReadGame);
 		if(mDrop!=null)
 		{
@@ -276,19 +276,19 @@ public class ReadData : MonoBehaviour {
     /// <summary>
     /// Changes the lootalble.
     /// </summary>
-    /// <param name="tyoe">Tyoe.</param>
-	public void ChangeLootalble(int tyoe)
+    /// <param name="type">Type.</param>
+	public void ChangeLootable(int type)
 	{
         
 		if(mDrop==null)
 		{
 			return ;
 		}
-		if(tyoe==1)
+		if(type==1)
 		{
 			mDrop.SetLootTable(1);
 		}
-		else if(tyoe==2)
+		else if(type==2)
 		{
 			mDrop.SetLootTable(2);
 		}
@@ -302,7 +302,7 @@ public class ReadData : MonoBehaviour {
         }
 		mFishRod = ReadFishRodData.Instance.GetFishRodData(Global.FishRodNum);
         Debug.Log("!!!!!ChangeFishRod:  DropRegin" + mFishRod.DropRegin);
-        ChangeLootalble(1);
+        ChangeLootable(1);
 		SetFishNumProbability(0);
 	}
 	public void ChangeBait()
@@ -362,8 +362,8 @@ public class ReadData : MonoBehaviour {
 	/// <summary>
 	/// Sets the fish num probability.
 	/// </summary>
-	/// <param name="Turtorial">"1" Is For Turtorials ="0" For Normaly</param>
-	public void SetFishNumProbability(int Turtorial)
+	/// <param name="Tutorial">"1" Is For Tutorials ="0" For Normaly</param>
+	public void SetFishNumProbability(int Tutorial)
 	{
        
         Debug.Log("SetFishNumProbability");
@@ -371,9 +371,9 @@ public class ReadData : MonoBehaviour {
         {
             return;
         }
-        if (Turtorial == 1)
+        if (Tutorial == 1)
         {
-            currentFish = mDrop.calculateLootTurtorial();
+            currentFish = mDrop.calculateLootTutorial();
         }
         else
         {
@@ -550,11 +550,11 @@ public class ReadData : MonoBehaviour {
 
 public class ReadGameData
 {
-	public List<GameReadData> CheckPonint1=new List<GameReadData>();
-	public List<GameReadData> CheckPonint2=new List<GameReadData>();
-	public List<GameReadData> CheckPonint3=new List<GameReadData>();
-	public List<GameReadData> CheckPonint4=new List<GameReadData>();
-	public List<GameReadData> CheckPonint5=new List<GameReadData>();
+	public List<GameReadData> CheckPoint1=new List<GameReadData>();
+	public List<GameReadData> CheckPoint2=new List<GameReadData>();
+	public List<GameReadData> CheckPoint3=new List<GameReadData>();
+	public List<GameReadData> CheckPoint4=new List<GameReadData>();
+	public List<GameReadData> CheckPoint5=new List<GameReadData>();
 
 	public GameMission[] mission;
 
@@ -589,19 +589,19 @@ public class ReadGameData
                 switch (misType)
                 {
                     case 0:
-                        CheckPonint1.Add(m);
+                        CheckPoint1.Add(m);
                         break;
                     case 1:
-                        CheckPonint2.Add(m);
+                        CheckPoint2.Add(m);
                         break;
                     case 2:
-                        CheckPonint3.Add(m);
+                        CheckPoint3.Add(m);
                         break;
                     case 3:
-                        CheckPonint4.Add(m);
+                        CheckPoint4.Add(m);
                         break;
                     case 4:
-                        CheckPonint5.Add(m);
+                        CheckPoint5.Add(m);
                         break;
                 }
             }
@@ -809,7 +809,7 @@ public class DropChance
 			return temp;
 		}
 	}
-	public int calculateLootTurtorial()
+	public int calculateLootTutorial()
 	{
         return  1;
 	}

@@ -50,7 +50,7 @@ namespace VRFishingGameKit
 		}
 		void DeviceControll ()
 		{
-			if (!Global.FshRodGsensorAction)
+			if (!Global.FishRodGsensorAction)
 			{
 				return;
 			}

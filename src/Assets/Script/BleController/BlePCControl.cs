@@ -38,7 +38,7 @@ namespace VRFishingGameKit
 		void DeviceLineController ()
 		{
 
-			if (!Global.FshRodGsensorAction) {
+			if (!Global.FishRodGsensorAction) {
 				if (Input.GetKey ("down")) {
 			
 					BleObject.transform.Rotate  (Vector3.right, 90 * Time.deltaTime);

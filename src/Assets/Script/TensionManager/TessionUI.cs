@@ -94,7 +94,7 @@ public class TessionUI : MonoBehaviour {
 		tuttorial = false;
 	}
 
-	void changeMacSpeed()
+	void changeMaxSpeed()
 	{
 		if (TesionValue < 0.8f) {
 			MaxSpeed = 0.12f;
@@ -257,9 +257,7 @@ public class TessionUI : MonoBehaviour {
 			PullNowTips (false);
 		}
 		FishPoint.Instance.FishJumpPlay (FishLineManger.Length);
-		float tempp = TesionValue;
-		tempp -= (MaxSpeed * Time.deltaTime * 1.1f + PullNowValue);
-		TesionValue = tempp;
+		TesionValue -= (MaxSpeed * Time.deltaTime * 1.1f + PullNowValue);
 		GameTensionMeter.Instance.SetFillAmount (TesionValue);
 		if (FishLineManger.Length < 30.0f && EnableScript == false) {
 			EnableScript = true;
@@ -358,7 +356,6 @@ public class TessionUI : MonoBehaviour {
 		PullNowValue = 0.0f;
 		SoundPlay.Instance.PlayMainSound ("FishRod/Reel In");
 		float temp = 	TesionLineFishTesion	() ;
-		float currentTime = Time.time;
 		if (ReelLineTime != 0.0f && Time.time - ReelLineTime > 0.5f) 
 		{
 			FishingRebackDirection (3);
@@ -458,8 +455,7 @@ public class TessionUI : MonoBehaviour {
 
 	float TesionLineFishTesion()
 	{
-		float temp = MaxTimeValue[MaxTimeIndex] ;
-		return temp;
+		return MaxTimeValue[MaxTimeIndex] ;
 	}
 
 	public void TutoralLineDirection()

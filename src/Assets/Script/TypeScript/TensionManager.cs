@@ -288,7 +288,7 @@ namespace VRFishingGameKit.Tesion
 
 		public void GameUIKey2Visible()
 		{
-			Global.FshRodGsensorAction = false;
+			Global.FishRodGsensorAction = false;
 			mGameSettingManager.InitalGameSettingManager();
 		}
 
@@ -303,7 +303,7 @@ namespace VRFishingGameKit.Tesion
 		}
 		public void GameDirection(int direction)
 		{
-			mGameSettingManager.PaseSettingArrow(direction);
+			mGameSettingManager.PauseSettingArrow(direction);
 		}
 		public void FishingLineDirection(int direction)
 		{
@@ -319,7 +319,7 @@ namespace VRFishingGameKit.Tesion
 			if (chose == 1) 
 			{
 				mFishRodManger.SetFishingSetting(false);
-				Global.FshRodGsensorAction = true;
+				Global.FishRodGsensorAction = true;
 			}
 		}
 	}

@@ -48,7 +48,7 @@ public static class Global  {
 
     public static bool Simulation;
 
-    public static bool fshRodGsensoAction;
+    public static bool fishRodGsensorAction;
 
     public static string musicName;
 
@@ -62,13 +62,13 @@ public static class Global  {
 
      public static int totalMoney = 59999;
 
-     public static bool FshRodGsensorAction
+     public static bool FishRodGsensorAction
      {
-         get { return fshRodGsensoAction; }
+         get { return fishRodGsensorAction; }
 
          set
          {
-             fshRodGsensoAction = value;
+             fishRodGsensorAction = value;
          }
      }
 

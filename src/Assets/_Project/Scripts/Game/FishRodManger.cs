@@ -113,7 +113,7 @@ namespace VRFishingGameKit.FishRod
 			if (Global.MusicClick) {
 				Global.MusicClick = true;
 			}
-			Global.FshRodGsensorAction = true;
+			Global.FishRodGsensorAction = true;
             mTensionManager = this.gameObject.GetComponent<Tesion.TensionManager>();
 
             if (mTensionManager == null)
