@@ -113,8 +113,8 @@ static class FishingScene
         MenuEquiped rods = Equipment(eq, "Rods", "Distance", "Tension", "Rare fish"), baits = Equipment(eq, "Baits", "Attraction", "Fish size");
         MenuShop ms = eq.AddComponent<MenuShop>();
         Set(ms, "mPage1Panel", page1, "Page1Panel", Buttons(page1, "Rod", "Bait", "Back"), "mPage2FishRodPanel", rods.gameObject, "Page2FishRodPanel", rods,
-            "mPage3BaitPanel", baits.gameObject, "Page3FishRodPanel", baits);
-        Set(pause.AddComponent<GameSettingManager>(), "mPause", win, "mEquipmentPanel", eq, "Pause", pb, "EquipmentPanel", ms, "Equipments", pb.ButtinImage[1], "QuestText", Label(win, "Quest", ""));
+            "mPage3BaitPanel", baits.gameObject, "Page3BaitPanel", baits);
+        Set(pause.AddComponent<GameSettingManager>(), "mPause", win, "mEquipmentPanel", eq, "Pause", pb, "EquipmentPanel", ms, "Equipments", pb.ButtonImage[1], "QuestText", Label(win, "Quest", ""));
 
         GameObject res = Build.Obj("FishResult"), panel = Page("Fish Result Panel", "You caught:", true, res);
         panel.tag = "UI";
@@ -163,11 +163,11 @@ static class FishingScene
     {
         ButtonMove b = Build.Obj("Buttons", parent).AddComponent<ButtonMove>();
         b.ButtonIndex = captions.Length;
-        b.ButtonAnimator = new List<Animator>(); b.ButtinImage = new List<Image>(); b.ButtinGameObject = new List<GameObject>();
+        b.ButtonAnimator = new List<Animator>(); b.ButtonImage = new List<Image>(); b.ButtonGameObject = new List<GameObject>();
         foreach (string c in captions)
         {
             GameObject o = Label(b.gameObject, c, c).gameObject;
-            b.ButtonAnimator.Add(o.AddComponent<Animator>()); b.ButtinImage.Add(o.AddComponent<Image>()); b.ButtinGameObject.Add(o);
+            b.ButtonAnimator.Add(o.AddComponent<Animator>()); b.ButtonImage.Add(o.AddComponent<Image>()); b.ButtonGameObject.Add(o);
         }
         return b;
     }

@@ -68,7 +68,7 @@ static class MainMenuScene
         GameObject shopPage = Page("Menu", "Shop", true, shop);
         MenuEquiped rods = Equip(shop, "Rods", "Distance", "Tension", "Rare fish"), baits = Equip(shop, "Baits", "Attraction", "Fish size");
         Set(shop.AddComponent<MenuShop>(), "mPage1Panel", shopPage, "Page1Panel", Buttons(shopPage, "Rod", "Bait", "Back"),
-            "mPage2FishRodPanel", rods.gameObject, "Page2FishRodPanel", rods, "mPage3BaitPanel", baits.gameObject, "Page3FishRodPanel", baits);
+            "mPage2FishRodPanel", rods.gameObject, "Page2FishRodPanel", rods, "mPage3BaitPanel", baits.gameObject, "Page3BaitPanel", baits);
 
         GameObject collect = Build.Obj("Collect");
         MenuFishCollect1 mc = collect.AddComponent<MenuFishCollect1>();
@@ -110,7 +110,7 @@ static class MainMenuScene
         return p;
     }
 
-    static Text Caption(ButtonMove b, int i) { return b.ButtinGameObject[i].GetComponent<Text>(); }
+    static Text Caption(ButtonMove b, int i) { return b.ButtonGameObject[i].GetComponent<Text>(); }
 
     static ButtonMove Buttons(GameObject parent, params string[] captions) { return Buttons(parent, captions, captions); }
 
@@ -118,11 +118,11 @@ static class MainMenuScene
     {
         ButtonMove b = Build.Obj("Buttons", parent).AddComponent<ButtonMove>();
         b.ButtonIndex = names.Length;
-        b.ButtonAnimator = new List<Animator>(); b.ButtinImage = new List<Image>(); b.ButtinGameObject = new List<GameObject>();
+        b.ButtonAnimator = new List<Animator>(); b.ButtonImage = new List<Image>(); b.ButtonGameObject = new List<GameObject>();
         for (int i = 0; i < names.Length; i++)
         {
             GameObject o = captions == null ? Build.Obj(names[i], b.gameObject) : Label(b.gameObject, names[i], captions[i]).gameObject;
-            b.ButtonAnimator.Add(o.AddComponent<Animator>()); b.ButtinImage.Add(o.AddComponent<Image>()); b.ButtinGameObject.Add(o);
+            b.ButtonAnimator.Add(o.AddComponent<Animator>()); b.ButtonImage.Add(o.AddComponent<Image>()); b.ButtonGameObject.Add(o);
         }
         return b;
     }

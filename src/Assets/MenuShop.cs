@@ -32,7 +32,7 @@ private enum Page1ShopEnum{
 
 [SerializeField] private MenuEquiped Page2FishRodPanel;
 
-[SerializeField] private MenuEquiped Page3FishRodPanel;
+[SerializeField] private MenuEquiped Page3BaitPanel;
 
 private MenuManager mMenuManager;
 private GameSettingManager mGameSettingManager;
@@ -64,7 +64,7 @@ public void Page3BaitPanelSence(bool visible){
 public void SavaData(bool temp){
 	if(temp){
 		Page2FishRodPanel.SetSavaData(true);
-		Page3FishRodPanel.SetSavaData(true);
+		Page3BaitPanel.SetSavaData(true);
 	}
 }
 
@@ -85,9 +85,9 @@ public void Key1Page1Shop(){
 		mPage1Panel.SetActive(false);
 		mPage3BaitPanel.SetActive(true);
 		if (FishRodManger.Instance != null)
-		Page3FishRodPanel.SetIMenuEquiped(1);
+		Page3BaitPanel.SetIMenuEquiped(1);
 		else
-		Page3FishRodPanel.InitalMenuEquiped(1);
+		Page3BaitPanel.InitalMenuEquiped(1);
 		break;
 	case (int)Page1ShopEnum.Back:
 		Key2Shop();
@@ -100,7 +100,7 @@ public void Key1Page2Rod(){
 }
 
 public void Key1Page3Bait(){
-	Page3FishRodPanel.Key1();
+	Page3BaitPanel.Key1();
 }
 
 public void Key1Page2RodEquip(){
@@ -109,7 +109,7 @@ public void Key1Page2RodEquip(){
 }
 
 public void Key1Page3BaitEquip(){
-	Page3FishRodPanel.Key1Equipment();
+	Page3BaitPanel.Key1Equipment();
 }
 
 public void Key2Shop(){
@@ -138,13 +138,13 @@ public void Key2Shop(){
 		Page2FishRodPanel.Key2();
 		break;
 	case (int)Global.MenuState.Bait:
-		if(Page3FishRodPanel.GetSencePage() == 0 ) {
+		if(Page3BaitPanel.GetSencePage() == 0 ) {
 			mPage3BaitPanel.SetActive(false);
 			mPage1Panel.SetActive(true);
 			Global.MenuSence = (int)Global.MenuState.Shop;
 			InitalPage1PanelHighLight();
 		}
-        Page3FishRodPanel.Key2();
+        Page3BaitPanel.Key2();
 		break;
 	}
 }
@@ -159,16 +159,16 @@ public void Page1Arrow(int direction){
 
 public void Page2RodArrow(int direction){
 	if (direction == 2) {
-		Page2FishRodPanel.arrow1 ();
+		Page2FishRodPanel.NextArrow ();
 	} else {
-		Page2FishRodPanel.arrow2 ();
+		Page2FishRodPanel.PrevArrow ();
 	}
 }
 public void Page3BaitArrow(int direction){
 	if (direction == 2) {
-		Page3FishRodPanel.arrow1 ();
+		Page3BaitPanel.NextArrow ();
 	} else {
-		Page3FishRodPanel.arrow2 ();
+		Page3BaitPanel.PrevArrow ();
 	}
 }
 

@@ -505,22 +505,22 @@ public static void CheckPointSence(int checkpoint){
 		case (int)GameSence.Harbor:
 			mscriptHarborPage.setButtonCheckIndex (1, 0);
 			mscriptHarborPage.OnButton(0);
-			mscriptHarborPage.SetButtonNotClock (6);
+			mscriptHarborPage.SetButtonNotLock (6);
 			break;
 		case (int)GameSence.Lake:
 			Main.setButtonCheckIndex (1, 0);
 			Main.OnButton(0);
-			Main.SetButtonNotClock (6);
+			Main.SetButtonNotLock (6);
 			break;
 		case (int)GameSence.River:
 			Main.setButtonCheckIndex (1, 0);
 			Main.OnButton(0);
-			Main.SetButtonNotClock (6);
+			Main.SetButtonNotLock (6);
 			break;
 		case (int)GameSence.Ocean:
 			Main.setButtonCheckIndex (1, 0);
 			Main.OnButton(0);
-			Main.SetButtonNotClock (6);
+			Main.SetButtonNotLock (6);
 			break;
 		}
 

@@ -160,7 +160,7 @@ public class MenuEquiped : MonoBehaviour
         { Money.text = (rodDate.price).ToString(); }
         price = rodDate.price;
     }
-    public int GetRoidPlayerPrefs(int num)
+    public int GetRodPlayerPrefs(int num)
     {
 
         if (SavaData)
@@ -171,7 +171,7 @@ public class MenuEquiped : MonoBehaviour
         return BuyRodArray[num];
 
     }
-    public void setRoidPlayerPrefs(int num)
+    public void setRodPlayerPrefs(int num)
     {
 
         int[] BuyRodArray = PlayerPrefsX.GetIntArray("buyFishRodArray");
@@ -388,7 +388,7 @@ public class MenuEquiped : MonoBehaviour
                         switch (EquipValue)
                         {
                             case (int)EquipType.Rod:
-                                { setRoidPlayerPrefs(currentEquip); }
+                                { setRodPlayerPrefs(currentEquip); }
                                 break;
                             case (int)EquipType.Bait:
                                 { setBaitPlayerPrefs(currentEquip); }
@@ -536,7 +536,7 @@ public void Key2()
                 switch (EquipValue)
                 {
                     case (int)EquipType.Rod:
-                        { buyEqu = GetRoidPlayerPrefs(i); }
+                        { buyEqu = GetRodPlayerPrefs(i); }
                         break;
                     case (int)EquipType.Bait:
                         { buyEqu = GetBaitPlayerPrefs(i); }
@@ -555,7 +555,7 @@ public void Key2()
                 switch (EquipValue)
                 {
                     case (int)EquipType.Rod:
-                        { buyEqu = GetRoidPlayerPrefs(i); }
+                        { buyEqu = GetRodPlayerPrefs(i); }
                         break;
                     case (int)EquipType.Bait:
                         { buyEqu = GetBaitPlayerPrefs(i); }
@@ -579,7 +579,7 @@ public void Key2()
                 switch (EquipValue)
                 {
                     case (int)EquipType.Rod:
-                        { buyEqu = GetRoidPlayerPrefs(i); }
+                        { buyEqu = GetRodPlayerPrefs(i); }
                         break;
                     case (int)EquipType.Bait:
                         { buyEqu = GetBaitPlayerPrefs(i); }
@@ -599,7 +599,7 @@ public void Key2()
                 switch (EquipValue)
                 {
                     case (int)EquipType.Rod:
-                        { buyEqu = GetRoidPlayerPrefs(i); }
+                        { buyEqu = GetRodPlayerPrefs(i); }
                         break;
                     case (int)EquipType.Bait:
                         { buyEqu = GetBaitPlayerPrefs(i); }
@@ -616,7 +616,7 @@ public void Key2()
         }
     }
         
-    public void arrow1()
+    public void NextArrow()
     {
         switch (SencePage)
         {
@@ -642,7 +642,7 @@ public void Key2()
                 break;
         }
     }
-    public void arrow2()
+    public void PrevArrow()
     {
         switch (SencePage)
         {
@@ -684,7 +684,7 @@ public void Key2()
 
                     SetRodData(num);
                     CheckRodEquiped(num);
-                    buyEqu = GetRoidPlayerPrefs(num);
+                    buyEqu = GetRodPlayerPrefs(num);
 
                 }
                 break;

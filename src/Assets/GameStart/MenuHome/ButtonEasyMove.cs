@@ -15,9 +15,9 @@ public class ButtonEasyMove : MonoBehaviour {
 	[SerializeField]
 	public List<Text> ButtonText;
 
-	private Vector3[] RemberPoint;
+	private Vector3[] RememberPoint;
 	private int moveButtonIndex = 0, moveButtonIndextemp = 0;
-	private string Height = "Highlighted";
+	private string Highlight = "Highlighted";
 	private string Press = "Pressed";
 	private string Normal = "Normal";
 	/// <summary>
@@ -35,22 +35,22 @@ public class ButtonEasyMove : MonoBehaviour {
 
 	private void initalButtonEasyMove()
 	{
-		if (RemberPoint == null) {
-			RemberPoint = new Vector3[ButtonIndex];
+		if (RememberPoint == null) {
+			RememberPoint = new Vector3[ButtonIndex];
 			for (int a = 0; a < ButtonIndex; a++) {
-				RemberPoint [a] = new Vector3 (Picture [a].transform.localPosition.x, Picture [a].transform.localPosition.y, Picture [a].transform.localPosition.z);
+				RememberPoint [a] = new Vector3 (Picture [a].transform.localPosition.x, Picture [a].transform.localPosition.y, Picture [a].transform.localPosition.z);
 			}
 		}
 	}
 	/// <summary>
 	/// Sets the animator string.
 	/// </summary>
-	/// <param name="height">Height.</param>
+	/// <param name="highlight">Highlight.</param>
 	/// <param name="press">Press.</param>
 	/// <param name="normal">Normal.</param>
-	public void setAnimatorString(string height, string press, string normal)
+	public void setAnimatorString(string highlight, string press, string normal)
 	{
-		Height = height;
+		Highlight = highlight;
 		Press = press;
 		Normal = normal;
 	}
@@ -202,8 +202,8 @@ public class ButtonEasyMove : MonoBehaviour {
 		}
 		
 		Picture [checknum].SetActive (true);
-		if(RemberPoint!= null)
-		Picture [checknum].transform.localPosition = RemberPoint [num];
+		if(RememberPoint!= null)
+		Picture [checknum].transform.localPosition = RememberPoint [num];
 
 		if (num == 1) {
 			Picture [checknum].transform.SetParent (center.transform);
@@ -224,7 +224,7 @@ public class ButtonEasyMove : MonoBehaviour {
 		if (visible == true) {
 			Debug.Log("index!!!!!"+index);
 			ButtonAnimator[index].StopPlayback();
-			ButtonAnimator[index].Play (Height);
+			ButtonAnimator[index].Play (Highlight);
 			if(ButtonText != null)
 				ButtonText[index].color = Color.white;
 		} else {

@@ -6,13 +6,13 @@ public class ButtonMove : MonoBehaviour {
 	public int ButtonIndex;
 	public  List<Animator> ButtonAnimator;
 	[SerializeField]
-	public List<Image> ButtinImage;
+	public List<Image> ButtonImage;
 	[SerializeField]
-	public List<GameObject> ButtinGameObject;
+	public List<GameObject> ButtonGameObject;
 	private int moveButtonIndex = 0,moveButtonIndextemp =0;
 	private int ButtonCheckIndex = 0;
-	private int ButtonNotClockINum = 0;
-	private string Height = "Highlighted";
+	private int ButtonNotLockNum = 0;
+	private string Highlight = "Highlighted";
 	private string Press = "Pressed";
 	private string Normal = "Normal";
 	// Use this for initialization
@@ -27,12 +27,12 @@ public class ButtonMove : MonoBehaviour {
 	/// <summary>
 	/// Sets the animator string.
 	/// </summary>
-	/// <param name="height">Height.</param>
+	/// <param name="highlight">Highlight.</param>
 	/// <param name="press">Press.</param>
 	/// <param name="normal">Normal.</param>
-	public void setAnimatorString(string height, string press, string normal)
+	public void setAnimatorString(string highlight, string press, string normal)
 	{
-		Height = height;
+		Highlight = highlight;
 		Press = press;
 		Normal = normal;
 	}
@@ -48,9 +48,9 @@ public class ButtonMove : MonoBehaviour {
 		moveButtonIndextemp = num;
 		moveButtonIndex = num;
 	}
-	public void SetButtonNotClock(int num)
+	public void SetButtonNotLock(int num)
 	{
-		ButtonNotClockINum = num;
+		ButtonNotLockNum = num;
 	}
 
 	public void OnButton(int num)
@@ -121,12 +121,12 @@ public class ButtonMove : MonoBehaviour {
 			return;
 		}
 		if (ButtonCheckIndex == 1) {
-			if(ButtonNotClockINum!= 0)
+			if(ButtonNotLockNum!= 0)
 			{
 				SoundPlay.Instance.PlayMainSound ("UI/Buttom_Highlighted");
 				if (moveButtonIndex == 0) {
 					ButtonVisible (moveButtonIndextemp, false);
-					moveButtonIndex = ButtonNotClockINum-1;
+					moveButtonIndex = ButtonNotLockNum-1;
 					ButtonAnimatorPlay("Highlighted");
 				} else {
 					ButtonAnimatorPlay("Normal",moveButtonIndextemp);
@@ -137,15 +137,15 @@ public class ButtonMove : MonoBehaviour {
 			}
 		} else {
 			SoundPlay.Instance.PlayMainSound ("UI/Buttom_Highlighted");
-			if (moveButtonIndex == 0 && ButtonNotClockINum != 0) {
+			if (moveButtonIndex == 0 && ButtonNotLockNum != 0) {
 				ButtonVisible (moveButtonIndextemp, false);
-				moveButtonIndex = ButtonNotClockINum - 1;
+				moveButtonIndex = ButtonNotLockNum - 1;
 				ButtonAnimatorPlay ("Highlighted");
 				moveButtonIndextemp = moveButtonIndex;
 				return;
 			} else if (moveButtonIndex == 0) {
 				moveButtonIndex = ButtonCheckIndex;
-			} else if (moveButtonIndex == ButtonNotClockINum - 1) {
+			} else if (moveButtonIndex == ButtonNotLockNum - 1) {
 				ButtonAnimatorPlay ("Normal", moveButtonIndextemp);
 				moveButtonIndex = ButtonCheckIndex;
 			}
@@ -165,12 +165,12 @@ public class ButtonMove : MonoBehaviour {
 			return;
 		}
 		if (ButtonCheckIndex == 1) {
-			if(ButtonNotClockINum!= 0)
+			if(ButtonNotLockNum!= 0)
 			{
 				SoundPlay.Instance.PlayMainSound ("UI/Buttom_Highlighted");
 				if (moveButtonIndex == 0) {
 					ButtonVisible (moveButtonIndextemp, false);
-					moveButtonIndex = ButtonNotClockINum-1;
+					moveButtonIndex = ButtonNotLockNum-1;
 					ButtonAnimatorPlay("Highlighted");
 				} else {
 					ButtonAnimatorPlay("Normal",moveButtonIndextemp);
@@ -181,13 +181,13 @@ public class ButtonMove : MonoBehaviour {
 			}
 		} else {
 			SoundPlay.Instance.PlayMainSound ("UI/Buttom_Highlighted");
-			if (moveButtonIndex == ButtonNotClockINum - 1) {
+			if (moveButtonIndex == ButtonNotLockNum - 1) {
 				ButtonAnimatorPlay ("Normal", moveButtonIndextemp);
 				moveButtonIndex = -1;
 			} else {
-				if (moveButtonIndex >= ButtonCheckIndex - 1 && ButtonNotClockINum != 0) {
+				if (moveButtonIndex >= ButtonCheckIndex - 1 && ButtonNotLockNum != 0) {
 					ButtonVisible (moveButtonIndextemp, false);
-					moveButtonIndex = ButtonNotClockINum - 1;
+					moveButtonIndex = ButtonNotLockNum - 1;
 					ButtonAnimatorPlay ("Highlighted");
 					moveButtonIndextemp = moveButtonIndex;
 					return;
@@ -261,7 +261,7 @@ public class ButtonMove : MonoBehaviour {
 	/// <param name="index">Index.</param>
 	public void SetImage(Color colorTemp, int index)
 	{
-		ButtinImage [index].color = colorTemp;
+		ButtonImage [index].color = colorTemp;
 	}
 	/// <summary>
 	/// Buttons the visible.
@@ -274,7 +274,7 @@ public class ButtonMove : MonoBehaviour {
 		if (visible == true) {
 			
 			ButtonAnimator[index].StopPlayback();
-			ButtonAnimator[index].Play (Height);
+			ButtonAnimator[index].Play (Highlight);
 		} else {
 			ButtonAnimator[index].StopPlayback();
 			ButtonAnimator[index].Play (Normal);
@@ -312,7 +312,7 @@ public class ButtonMove : MonoBehaviour {
 
 	public int GetGameObjectName(int index)
 	{
-		int a = int.Parse (ButtinGameObject [index].name.Substring (11));//name
+		int a = int.Parse (ButtonGameObject [index].name.Substring (11));//name
 		return a;
 	}
 }
