@@ -85,7 +85,7 @@ static class MainMenuScene
         Set(mc, "mFishResult", record, "FishResult", fr, "PageUI", Label(collect, "Page", "1/3"));
         GameObject back = Label(record, "Back", "Back").gameObject;
         Set(fr, "FishName", Label(record, "Name", ""), "FishPointObject", Build.Obj("FishPoint", record),
-            "StartObject", Enumerable.Range(1, 4).Select(k => Label(record, "Stars", new string('*', k)).gameObject).ToArray(),
+            "StarObject", Enumerable.Range(1, 4).Select(k => Label(record, "Stars", new string('*', k)).gameObject).ToArray(),
             "FishWeight", Label(record, "Weight", ""), "FishLength", Label(record, "Length", ""), "ButtonAnimator", back.AddComponent<Animator>());
 
         GameObject tutorial = Page("Tutorial", "Tutorial");

@@ -30,7 +30,7 @@ public static Quittutorial Instance;
 		Time.timeScale = 1f;
 	}
 
-	public void InitaQuitTutorialHighLight(){
+	public void InitalQuitTutorialHighLight(){
 		QuitPause.OnButton (0);
 	}
 	//
@@ -55,7 +55,7 @@ public static Quittutorial Instance;
 	public void PauseSetting( bool visible){
 		Win.SetActive (visible);
 		if (visible)
-			InitaQuitTutorialHighLight ();
+			InitalQuitTutorialHighLight ();
 	}
 	//
 	//			Button

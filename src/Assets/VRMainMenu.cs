@@ -24,7 +24,7 @@ void Awake(){
 	void Start () {
     }
 
-    public void GoOccean()
+    public void GoOcean()
     {
         mcanvas.SetActive(true);
         FreeSenceMain.SetActive(true);

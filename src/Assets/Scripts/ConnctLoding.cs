@@ -20,7 +20,7 @@ public class ConnctLoding : MonoBehaviour {
         CheckDisConnect();
     }
 
-    public void SetLocKConnect(bool visible) {
+    public void SetLockConnect(bool visible) {
         LockConnect = visible;
     }
 

@@ -144,10 +144,10 @@ public class QuestManger : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Sets the sop tips pane.
+	/// Sets the shop tips pane.
 	/// </summary>
 	/// <param name="visible">If set to <c>true</c> visible.</param>
-	public void SetSopTipsPane(bool visible)
+	public void SetShopTipsPane(bool visible)
 	{
 		if (visible == true) {
 			ShopTips.SetActive(true);
@@ -163,7 +163,7 @@ public class QuestManger : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Sets the fish rod level l.
+	/// Sets the fish rod level.
 	/// </summary>
 	/// <param name="visible">If set to <c>true</c> visible.</param>
 	public void SetFishRodLevel(bool visible)

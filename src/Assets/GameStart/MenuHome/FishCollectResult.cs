@@ -7,7 +7,7 @@ public class FishCollectResult : MonoBehaviour {
 	[SerializeField]
 	private GameObject FishPointObject;
 	[SerializeField]
-	private GameObject[] StartObject;
+	private GameObject[] StarObject;
 	[SerializeField]
 	private Text FishWeight;
 	[SerializeField]
@@ -17,10 +17,10 @@ public class FishCollectResult : MonoBehaviour {
 	private GameObject Fish;
 	private MenuFishCollect1 mMenuFishCollect;
 	private GameObject MenuFish;
-	private enum StartRairty
+	private enum StarRarity
 	{
 		non,
-		commoon,
+		common,
 		uncommon,
 		Rare,
 		veryRare,
@@ -80,12 +80,12 @@ public class FishCollectResult : MonoBehaviour {
 	}
 	public void SetStar(int num)
 	{
-		for (int a = 0; a < StartObject.Length; a++) {
-			StartObject [a].SetActive (false);
+		for (int a = 0; a < StarObject.Length; a++) {
+			StarObject [a].SetActive (false);
 		}
 		Debug.Log ("SetStar:  " + num);
 		if (num != 0) {
-		 	StartObject [num - 1].SetActive (true);
+		 	StarObject [num - 1].SetActive (true);
 		}
 	}
 }

@@ -19,7 +19,7 @@ public class GameUI : MonoBehaviour {
 	public Animator[] Button;
 	private int tempIndex = -1, mtempIndex = -1;
 	private TensionManager mTensionManager;
-	private int ChioseSence = -1;
+	private int ChoseSence = -1;
 
 	private enum SettingChose
 	{
@@ -48,21 +48,21 @@ public class GameUI : MonoBehaviour {
 	{
 		tempIndex = 0;
 		mtempIndex = 0;
-		ChioseSence = -1;
+		ChoseSence = -1;
 		Button [tempIndex].StopPlayback ();
 		Button [tempIndex].Play ("Highlighted");
 		Debug.Log ("GameSettingInital  tempIndex Play:" + tempIndex);
 	}
 
-	public void DevicDirection(int direction)
+	public void DeviceDirection(int direction)
 	{
-		if (ChioseSence == -1) {
-			DerectionSettingButtonCheck(direction);
+		if (ChoseSence == -1) {
+			DirectionSettingButtonCheck(direction);
 		} else {
-			DerectionSettingFunction(direction);
+			DirectionSettingFunction(direction);
 		}
 	}
-	public void DerectionSettingButtonCheck(int direction)
+	public void DirectionSettingButtonCheck(int direction)
 	{
 		if (direction == 2) {
 			ButtonNext ();
@@ -70,12 +70,12 @@ public class GameUI : MonoBehaviour {
 			ButtonLast ();
 		}
 	}
-	public void DerectionSettingFunction(int direction)
+	public void DirectionSettingFunction(int direction)
 	{}
 
 	public void GameUIKey1()
 	{
-		if (ChioseSence == -1) {
+		if (ChoseSence == -1) {
 			ButtonEnter ();
 		} else {
 
@@ -84,7 +84,7 @@ public class GameUI : MonoBehaviour {
 	
 	public void GameUIKey2()
 	{
-		if (ChioseSence == -1) {
+		if (ChoseSence == -1) {
 			ButtonAction(0);
 		} else {
 			
@@ -169,7 +169,7 @@ public class GameUI : MonoBehaviour {
 	}
 	public void ChoseSenceReturn()
 	{
-		switch(ChioseSence)
+		switch(ChoseSence)
 		{
 			    case 1:
 				   
@@ -181,7 +181,7 @@ public class GameUI : MonoBehaviour {
 				  
 				break;
 		}
-		ChioseSence = -1;
+		ChoseSence = -1;
 	}
 
 	public void ButtonFun()

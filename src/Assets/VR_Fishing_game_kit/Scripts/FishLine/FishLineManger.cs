@@ -35,7 +35,7 @@ namespace VRFishingGameKit.FishLine
         private VRFishingGameKit.FishRod.FishRodManger mFishRodManger;
         [SerializeField]
         private GameObject LineFirstPosition;
-        private int tempTire;
+        private int tempTier;
         public static float Length;
         public static float GameLength;
         private bool direction;
@@ -111,88 +111,88 @@ namespace VRFishingGameKit.FishLine
         IEnumerator Shooting()
         {
             int CastingValue = mFishRodManger.GetCastingValue();
-            tempTire = 0; 
+            tempTier = 0; 
             if (CastingValue > 170)
             {
                 UnityEngine.Debug.Log("Shooting big:" + CastingValue);
-                tempTire = ReadData.Instance.CheckRegin(4);
+                tempTier = ReadData.Instance.CheckRegin(4);
 
-                if (tempTire == 3)
+                if (tempTier == 3)
                 {
-                    tempTire = 5;
+                    tempTier = 5;
                 }
-                else if (tempTire == 2)
+                else if (tempTier == 2)
                 {
-                    tempTire = 3;
+                    tempTier = 3;
                 }
 
             }
             else if (CastingValue > 120)
             {
                 UnityEngine.Debug.Log("Shooting center:" + CastingValue);
-                tempTire = ReadData.Instance.CheckRegin(3);
+                tempTier = ReadData.Instance.CheckRegin(3);
 
-                if (tempTire == 3)
+                if (tempTier == 3)
                 {
-                    tempTire = 4;
+                    tempTier = 4;
                 }
-                else if (tempTire == 2)
+                else if (tempTier == 2)
                 {
-                    tempTire = 2;
+                    tempTier = 2;
                 }
 
             }
             else if (CastingValue > 70)
             {
                 UnityEngine.Debug.Log("Shooting small" + CastingValue);
-                tempTire = ReadData.Instance.CheckRegin(2);
+                tempTier = ReadData.Instance.CheckRegin(2);
 
-                if (tempTire == 1)
+                if (tempTier == 1)
                 {
-                    tempTire = 1;
+                    tempTier = 1;
                 }
-                else if (tempTire == 2)
+                else if (tempTier == 2)
                 {
-                    tempTire = 3;
+                    tempTier = 3;
                 }
             }
             else if (CastingValue <= 70)
             {
                 UnityEngine.Debug.Log("Shooting big small" + CastingValue);
-                tempTire = ReadData.Instance.CheckRegin(1);
+                tempTier = ReadData.Instance.CheckRegin(1);
 
-                if (tempTire == 1)
+                if (tempTier == 1)
                 {
-                    tempTire = 0;
+                    tempTier = 0;
                 }
-                else if (tempTire == 2)
+                else if (tempTier == 2)
                 {
-                    tempTire = 2;
+                    tempTier = 2;
                 }
             }
 
             if (mFishRodManger.GetTutorial())
             {
-                tempTire = 0;
+                tempTier = 0;
             }
-            UnityEngine.Debug.Log("Shooting:  " + mFishRodManger.GetCastingValue() + "    temp:" + tempTire + "  ");
-            LineTheEnd.transform.parent = LineCastingPosition[tempTire];
-            SplineWalker.Instance.GetSplineOrignPoint().parent = LineCastingPosition[tempTire];
+            UnityEngine.Debug.Log("Shooting:  " + mFishRodManger.GetCastingValue() + "    temp:" + tempTier + "  ");
+            LineTheEnd.transform.parent = LineCastingPosition[tempTier];
+            SplineWalker.Instance.GetSplineOrignPoint().parent = LineCastingPosition[tempTier];
 
             
-            _curve = new GravitationalCurve(LineTheEnd.transform.position, LineCastingPosition[tempTire].position, duration, Physics.gravity);
+            _curve = new GravitationalCurve(LineTheEnd.transform.position, LineCastingPosition[tempTier].position, duration, Physics.gravity);
             mPointMass.Kinematic = false;
             foreach (var p in _curve.Go())
             {
                  LineTheEnd.transform.position = p;
                 yield return null;
             }
-            LineTheEnd.transform.position = Vector3.Lerp(LineTheEnd.transform.position, LineCastingPosition[tempTire].position, Time.deltaTime * SmoothSpeed);
+            LineTheEnd.transform.position = Vector3.Lerp(LineTheEnd.transform.position, LineCastingPosition[tempTier].position, Time.deltaTime * SmoothSpeed);
             LineTheEnd.transform.localPosition = new Vector3(0, 0, 0);
             _curve = null;
             mPointMass.Kinematic = true;
             mFishRodManger.CastingEnd();
-            TotalPoint.transform.SetParent(LineCastingPosition[tempTire]);
+            TotalPoint.transform.SetParent(LineCastingPosition[tempTier]);
             TotalPoint.transform.localRotation = Quaternion.Euler(0f, -90f, 0f);
             if (mFishRodManger.GetTutorial())
             {
@@ -217,7 +217,7 @@ namespace VRFishingGameKit.FishLine
         }
         public void SetSplineWalkerPosition(GameObject temp)
         {
-            temp.transform.SetParent(LineCastingPosition[tempTire]);
+            temp.transform.SetParent(LineCastingPosition[tempTier]);
             temp.transform.localPosition = TotalPoint.transform.localPosition;
             LineTheEnd.transform.localPosition = new Vector3(0, 0, 0);
         }
@@ -256,7 +256,7 @@ namespace VRFishingGameKit.FishLine
         }
         public Vector3 GetLinePositionFather()
         {
-            return LineCastingPosition[tempTire].position;
+            return LineCastingPosition[tempTier].position;
         }
     }
 }
