@@ -67,7 +67,7 @@ static class FishingScene
         tm.mTesionFishing = tf; tm.mTessionUI = Build.Obj("TessionUI").AddComponent<TessionUI>();
         GameObject[] bones = Enumerable.Range(0, 3).Select(i => At(Build.Obj("Rod Bone" + i, mgr), 0.3f, 1.2f, 0.3f + i)).ToArray();
         Set(mgr.AddComponent<FishRodBlend>(), "ACube", bones.Select(b => Build.Obj("A", b)).ToArray(), "BCube", bones.Select(b => Build.Obj("B", b)).ToArray());
-        Set(rm, "BleController", holder, "FishBon", bones, "mFishLineManger", flm, "Tutorial", tutorial);
+        Set(rm, "BleController", holder, "FishBone", bones, "mFishLineManger", flm, "Tutorial", tutorial);
         Set(flm, "mFishRodManger", rm);
 
         if (tutorial)

@@ -17,7 +17,7 @@ public class DataTests
         Assert.Equal(5, ReadFishRodData.Instance.GetFishRodLength());
         ReadFishData.FishDic fish = ReadFishData.Instance.GetFishData(0);
         Assert.Equal(("Atlantic Mackerel", 1.5f, 40), (fish.Name, fish.BasicWeight, fish.BasicPrice));
-        Assert.Equal(34, ReadFishData.Instance.GetFishRodLength() - 2);
+        Assert.Equal(34, ReadFishData.Instance.GetFishLength() - 2);
         Assert.Equal("Old Boot", ReadFishData.Instance.GetShoseData(0).Name);
     }
 

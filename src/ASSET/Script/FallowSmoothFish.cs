@@ -117,7 +117,6 @@ public class FallowSmoothFish : MonoBehaviour {
 	{
 		FishTarget=temp;
 
-		int chack= (int)  VRFishingGameKit.FishRod.FishRodManger.Instance.GetFishManagerGameObject().transform.rotation.eulerAngles.y;
 
 		float tempX=FishRod.transform.rotation.eulerAngles.x;
 		FishRod.transform.rotation= Quaternion.Euler(tempX,274,0);

@@ -144,9 +144,9 @@ public class GameFishResult : MonoBehaviour
             ValueText.text = value.ToString();
             bubble = -1;
             /******** Reocd Weight ***********/
-            float Record = ReadData.Instance.GetFishWeightRecordValue(ReadFishData.Instance.GetFishData(num).RodNo);
+            float Record = ReadData.Instance.GetFishWeightRecordValue(ReadFishData.Instance.GetFishData(num).FishNo);
             float Now = ReadData.Instance.GetFishWeightValue();
-            string name = ReadFishData.Instance.GetFishData(num).RodNo;
+            string name = ReadFishData.Instance.GetFishData(num).FishNo;
             if (Record == 0)
             {
                 PreviousRecordText.text = ReadData.Instance.GetFishWeight();

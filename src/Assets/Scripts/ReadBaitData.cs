@@ -86,17 +86,17 @@ public class ReadBaitData : MonoBehaviour
         {
             case "Bass":
                 {
-                    num =0;
+                    num = (int)LevelEnum.Bass;
                 }
                 break;
             case "Middle":
                 {
-                    num = 1;
+                    num = (int)LevelEnum.Middle;
                 }
                 break;
             case "Advance":
                 {
-                    num = 2;
+                    num = (int)LevelEnum.Advance;
                 }
                 break;
         }
@@ -105,9 +105,9 @@ public class ReadBaitData : MonoBehaviour
 
 	public GameObject CreatBaitGameObject(int num)
 	{
-        GameObject newFishRod = Instantiate(BaitObject[num]);
+        GameObject newBait = Instantiate(BaitObject[num]);
 
-		return newFishRod;
+		return newBait;
 	}
 
     /// <summary>

@@ -1088,7 +1088,7 @@ public class SavaData
 		if(!PlayerPrefs.HasKey(name))
 		{
 			
-			float[] temp=PlayerPrefsX.GetFloatArray(name,0f,ReadFishData.Instance.GetFishRodLength()+1);
+			float[] temp=PlayerPrefsX.GetFloatArray(name,0f,ReadFishData.Instance.GetFishLength()+1);
 			PlayerPrefsX.SetFloatArray(name,temp);
 		}
 		return  PlayerPrefsX.GetFloatArray(name);
@@ -1144,7 +1144,7 @@ public class SavaData
 		string name="SaveGameFishLength";
 		if(!PlayerPrefs.HasKey(name))
 		{
-			int[] temp=PlayerPrefsX.GetIntArray(name,0,ReadFishData.Instance.GetFishRodLength());
+			int[] temp=PlayerPrefsX.GetIntArray(name,0,ReadFishData.Instance.GetFishLength());
 			
 			PlayerPrefsX.SetIntArray(name,temp);
 		}

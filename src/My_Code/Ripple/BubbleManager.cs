@@ -30,7 +30,7 @@ public class BubbleManager : MonoBehaviour {
 	private bool bubbleActive;
 	private int minSec;
 	private int maxSec;
-	private Transform tempTransfrom;
+	private Transform tempTransform;
 	void Awake()
 	{
 		Instance=this;
@@ -48,26 +48,26 @@ public class BubbleManager : MonoBehaviour {
 		switch(Global.checkPoint)
 		{
 		case 1:
-			tempTransfrom=VRFishingGameKit.FishLine.FishLineManger.Instance.GetLineCastingPosition(0);
+			tempTransform=VRFishingGameKit.FishLine.FishLineManger.Instance.GetLineCastingPosition(0);
 			break;
 		case 2:
-			tempTransfrom=VRFishingGameKit.FishLine.FishLineManger.Instance.GetLineCastingPosition(1);
+			tempTransform=VRFishingGameKit.FishLine.FishLineManger.Instance.GetLineCastingPosition(1);
 			break;
 		case 3:
-			tempTransfrom=VRFishingGameKit.FishLine.FishLineManger.Instance.GetLineCastingPosition(2);
+			tempTransform=VRFishingGameKit.FishLine.FishLineManger.Instance.GetLineCastingPosition(2);
 			break;
 		case 4:
-			tempTransfrom=VRFishingGameKit.FishLine.FishLineManger.Instance.GetLineCastingPosition(3);
+			tempTransform=VRFishingGameKit.FishLine.FishLineManger.Instance.GetLineCastingPosition(3);
 			break;
 		case 5:
-			tempTransfrom=VRFishingGameKit.FishLine.FishLineManger.Instance.GetLineCastingPosition(4);
+			tempTransform=VRFishingGameKit.FishLine.FishLineManger.Instance.GetLineCastingPosition(4);
 			break;
 		default:
-			tempTransfrom=VRFishingGameKit.FishLine.FishLineManger.Instance.GetLineCastingPosition(0);
+			tempTransform=VRFishingGameKit.FishLine.FishLineManger.Instance.GetLineCastingPosition(0);
 			break;
 		}
 
-		BubbleRipple.transform.position=tempTransfrom.position;
+		BubbleRipple.transform.position=tempTransform.position;
 		CheckInitalBubblePoint();
 	}
 	public void CheckInitalBubblePoint()

@@ -21,24 +21,20 @@ public class FallowCamera : MonoBehaviour {
 	}
 	void FallowXYZ()
 	{
-		float tempX;
 		Vector3 angles = Vector3.zero;
 		if (FallowXAngle) 
 		{
-			tempX = Fallow.transform.localRotation.eulerAngles.x;
-			angles.x = tempX;
+			angles.x = Fallow.transform.localRotation.eulerAngles.x;
 			gameObject.transform.localRotation = Quaternion.Euler (angles);
 		}
 		if (FallowYAngle) 
 		{
-			tempX = Fallow.transform.localRotation.eulerAngles.y;
-			angles.y = tempX;
+			angles.y = Fallow.transform.localRotation.eulerAngles.y;
 			gameObject.transform.localRotation = Quaternion.Euler (angles);
 		}
 		if (FallowZAngle)
 		{
-			tempX = Fallow.transform.localRotation.eulerAngles.z;
-			angles.z = tempX;
+			angles.z = Fallow.transform.localRotation.eulerAngles.z;
 			gameObject.transform.localRotation = Quaternion.Euler (angles);
 		}
 	}

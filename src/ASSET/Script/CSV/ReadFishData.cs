@@ -38,7 +38,7 @@ public class ReadFishData : MonoBehaviour {
 		Debug.Log("Get Fish Data");
 		return fishDic[num];
 	}
-	public int  GetFishRodLength()
+	public int  GetFishLength()
 	{
 		return fishDic.Length;
 	}
@@ -86,7 +86,7 @@ public class ReadFishData : MonoBehaviour {
 		{
 			if (CheckFishNO (data [i] ["FishNo"]) == 1) {
 				fishDic [fishDicIndex] = new FishDic ();
-				fishDic [fishDicIndex].RodNo = data [i] ["FishNo"];
+				fishDic [fishDicIndex].FishNo = data [i] ["FishNo"];
 				fishDic [fishDicIndex].Name = data [i] ["Fish name"];
 				fishDic [fishDicIndex].BasicWeight = float.Parse (data [i] ["Basic weight"], CultureInfo.InvariantCulture);
 				fishDic [fishDicIndex].BasicPrice = int.Parse (data [i] ["Basic Price"]);
@@ -97,7 +97,7 @@ public class ReadFishData : MonoBehaviour {
 			} else {
 			
 				FishDic tempFishDic=new FishDic();
-				tempFishDic.RodNo = data [i] ["FishNo"];
+				tempFishDic.FishNo = data [i] ["FishNo"];
 				tempFishDic.Name = data [i] ["Fish name"];
 				tempFishDic.BasicWeight = float.Parse (data [i] ["Basic weight"], CultureInfo.InvariantCulture);
 				tempFishDic.BasicPrice = int.Parse (data [i] ["Basic Price"]);
@@ -123,7 +123,7 @@ public class ReadFishData : MonoBehaviour {
 	}
 	public class FishDic
 	{
-		public string RodNo;
+		public string FishNo;
 		public string Name;
 		public float BasicWeight;
 		public int BasicPrice;

@@ -39,16 +39,16 @@ public class FishCollectResult : MonoBehaviour {
 			Fish = ReadFishData.Instance.CreatShoseGameObject (FishNum);
 			SetStar (ReadFishData.Instance.GetShoseData (FishNum).stars);
 
-			FishWeight.text = ReadData.Instance.GetFishWeightRecord(ReadFishData.Instance.GetShoseData (FishNum).RodNo);
-			FishLength.text = ReadData.Instance.GetFishLenghtRecord(ReadFishData.Instance.GetShoseData (FishNum).RodNo);
+			FishWeight.text = ReadData.Instance.GetFishWeightRecord(ReadFishData.Instance.GetShoseData (FishNum).FishNo);
+			FishLength.text = ReadData.Instance.GetFishLenghtRecord(ReadFishData.Instance.GetShoseData (FishNum).FishNo);
 
 		} else {
 			FishName.text = ReadFishData.Instance.GetFishData (FishNum - 1).Name;
 			Fish = ReadFishData.Instance.CreatFishGameObject (FishNum - 1);
 			SetStar (ReadFishData.Instance.GetFishData (FishNum - 1).stars);
 			
-			FishWeight.text = ReadData.Instance.GetFishWeightRecord(ReadFishData.Instance.GetFishData (FishNum-1).RodNo);
-			FishLength.text = ReadData.Instance.GetFishLenghtRecord(ReadFishData.Instance.GetFishData (FishNum -1).RodNo);
+			FishWeight.text = ReadData.Instance.GetFishWeightRecord(ReadFishData.Instance.GetFishData (FishNum-1).FishNo);
+			FishLength.text = ReadData.Instance.GetFishLenghtRecord(ReadFishData.Instance.GetFishData (FishNum -1).FishNo);
 		}
 		Fish.transform.SetParent (FishPointObject.transform);
 		Fish.transform.localPosition = new Vector3 (0, 0, 0);

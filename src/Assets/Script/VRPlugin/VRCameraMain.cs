@@ -36,7 +36,7 @@ public class VRCameraMain : MonoBehaviour {
 	void Start () {
 		Debug.Log ("");
 
-		Invoke ("SetLockCamra", 1);
+		Invoke ("SetLockCamera", 1);
 		GvrHead.Log = Log;
 	}
 
@@ -65,19 +65,19 @@ public class VRCameraMain : MonoBehaviour {
 	{
 		LockAngleClick = true;
 		LockPositionClick = true;
-		SetLockCamra ();
+		SetLockCamera ();
 	}
 	public void setRotationAngle(bool Angle,bool position)
 	{
 		LockAngleClick = Angle;
 		LockPositionClick = position;
-		SetLockCamra();
+		SetLockCamera();
 	}
 	/// <summary>
 	/// 解決正反
 	/// </summary>
-	/// <param name="CamPosiiton">Cam posiiton.</param>
-	public void SetVRPosition(float CamPosiiton)
+	/// <param name="CamPosition">Cam position.</param>
+	public void SetVRPosition(float CamPosition)
 	{
 		if (AllCam == null)
 		{
@@ -87,7 +87,7 @@ public class VRCameraMain : MonoBehaviour {
 		{
 			StereoController temp = mCam.GetComponent<StereoController>();
 			Debug.Log ("mCam: " + mCam.name + "   temp:" + temp);
-			temp.SetPosition (CamPosiiton);
+			temp.SetPosition (CamPosition);
 		}
 	}
 
@@ -115,7 +115,7 @@ public class VRCameraMain : MonoBehaviour {
 
 	}
 
-	private void SetLockCamra()
+	private void SetLockCamera()
 	{
 		foreach (Camera mCam in AllCam)
 		{

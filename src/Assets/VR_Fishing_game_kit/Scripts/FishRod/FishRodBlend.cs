@@ -13,7 +13,7 @@ namespace VRFishingGameKit.FishRod
         private GameObject[] BCube;
 
         private float Area;
-        private static GameObject[] Fishbon;
+        private static GameObject[] Fishbone;
 
         // Use this for initialization
         void Start()
@@ -24,10 +24,10 @@ namespace VRFishingGameKit.FishRod
         // Update is called once per frame
         void Update()
         {
-            CaculatBlend();
+            CalculateBlend();
         }
         //線段上的兩個點，依據指定比例計算出該點的位置
-        private void CaculatBlend()
+        private void CalculateBlend()
         {
             float BigL = Vector3.Distance(ACube[ACube.Length - 1].transform.position, BCube[BCube.Length - 1].transform.position);
 
@@ -35,13 +35,13 @@ namespace VRFishingGameKit.FishRod
             {
                 float L = FishingRodCurve.WRatio(Area * i, BigL);
                 Vector3 t = FishingRodCurve.RodPosition(ACube[i].transform.position, BCube[i].transform.position, L);
-                Fishbon[i].transform.position = t;
+                Fishbone[i].transform.position = t;
             }
         }
 
-        public static void SetFishBon(GameObject[] mtemp)
+        public static void SetFishBone(GameObject[] mtemp)
         {
-            Fishbon = mtemp;
+            Fishbone = mtemp;
         }
 
     }

@@ -18,7 +18,7 @@ namespace VRFishingGameKit.FishRod
         public GameObject BleController;
 
         [SerializeField]
-        public GameObject[] FishBon;
+        public GameObject[] FishBone;
 
         [SerializeField]
         public GameObject FishRod;
@@ -121,7 +121,7 @@ namespace VRFishingGameKit.FishRod
                 Debug.Log("tesionManager is not found!!!!!");
             }
             mTensionManager.SetFishRodManger(this);
-            FishRodBlend.SetFishBon(FishBon);
+            FishRodBlend.SetFishBone(FishBone);
             CheckFishRod(); //ConnctBLE
             ChoseFishRod();
             CheckPlayerPrefab(); //Quest

@@ -44,9 +44,9 @@ public class RipplePosition : MonoBehaviour {
         }
     }
 
-    public void SetRippleVisible(bool visibel)
+    public void SetRippleVisible(bool visible)
     {
-        Active = visibel;
-        Ripple.SetActive(visibel);
+        Active = visible;
+        Ripple.SetActive(visible);
     }
 }
