@@ -103,7 +103,7 @@ public class SplineWalker : MonoBehaviour {
 	/// <summary>
 	/// 教學:魚不左右游，游到正前方(spline中間)停住
 	/// </summary>
-	public void TutoralLineDirection()
+	public void TutorialLineDirection()
 	{
 		speed = 0.0f;
 		progress = Mathf.MoveTowards(progress, 0.5f, Time.deltaTime / duration);

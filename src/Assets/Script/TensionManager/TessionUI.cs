@@ -111,7 +111,7 @@ public class TessionUI : MonoBehaviour {
 		{
 			return;
 		}
-		TutoralLineDirection ();
+		TutorialLineDirection ();
 		if(rarity < 3)
 		{
 			if (FishTessionRefaction == 3 || Time.time - currentTime > speedValue [MaxTimeIndex]) 
@@ -458,11 +458,11 @@ public class TessionUI : MonoBehaviour {
 		return MaxTimeValue[MaxTimeIndex] ;
 	}
 
-	public void TutoralLineDirection()
+	public void TutorialLineDirection()
 	{
 		if (FishRodManger.Instance.GetTutorial () == true) 
 		{
-			SplineWalker.Instance.TutoralLineDirection();
+			SplineWalker.Instance.TutorialLineDirection();
 		}
 	}
 }

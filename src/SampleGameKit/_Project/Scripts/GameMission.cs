@@ -3,7 +3,7 @@ using UnityEngine;
 public class GameMission
 {
     public int Type;
-    public int BubblePint;
+    public int BubblePoint;
     public int theSameTier;
     public float rateCount;
     public int FishNum;
