@@ -55,11 +55,11 @@ static class MainMenuScene
         GameObject locPage = Page("Locations", "Location", true, select);
         ButtonEasyMove locs = Easy(locPage, "Ocean", "Harbor", "Lake", "River");
         Set(ss, "SelectPage", locPage, "mscriptSelectPage", locs);
-        string[] places = { "Harbor", "Lake", "River", "Ocean" }, fields = { "Harbor", "Lake", "Rivier", "Ocean" }, scripts = { "mscriptHarborPage", "mscriptLakePage", "mscriptRiverPage", "mscriptOceantPage" };
+        string[] places = { "Harbor", "Lake", "River", "Ocean" }, scripts = { "mscriptHarborPage", "mscriptLakePage", "mscriptRiverPage", "mscriptOceanPage" };
         for (int i = 0; i < 4; i++)
         {
             GameObject p = Page(places[i], places[i], true, select);
-            Set(ss, fields[i], p, scripts[i], Buttons(p, "C01", "C02", "C03", "C04", "C05", "Rod shop"));
+            Set(ss, places[i], p, scripts[i], Buttons(p, "C01", "C02", "C03", "C04", "C05", "Rod shop"));
         }
         for (int i = 2; i < 5; i++)
             Set(ss, "Lock" + i, Label(locs.Picture[i % 4], "Lock", "Locked").gameObject, "Lock" + i + "Image", locs.Picture[i % 4].AddComponent<Image>());

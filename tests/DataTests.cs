@@ -39,12 +39,12 @@ public class DataTests
         Global.gameSence = 0;
         ReadData.Instance.SetGameData(0);
         GameMission any = ReadData.Instance.GetGameMission(1);
-        Assert.Equal((1, 3, -1), (any.Type, any.FishIndx[0], any.FishNo[0]));
+        Assert.Equal((1, 3, -1), (any.Type, any.FishIndex[0], any.FishNo[0]));
         GameMission one = ReadData.Instance.GetGameMission(2);
         Assert.Equal((2, "Catch 2 Scup", 3), (one.Type, one.mission, one.FishNo[0]));
         GameMission both = ReadData.Instance.GetGameMission(3);
         Assert.Equal((3, "Catch 2 Winter Flounder & 1 Black Sea Bass"), (both.Type, both.mission));
-        Assert.Equal(new[] { 2, 1 }, both.FishIndx);
+        Assert.Equal(new[] { 2, 1 }, both.FishIndex);
         Assert.Equal(new[] { 4, 5 }, both.FishNo);
         GameMission either = ReadData.Instance.GetGameMission(4);
         Assert.Equal(4, either.Type);

@@ -19,7 +19,7 @@ public class SelecttSence : MonoBehaviour {
 
 	[SerializeField] private GameObject Harbor;
 	[SerializeField] private GameObject Lake;
-	[SerializeField] private GameObject Rivier;
+	[SerializeField] private GameObject River;
 	[SerializeField] private GameObject Ocean;
 
     //---
@@ -32,7 +32,7 @@ public class SelecttSence : MonoBehaviour {
 
 	[SerializeField] private ButtonMove mscriptRiverPage;
 
-	[SerializeField] private ButtonMove mscriptOceantPage;
+	[SerializeField] private ButtonMove mscriptOceanPage;
     //LockGame
     [SerializeField] private GameObject Lock2;
     [SerializeField] private GameObject Lock3;
@@ -57,12 +57,12 @@ public class SelecttSence : MonoBehaviour {
 		mscriptHarborPage.setAnimatorString ("Check Point btn_Highlighted", "Check Point btn_Pressed", "Check Point btn_Normal");
 		mscriptLakePage.setAnimatorString ("Check Point btn_Highlighted", "Check Point btn_Pressed", "Check Point btn_Normal");
 		mscriptRiverPage.setAnimatorString ("Check Point btn_Highlighted", "Check Point btn_Pressed", "Check Point btn_Normal");
-		mscriptOceantPage.setAnimatorString ("Check Point btn_Highlighted", "Check Point btn_Pressed", "Check Point btn_Normal");
+		mscriptOceanPage.setAnimatorString ("Check Point btn_Highlighted", "Check Point btn_Pressed", "Check Point btn_Normal");
 
 		SelectPage.SetActive (true);
 		Harbor.SetActive (false);
 		Lake.SetActive (false);
-		Rivier.SetActive (false);
+		River.SetActive (false);
 		Ocean.SetActive (false);
 	}
 
@@ -121,7 +121,7 @@ public class SelecttSence : MonoBehaviour {
 			mscriptRiverPage.OnButton(0);
 			break;
 		case (int)GameSence.Ocean:
-			mscriptOceantPage.OnButton(0);
+			mscriptOceanPage.OnButton(0);
 			break;
 		}
 	}
@@ -182,13 +182,13 @@ public class SelecttSence : MonoBehaviour {
                 break;
             case (int)GameSence.River:
                 SelectPage.SetActive(false);
-                Rivier.SetActive(true);
+                River.SetActive(true);
                 CheckScenceGame(mscriptRiverPage);
                 break;
             case (int)GameSence.Ocean:
                 SelectPage.SetActive(false);
                 Ocean.SetActive(true);
-                CheckScenceGame(mscriptOceantPage);
+                CheckScenceGame(mscriptOceanPage);
                 break;
         }
         Global.MenuSence = (int)Global.MenuState.CheckPoint;
@@ -230,11 +230,11 @@ public class SelecttSence : MonoBehaviour {
             case ((int)FreeScenePage.River):
                 if (CheckSenceLock(2) == 0)
                     break;
-                Debug.Log("Sence Select Rivier: ");
+                Debug.Log("Sence Select River: ");
                 Global.MenuSence = (int)Global.MenuState.CheckPoint;
                 Global.gameSence = (int)GameSence.River;
                 SelectPage.SetActive(false);
-                Rivier.SetActive(true);
+                River.SetActive(true);
                 CheckScenceGame(mscriptRiverPage);
                 break;
             case ((int)FreeScenePage.Ocean):
@@ -245,7 +245,7 @@ public class SelecttSence : MonoBehaviour {
                 Global.gameSence = (int)GameSence.Ocean;
                 SelectPage.SetActive(false);
                 Ocean.SetActive(true);
-                CheckScenceGame(mscriptOceantPage);
+                CheckScenceGame(mscriptOceanPage);
                 break;
         }
     }
@@ -305,9 +305,9 @@ public class SelecttSence : MonoBehaviour {
                 }
                 break;
             case (int)GameSence.Ocean:
-                if (mscriptOceantPage.GetButtonCheckIndex() == -1)
+                if (mscriptOceanPage.GetButtonCheckIndex() == -1)
                     return;
-                if (mscriptOceantPage.GetButtonIndex() + 1 == (int)Global.QuestMode.FishRodShop)
+                if (mscriptOceanPage.GetButtonIndex() + 1 == (int)Global.QuestMode.FishRodShop)
                 {
                     mMenuManager.PageVisible(false);
                     Global.MenuSence = (int)Global.MenuState.Shop;
@@ -318,7 +318,7 @@ public class SelecttSence : MonoBehaviour {
                 else
                 {
                     mMenuManager.SetFishLoading(true);
-                    CheckPointSence(mscriptOceantPage.GetButtonIndex() + 1);
+                    CheckPointSence(mscriptOceanPage.GetButtonIndex() + 1);
                 }
                 break;
         }
@@ -345,7 +345,7 @@ public class SelecttSence : MonoBehaviour {
                         Lake.SetActive(false);
                         break;
                     case (int)GameSence.River:
-                        Rivier.SetActive(false);
+                        River.SetActive(false);
                         break;
                     case (int)GameSence.Ocean:
                         Ocean.SetActive(false);
@@ -397,9 +397,9 @@ public class SelecttSence : MonoBehaviour {
 			break;
 		case (int)GameSence.Ocean:
 			if (direction == 2) {
-				mscriptOceantPage.NextButtonSetIndex ();
+				mscriptOceanPage.NextButtonSetIndex ();
 			} else {
-				mscriptOceantPage.PrevButtonSetIndex ();
+				mscriptOceanPage.PrevButtonSetIndex ();
 			}
 			break;
 		}

@@ -4,8 +4,8 @@ public class FishRodCantilever : MonoBehaviour {
 
 
 	public Mesh RodMesh;
-	public int RodeCount;
-	public float RodeLength;
+	public int RodCount;
+	public float RodLength;
 	public int SplitCount;
 	public float Radius;
 	public float CantileverDistance;

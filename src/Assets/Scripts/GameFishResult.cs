@@ -175,7 +175,7 @@ public class GameFishResult : MonoBehaviour
             {
                 ReadData.Instance.SetFishWeightRecord(name, Now);
                 int LenghtValue = ReadData.Instance.GetFishingLengthValue();
-                ReadData.Instance.SetFishLengthtRecord(name, LenghtValue);
+                ReadData.Instance.SetFishLengthRecord(name, LenghtValue);
             }
             SetStars(ReadData.Instance.GetFishStar());
 
@@ -227,7 +227,7 @@ public class GameFishResult : MonoBehaviour
             SetStars(1);
         }
         WeightText.text = ReadData.Instance.GetFishWeight();
-        Size.text = ReadData.Instance.GetFishingLenght();
+        Size.text = ReadData.Instance.GetFishingLength();
 		
     }
 
@@ -290,7 +290,7 @@ public class GameFishResult : MonoBehaviour
         {
             return;
         }
-        ReadData.Instance.SetFishLengthtRecord(name, Length);
+        ReadData.Instance.SetFishLengthRecord(name, Length);
 
 
     }

@@ -11,7 +11,7 @@ public class GameTensionMeter : MonoBehaviour
     public static GameTensionMeter Instance;
     private SetAudio sound;
 
-    private float MaxVaule;
+    private float MaxValue;
     private bool FillAmountClick;
     private float direction;
 
@@ -35,7 +35,7 @@ public class GameTensionMeter : MonoBehaviour
 
         if (FillAmountClick)
         {
-            Tm2Bar.fillAmount = Mathf.Lerp(Tm2Bar.fillAmount, MaxVaule, Time.deltaTime*1000);
+            Tm2Bar.fillAmount = Mathf.Lerp(Tm2Bar.fillAmount, MaxValue, Time.deltaTime*1000);
         }
 
     }
@@ -61,7 +61,7 @@ public class GameTensionMeter : MonoBehaviour
 	}
 	public void SetTesion(bool visible)
 	{
-        Tm2Bar.fillAmount = MaxVaule;
+        Tm2Bar.fillAmount = MaxValue;
         this.FillAmountClick = visible;
         TesionMeter.SetActive(visible);
         Distance.SetActive(visible);
@@ -84,7 +84,7 @@ public class GameTensionMeter : MonoBehaviour
         {
             temp = 1;
         }
-        MaxVaule = temp;
+        MaxValue = temp;
     }
 
     public float GetFillAmount()

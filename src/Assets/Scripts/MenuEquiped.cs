@@ -321,7 +321,7 @@ public class MenuEquiped : MonoBehaviour
     public int GetSencePage()
     { return SencePage; }
     //換裝完 不紀錄是否有換裝
-    public void InitalMenuEquipednotSava(bool visibe)
+    public void InitalMenuEquipednotSava(bool visible)
     {
         SavaData = false;
     }

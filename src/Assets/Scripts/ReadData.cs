@@ -107,7 +107,7 @@ public class ReadData : MonoBehaviour {
         {
             temp=0;
         }
-		return GameData[Global.gameSence].GetMisson(temp);
+		return GameData[Global.gameSence].GetMission(temp);
 	}
 	/// <summary>
 	/// Iniatls the data.
@@ -118,8 +118,8 @@ public class ReadData : MonoBehaviour {
         {
             mSaveData = new SavaData();
         }
-        Debug.Log(" ############## !!!!!  Inital Data : " + GetGameMission(Global.checkPoint).FishIndx[0]);
-		mSaveData.InitalcurrentGameFish(GetGameMission(Global.checkPoint).FishIndx,GetGameMission(Global.checkPoint).FishNo,GetGameMission(Global.checkPoint).Type);
+        Debug.Log(" ############## !!!!!  Inital Data : " + GetGameMission(Global.checkPoint).FishIndex[0]);
+		mSaveData.InitalcurrentGameFish(GetGameMission(Global.checkPoint).FishIndex,GetGameMission(Global.checkPoint).FishNo,GetGameMission(Global.checkPoint).Type);
 	}
     public int GetFishGameComplete()
     {
@@ -155,9 +155,9 @@ public class ReadData : MonoBehaviour {
     }
     public void SetFishWeightRecord(string name, float weight)
     {
-        mSaveData.SetSaveFishWeght(name, weight);
+        mSaveData.SetSaveFishWeight(name, weight);
     }
-    public void SetFishLengthtRecord(string name, int Length)
+    public void SetFishLengthRecord(string name, int Length)
     {
         mSaveData.SetSaveFishLength(name, Length);
     }
@@ -183,7 +183,7 @@ public class ReadData : MonoBehaviour {
        
         return mSaveData.GetSaveFishWeight(name).ToString();
     }
-    public string GetFishLenghtRecord(string name)
+    public string GetFishLengthRecord(string name)
     {
         int tempLengt=mSaveData.GetSaveFishLength(name);
 
@@ -338,7 +338,7 @@ public class ReadData : MonoBehaviour {
 	{
 		return FishWeight;
 	}
-	public string GetFishingLenght()
+	public string GetFishingLength()
 	{
 		int temp=FishLength/12;
         Debug.Log(" temp:" + temp + "  FishLength:" + FishLength);
@@ -613,10 +613,10 @@ public class ReadGameData
                 if (data[i]["checkPoint"].Contains(","))
                 {
                     string[] tempname = data[i]["checkPoint"].Split(',');
-                    mission[misType].FishIndx = new int[1];
+                    mission[misType].FishIndex = new int[1];
                     mission[misType].FishNo = new int[tempname.Length];
                     mission[misType].Type = 4;
-                    mission[misType].FishIndx[0] = int.Parse(data[i]["Fish name"]);
+                    mission[misType].FishIndex[0] = int.Parse(data[i]["Fish name"]);
                     for (int f = 0; f < tempname.Length; f++)
                     {
                         mission[misType].FishNo[f] = CheckNum(tempname[f], 4);
@@ -627,28 +627,28 @@ public class ReadGameData
                     string[] tempIndex = data[i]["Fish name"].Split('+');
                     string[] tempNO = data[i]["checkPoint"].Split('+');
                     mission[misType].Type = 3;
-                    mission[misType].FishIndx = new int[tempIndex.Length];
+                    mission[misType].FishIndex = new int[tempIndex.Length];
                     mission[misType].FishNo = new int[tempIndex.Length];
                     for (int f = 0; f < tempIndex.Length; f++)
                     {
-                        mission[misType].FishIndx[f] = int.Parse(tempIndex[f]);
+                        mission[misType].FishIndex[f] = int.Parse(tempIndex[f]);
                         mission[misType].FishNo[f] = CheckNum(tempNO[f], 4);
                     }
                 }
                 else if (data[i]["checkPoint"].Contains("AnyFish"))
                 {
-                    mission[misType].FishIndx = new int[1];
+                    mission[misType].FishIndex = new int[1];
                     mission[misType].FishNo = new int[1];
-                    mission[misType].FishIndx[0] = int.Parse(data[i]["Fish name"]);
+                    mission[misType].FishIndex[0] = int.Parse(data[i]["Fish name"]);
                     mission[misType].Type = 1;
                     mission[misType].FishNo[0] = -1;
                 }
                 else
                 {
-                    mission[misType].FishIndx = new int[1];
+                    mission[misType].FishIndex = new int[1];
                     mission[misType].FishNo = new int[1];
                     mission[misType].Type = 2;
-                    mission[misType].FishIndx[0] = int.Parse(data[i]["Fish name"]);
+                    mission[misType].FishIndex[0] = int.Parse(data[i]["Fish name"]);
                     mission[misType].FishNo[0] = CheckNum(data[i]["checkPoint"], 4);
                 }
                 misType++;
@@ -656,11 +656,11 @@ public class ReadGameData
 
         }
     }
-    public int GetMissonBubbleType(int num)
+    public int GetMissionBubbleType(int num)
     {
         return mission[num].Type;
     }
-    public GameMission GetMisson(int num)
+    public GameMission GetMission(int num)
     {
         return mission[num];
     }
@@ -1041,7 +1041,7 @@ public class SavaData
 		return PlayerPrefsX.GetIntArray(name);
 	}
 
-	public void SetSaveFishWeght(string fishNo,float weight)
+	public void SetSaveFishWeight(string fishNo,float weight)
 	{
         float[] getSaveWeight;
         int FishNumIndex;

@@ -108,7 +108,7 @@ public class QuestManger : MonoBehaviour {
 	/// Sets the quest finsh pane.
 	/// </summary>
 	/// <param name="visible">If set to <c>true</c> visible.</param>
-	public void SetQuestFinshPane(bool visible)
+	public void SetQuestFinishPane(bool visible)
 	{
 		if (visible == true) {
 			if(Global.checkPoint == (int)Global.QuestMode.LastCheckPoint)

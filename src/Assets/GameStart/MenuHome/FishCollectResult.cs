@@ -40,7 +40,7 @@ public class FishCollectResult : MonoBehaviour {
 			SetStar (ReadFishData.Instance.GetShoseData (FishNum).stars);
 
 			FishWeight.text = ReadData.Instance.GetFishWeightRecord(ReadFishData.Instance.GetShoseData (FishNum).FishNo);
-			FishLength.text = ReadData.Instance.GetFishLenghtRecord(ReadFishData.Instance.GetShoseData (FishNum).FishNo);
+			FishLength.text = ReadData.Instance.GetFishLengthRecord(ReadFishData.Instance.GetShoseData (FishNum).FishNo);
 
 		} else {
 			FishName.text = ReadFishData.Instance.GetFishData (FishNum - 1).Name;
@@ -48,7 +48,7 @@ public class FishCollectResult : MonoBehaviour {
 			SetStar (ReadFishData.Instance.GetFishData (FishNum - 1).stars);
 			
 			FishWeight.text = ReadData.Instance.GetFishWeightRecord(ReadFishData.Instance.GetFishData (FishNum-1).FishNo);
-			FishLength.text = ReadData.Instance.GetFishLenghtRecord(ReadFishData.Instance.GetFishData (FishNum -1).FishNo);
+			FishLength.text = ReadData.Instance.GetFishLengthRecord(ReadFishData.Instance.GetFishData (FishNum -1).FishNo);
 		}
 		Fish.transform.SetParent (FishPointObject.transform);
 		Fish.transform.localPosition = new Vector3 (0, 0, 0);

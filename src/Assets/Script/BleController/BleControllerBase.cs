@@ -72,7 +72,7 @@ namespace VRFishingGameKit
 					switch (mFishRodManger.GameSenceState) 
 					{
 					case (int)GameFishState.FishRecordFinish:
-						QuestManger.Instance.SetQuestFinshPane (false);
+						QuestManger.Instance.SetQuestFinishPane (false);
 						mFishRodManger.SetGameSenceState ((int)GameFishState.Fishing);
 						break;
 					default:
@@ -130,14 +130,14 @@ namespace VRFishingGameKit
 							BleShootingPlugin.SetKey1ButtonEvent (false);
 							mFishRodManger.SetGameSenceState ((int)GameFishState.FishRecordFinish);
 							mFishRodManger.GameSenceState = (int)GameFishState.FishRecordFinish;
-							QuestManger.Instance.SetQuestFinshPane (true);
+							QuestManger.Instance.SetQuestFinishPane (true);
 						}
 						if (FishPoint.Instance != null) {
 							FishPoint.Instance.DestroyFish ();
 						}
 						break;
 					case (int)GameFishState.FishRecordFinish:
-						QuestManger.Instance.SetQuestFinshPane (false);
+						QuestManger.Instance.SetQuestFinishPane (false);
 						mFishRodManger.SetGameSenceState ((int)GameFishState.Fishing);
 						if (Global.checkPoint != (int)Global.QuestMode.LastCheckPoint) 
 						{

@@ -27,7 +27,7 @@ public class TessionUI : MonoBehaviour {
 	int   OverTime ;
 	bool  EnableScript ;
 	int Pulltips;
-	bool tuttorial ;
+	bool tutorial ;
 	int BendAnimatorTag ; // 0  in  1  mid 2 over
 	float[]  MinTimeValue = new float[6]{0.05f,0.037f,0.045f,0.032f,0.052f,0.041f} ;
 	float[]  MaxTimeValue = new float[6]{0.012f,0.005f,0.011f,0.0151f,0.02f,0.007f} ;
@@ -91,7 +91,7 @@ public class TessionUI : MonoBehaviour {
 			LengthRange = 0.6f;
 		}
 		EnableScript = false;
-		tuttorial = false;
+		tutorial = false;
 	}
 
 	void changeMaxSpeed()
@@ -327,7 +327,7 @@ public class TessionUI : MonoBehaviour {
 		{
 			SplineWalker.Instance.SetAddDistanceY (-0.5f);
 		}
-		tuttorial = true;
+		tutorial = true;
 	}
 	public void Dclear()
 	{
@@ -398,7 +398,7 @@ public class TessionUI : MonoBehaviour {
 			TesionValue = 0.0f;
 		}
 		GameTensionMeter.Instance.SetFillAmount (TesionValue);
-		if (FishRodManger.Instance.GetTutorial () == true && tuttorial == false) {
+		if (FishRodManger.Instance.GetTutorial () == true && tutorial == false) {
 			return;
 		}
 		if (TesionValue > 0.8) {

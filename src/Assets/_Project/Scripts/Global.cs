@@ -119,7 +119,7 @@ public static class Global  {
          Shop = MenuSenceEnum.Shoping,
          Rod = MenuSenceEnum.ShopingRod,
          Bait = MenuSenceEnum.ShopingBait,
-         Collect = MenuSenceEnum.Colletct,
+         Collect = MenuSenceEnum.Collect,
          FishResult = MenuSenceEnum.CollectResult,
          Tutorial = MenuSenceEnum.Tutorial
      }

@@ -8,6 +8,6 @@ public class GameMission
     public float rateCount;
     public int FishNum;
     public string mission;
-    public int[] FishIndx;
+    public int[] FishIndex;
     public int[] FishNo;
 }

@@ -19,10 +19,10 @@ namespace VRFishingGameKit.FishRod
 			return temp;
 		}
 
-		public static Vector3 RodPosition (Vector3 Apostion, Vector3 Bpostion, float ratio)
+		public static Vector3 RodPosition (Vector3 APosition, Vector3 BPosition, float ratio)
 		{
 			//		控制桿 根據 動態變化 拉桿  根基點在B 產生的偏移量
-			Vector3 BUD = Apostion + ((Bpostion - Apostion) * ratio);
+			Vector3 BUD = APosition + ((BPosition - APosition) * ratio);
 			return BUD;
 		}
 	}

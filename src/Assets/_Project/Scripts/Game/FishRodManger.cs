@@ -485,9 +485,9 @@ namespace VRFishingGameKit.FishRod
            
         }
 
-        public void SetCastingValue(int castng)
+        public void SetCastingValue(int casting)
         {
-            castingValue = castng;
+            castingValue = casting;
           
         }
 

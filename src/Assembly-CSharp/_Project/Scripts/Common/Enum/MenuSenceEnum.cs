@@ -13,7 +13,7 @@ internal enum MenuSenceEnum : int
     Shoping,
     ShopingRod,
     ShopingBait,
-    Colletct,
+    Collect,
     CollectPage2,
     CollectPage3,
     CollectResult,
