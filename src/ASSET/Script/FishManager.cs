@@ -10,7 +10,7 @@ namespace VRFishingGameKit.Fish
 		[HideInInspector]
 		private float FishWeight;
 		[HideInInspector]
-		private float FishLenth;
+		private float FishLength;
 		[HideInInspector]
 		private float FishBasicPrice;
 		[HideInInspector]

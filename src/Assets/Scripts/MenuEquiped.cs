@@ -44,7 +44,7 @@ public class MenuEquiped : MonoBehaviour
 
     //編號
     private string EquNo;
-    private string EquDetai;
+    private string EquDetail;
 
     private int buyEqu;//購買裝備
     private string Path = "Shop/";//路徑

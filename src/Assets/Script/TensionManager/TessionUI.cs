@@ -349,7 +349,7 @@ public class TessionUI : MonoBehaviour {
 		}
 	}
 
-	public void GetUpDownLine(int deriction,float mvalue)
+	public void GetUpDownLine(int direction,float mvalue)
 	{
 		if (Global.Pause == true || IsInvoking ("Dclear"))
 			return;
@@ -361,7 +361,7 @@ public class TessionUI : MonoBehaviour {
 			FishingRebackDirection (3);
 		}
 		ReelLineTime = Time.time;
-		if (deriction == 1) {
+		if (direction == 1) {
 			TesionValue -= mvalue - temp;
 		} 
 		else 
@@ -405,7 +405,7 @@ public class TessionUI : MonoBehaviour {
 			return;
 		}
 
-		if (DirectionIndex >= 5 && deriction == 2) 
+		if (DirectionIndex >= 5 && direction == 2) 
 		{
 			if (FishRodManger.Instance.GetTutorial () == true) 
 			{

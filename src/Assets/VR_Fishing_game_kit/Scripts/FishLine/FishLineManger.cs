@@ -83,7 +83,7 @@ namespace VRFishingGameKit.FishLine
             UnityEngine.Debug.Log(" !!!!!!!!!!!!!!  LineTheEnd: " + LineTheEnd.transform.position + "    " + SplineWalker.Instance.GetSplineOrignPoint().position);
         }
 
-        public void SetEndCubPosition(Transform Parent)
+        public void SetEndCubePosition(Transform Parent)
         {
         }
         public void FishLineTheEnd(Transform pather)
