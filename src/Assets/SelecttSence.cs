@@ -230,7 +230,7 @@ public class SelecttSence : MonoBehaviour {
             case ((int)FreeScenePage.River):
                 if (CheckSenceLock(2) == 0)
                     break;
-                Debug.Log("Sence Select River: ");
+                Debug.Log("Sence Select Rivier: ");
                 Global.MenuSence = (int)Global.MenuState.CheckPoint;
                 Global.gameSence = (int)GameSence.River;
                 SelectPage.SetActive(false);
